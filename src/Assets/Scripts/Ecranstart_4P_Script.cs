@@ -1,0 +1,82 @@
+using System;
+using UnityEngine;
+using System.Collections;
+
+[Serializable]
+public class Ecranstart_4P_Script : MonoBehaviour
+{
+
+	GameObject Cam;
+	GameObject Ecran;
+	bool player1_ready;
+	bool player2_ready;
+	bool player3_ready;
+	bool player4_ready;
+	TextMesh readyJ1;
+	TextMesh readyJ2;
+	TextMesh readyJ3;
+	TextMesh readyJ4;
+	MenuPause menuPause;
+	bool coroutinelaunched;
+
+	// Use this for initialization
+	public virtual void Start ()
+	{
+		player1_ready = false;
+		player2_ready = false;
+		player3_ready = false;
+		player4_ready = false;
+		coroutinelaunched = true;
+		Cam = GameObject.Find ("Camera");
+		Ecran = GameObject.Find ("Ecran_Start");
+		menuPause = (MenuPause)GameObject.Find ("MenuPause").GetComponent (typeof(MenuPause));
+	}
+	
+	// Update is called once per frame
+	public virtual void Update ()
+	{
+		for (int i = 0; i < Input.touchCount; i++) {
+			Ray ray = Cam.camera.ScreenPointToRay ((Vector3)Input.GetTouch (i).position);
+			RaycastHit hit = default(RaycastHit);
+			if (Input.GetTouch (i).phase == TouchPhase.Ended && Physics.Raycast (ray, out hit, Mathf.Infinity)) {
+				if (hit.collider.name == "Fingerprint_J1") {
+					player1_ready = true;
+					Color color1 = hit.collider.gameObject.renderer.material.color;
+					color1.a = 255;
+					hit.collider.gameObject.renderer.material.color = color1;
+				}
+				if (hit.collider.name == "Fingerprint_J2") {
+					player2_ready = true;
+					Color color2 = hit.collider.gameObject.renderer.material.color;
+					color2.a = 255;
+					hit.collider.gameObject.renderer.material.color = color2;
+				}
+				if (hit.collider.name == "Fingerprint_J3") {
+					player3_ready = true;
+					Color color3 = hit.collider.gameObject.renderer.material.color;
+					color3.a = 255;
+					hit.collider.gameObject.renderer.material.color = color3;
+				}
+				if (hit.collider.name == "Fingerprint_J4") {
+					player4_ready = true;
+					Color color4 = hit.collider.gameObject.renderer.material.color;
+					color4.a = 255;
+					hit.collider.gameObject.renderer.material.color = color4;
+				}
+			}
+		}
+		if (player1_ready && player2_ready && player3_ready && player4_ready && coroutinelaunched) {
+			coroutinelaunched = false;
+			StartCoroutine ("LaunchGame");
+		}
+	}
+	
+	public virtual IEnumerator  LaunchGame ()
+	{
+		Time.timeScale = 1;
+		yield return new WaitForSeconds(0.5f);
+		menuPause.game_begin = true;
+		Ecran.SetActive (false);
+	}
+	
+}

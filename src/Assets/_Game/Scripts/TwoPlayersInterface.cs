@@ -1,0 +1,276 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[System.Serializable]
+public class interfaceJ2androidtouch : MonoBehaviour
+{
+	[System.NonSerialized]
+	public static int FIGHTER_R;
+	[System.NonSerialized]
+	public static int BOMBER_R;
+	[System.NonSerialized]
+	public static int INTERCEPTOR_R;
+	private GameObject mothership;
+	public bool usine;
+	[System.NonSerialized]
+	public static int levelMothership;
+	public int repair;
+	private bool augmentation;
+	[System.NonSerialized]
+	public static bool modeDefensif;
+	[System.NonSerialized]
+	public static bool modeOffensif;
+	[System.NonSerialized]
+	public static float Vitesse;
+	[System.NonSerialized]
+	public static float production;
+	private float prod;
+	private Vector3 textHealth;
+	private Vector3 textShield;
+	private Vector3 textProd;
+	private GameObject cameraInterface;
+	private GameObject MainCamera;
+	public GameObject ship1;
+	public GameObject ship2;
+	public GameObject ship3;
+	public GameObject ship4;
+	private bool mothershipfocused;
+	public GameObject nuclear_missile;
+	private int nb_vaisseaux_rouge;
+	public int nb_vaisseaux_max;
+	[HideInInspector]
+	public GameObject ship1_btnTag;
+	[HideInInspector]
+	public GameObject ship2_btnTag;
+	[HideInInspector]
+	public GameObject ship3_btnTag;
+	[HideInInspector]
+	public GameObject skill1_btnTag;
+	[HideInInspector]
+	public GameObject skill2_btnTag;
+	private GameObject infosbouclier;
+	private TextMesh popRouge;
+	private TextMesh prod_Rouge;
+	private Transform mothershipTransform;
+	private DeplacementMothershipScript mothershipmovescript;
+
+	public virtual void Start ()
+	{
+		FIGHTER_R = 0;
+		BOMBER_R = 0;
+		INTERCEPTOR_R = 0;
+		nb_vaisseaux_rouge = 0;
+		Vitesse = (float)40;
+		mothershipfocused = false;
+		usine = true;
+		levelMothership = 1;
+		production = (float)125;
+		augmentation = true;
+		MainCamera = GameObject.Find ("MainCamera");
+		textHealth = MainCamera.camera.WorldToScreenPoint (GameObject.Find ("MothershipRouge/Jauges/Health").transform.position);
+		textShield = MainCamera.camera.WorldToScreenPoint (GameObject.Find ("MothershipRouge/Jauges/Shield").transform.position);
+		textProd = MainCamera.camera.WorldToScreenPoint (GameObject.Find ("InterfaceJ2/Prod").transform.position);
+		mothership = GameObject.Find ("MothershipRouge");
+		mothershipTransform = mothership.transform;
+		infosbouclier = GameObject.Find ("Text_Rouge_1");
+		popRouge = (TextMesh)GameObject.Find ("Population_Rouge").GetComponent (typeof(TextMesh));
+		prod_Rouge = (TextMesh)GameObject.Find ("Prod_j2").GetComponent (typeof(TextMesh));
+		ship1_btnTag = GameObject.FindWithTag ("ship1rouge");
+		ship2_btnTag = GameObject.FindWithTag ("ship2rouge");
+		ship3_btnTag = GameObject.FindWithTag ("ship3rouge");
+		skill1_btnTag = GameObject.FindWithTag ("skill1rouge");
+		skill2_btnTag = GameObject.FindWithTag ("skill2rouge");
+		mothershipmovescript = (DeplacementMothershipScript)GameObject.Find ("PlateauJeu1v1").GetComponent (typeof(DeplacementMothershipScript));
+	}
+
+	public virtual void Update ()
+	{
+		bool activer = true;
+		if (Time.timeScale == 1) {
+			checkNbFighter ();
+			if (augmentation == activer) {
+				augmentation = false;
+				StartCoroutine (Production ());
+			}
+			for (int i = 0; i < Input.touchCount; i++) {
+				Ray raycast = MainCamera.camera.ScreenPointToRay (Input.GetTouch (i).position);
+				RaycastHit ray;
+				ray = default(RaycastHit);
+				if (Input.GetTouch (i).phase == TouchPhase.Ended && Physics.Raycast (raycast, out ray, Mathf.Infinity)) {
+					bool affichage = infosbouclier.renderer.enabled;
+					if (ray.collider.tag == "ship1rouge") {
+						if (production >= 50 && nb_vaisseaux_rouge < nb_vaisseaux_max) {
+							affichage = false;
+							production -= 50;
+							StartCoroutine (whiteBtns (ray.collider.gameObject, 50));
+							Instantiate (ship1, mothershipTransform.position, ship1.transform.rotation);
+							Statistiques.FIGHTER_R_DONE++;
+						}
+					} else if (ray.collider.tag == "ship2rouge") {
+						if (production >= 100 && nb_vaisseaux_rouge < nb_vaisseaux_max) {
+							affichage = false;
+							production -= 100;
+							StartCoroutine (whiteBtns (ray.collider.gameObject, 100));
+							Instantiate (ship2, mothershipTransform.position, ship2.transform.rotation);
+							INTERCEPTOR_R++;
+							Statistiques.INTERCEPTOR_R_DONE++;
+						}
+					} else if (ray.collider.tag == "ship3rouge") {
+						if (production >= 150 && nb_vaisseaux_rouge < nb_vaisseaux_max) {
+							affichage = false;
+							production -= 150;
+							StartCoroutine (whiteBtns (ray.collider.gameObject, 150));
+							Instantiate (ship3, mothershipTransform.position, ship3.transform.rotation);
+							Statistiques.BOMBER_R_DONE++;
+						}
+					} else if (ray.collider.tag == "skill1rouge") {
+						if (production >= 75 && MothershipRouge.bouclier < 100) {
+							production -= 75;
+							StartCoroutine (whiteBtns (ray.collider.gameObject, 75));
+							if (MothershipRouge.bouclier <= 100) {
+								MothershipRouge.bouclier += repair;
+								if (MothershipRouge.bouclier > 100) {
+									MothershipRouge.bouclier = 100;
+								}
+							}
+						}
+					} else if (ray.collider.tag == "skill2rouge") {
+						if (production >= 200) {
+							production -= 200;
+							StartCoroutine (whiteBtns (ray.collider.gameObject, 200));
+							ray.collider.renderer.material.color = Color.black;
+							levelMothership++;
+						}
+					} else if (ray.collider.tag == "MothershipRouge") {
+						mothershipmovescript.mothershiprougefocused = false;
+						if (production >= 100) {
+							production -= 100;
+							Instantiate (nuclear_missile, mothershipTransform.position, mothershipTransform.rotation);
+						}
+					}
+				}
+			}
+			eclairageBoutons ();
+		}
+	}
+
+	public virtual IEnumerator Production ()
+	{
+		yield return new WaitForSeconds (0.05f);
+		if (production >= 500) {
+			production = 500;
+		} else {
+			production += 1 * levelMothership;
+		}
+		prod_Rouge.text = "" + production + "";
+		augmentation = true;
+	}
+
+	public virtual void eclairageBoutons ()
+	{
+		if (production >= 50) {
+			int a = 1;
+			Color funca = ship1_btnTag.renderer.material.color;
+			var func1 = funca.a = a;
+			ship1_btnTag.renderer.material.color = funca;
+		} else {
+			float a = (float)0.2;
+			Color funca = ship1_btnTag.renderer.material.color;
+			var func1 = funca.a = a;
+			ship1_btnTag.renderer.material.color = funca;
+		}
+		if (production >= 200) {
+			int a = 1;
+			Color funca = skill2_btnTag.renderer.material.color;
+			var func1 = funca.a = a;
+			skill2_btnTag.renderer.material.color = funca;
+		} else {
+			float a = (float)0.2;
+			Color funca = skill2_btnTag.renderer.material.color;
+			var func1 = funca.a = a;
+			skill2_btnTag.renderer.material.color = funca;
+		}
+		if (production >= 100) {
+			int a = 1;
+			Color funca = ship2_btnTag.renderer.material.color;
+			var func1 = funca.a = a;
+			ship2_btnTag.renderer.material.color = funca;
+		} else {
+			float a = (float)0.2;
+			Color funca = ship2_btnTag.renderer.material.color;
+			var func1 = funca.a = a;
+			ship2_btnTag.renderer.material.color = funca;
+		}
+		if (production >= 150) {
+			int a = 1;
+			Color funca = ship3_btnTag.renderer.material.color;
+			var func1 = funca.a = a;
+			ship3_btnTag.renderer.material.color = funca;
+		} else {
+			float a = (float)0.2;
+			Color funca = ship3_btnTag.renderer.material.color;
+			var func1 = funca.a = a;
+			ship3_btnTag.renderer.material.color = funca;
+		}
+		if (production >= 75 && MothershipRouge.bouclier != 100) {
+			int a = 1;
+			Color funca = skill1_btnTag.renderer.material.color;
+			var func1 = funca.a = a;
+			skill1_btnTag.renderer.material.color = funca;
+		} else {
+			float a = (float)0.2;
+			Color funca = skill1_btnTag.renderer.material.color;
+			var func1 = funca.a = a;
+			skill1_btnTag.renderer.material.color = funca;
+		}
+	}
+
+	public virtual void checkNbFighter ()
+	{
+		nb_vaisseaux_rouge = FIGHTER_R + INTERCEPTOR_R + BOMBER_R;
+		popRouge.text = "" + "SHIPS : " + nb_vaisseaux_rouge + "/" + nb_vaisseaux_max + ""; //mise a jour du texte
+	}
+
+	public virtual void ShowSkills ()
+	{
+		if (GameObject.Find ("SkillsRouge").transform.position.y < 7) {
+			int a = 7;
+			Vector3 funca = GameObject.Find ("SkillsRouge").transform.position;
+			var func1 = funca.y = a;
+			GameObject.Find ("SkillsRouge").transform.position = funca;
+		} else {
+			int a = -310;
+			Vector3 funca = GameObject.Find ("SkillsRouge").transform.position;
+			var func1 = funca.y = a;
+			GameObject.Find ("SkillsRouge").transform.position = funca;
+		}
+	}
+
+	public virtual IEnumerator whiteBtns (GameObject cible, int cout)
+	{
+		float a = (float)0.5;
+		Color funca = cible.renderer.material.color;
+		var func1 = funca.a = a;
+		cible.renderer.material.color = funca;
+		cible.renderer.material.color = Color.gray;
+		if (production >= cout) {
+			int a2 = 1;
+			Color funca2 = cible.renderer.material.color;
+			var func1_2 = funca2.a = a2;
+			cible.renderer.material.color = funca2;
+			cible.renderer.material.color = Color.white;
+		} else {
+			float a2 = (float)0.2;
+			Color funca2 = cible.renderer.material.color;
+			var func1_2 = funca2.a = a2;
+			cible.renderer.material.color = funca2;
+			cible.renderer.material.color = Color.white;
+		}
+		yield return new WaitForSeconds (0.001f);
+	}
+
+	public virtual void Main ()
+	{
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using Random=UnityEngine.Random;
+
+
+/// <summary>
+/// Fait tourner le bouclier de la mothership sur lui-męme.
+/// </summary>
+[Serializable]
+public class BouclierRotation : MonoBehaviour
+{
+    public int SpeedRotation; // La vitesse t le sens de rotation de la bouclier
+	
+    private Transform myTransform;
+
+    /// <summary>
+    /// Initialise la position du bouclier.
+    /// </summary>
+    public void Start()
+    {
+        myTransform = this.gameObject.transform; // Transform du bouclier
+    }
+
+    /// <summary>
+    /// Est appelée chaque frame.
+    /// Fait tourner le bouclier sur lui-męme.
+    /// </summary>
+    public void Update()
+    {
+        myTransform.Rotate(Vector3.up * SpeedRotation * Time.deltaTime);
+    }
+}

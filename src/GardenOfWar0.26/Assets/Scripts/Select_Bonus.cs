@@ -1,0 +1,46 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class Select_Bonus : MonoBehaviour
+{
+    
+    public void  OnMouseEnter (){
+	}
+
+
+	public void  OnMouseExit (){
+	}
+
+
+	public void  OnMouseOver (){
+	}
+
+
+	public void  OnMouseUp (){
+		var customization = GameObject.Find("/Menu_Bouclier");
+		customization.transform.position = new Vector3(400, customization.transform.position.y, customization.transform.position.z);
+		
+		customization = GameObject.Find("/Menu_Speed");
+		customization.transform.position = new Vector3(400, customization.transform.position.y, customization.transform.position.z);
+		
+		customization = GameObject.Find("/Menu_Armement");
+		customization.transform.position = new Vector3(400, customization.transform.position.y, customization.transform.position.z);
+		
+		customization = GameObject.Find("/Menu_Bonus");
+		customization.transform.position = new Vector3((-14), customization.transform.position.y, customization.transform.position.z);
+		StaticVarLib.selectCustom = "Bonus";
+	}
+
+
+	public void  OnMouseDown (){
+	}
+
+
+	public void  OnMouseDrag (){
+	}
+
+
+	public void  OnMouseUpAsButton (){
+	}
+
+}

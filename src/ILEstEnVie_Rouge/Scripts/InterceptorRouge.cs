@@ -1,0 +1,157 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class InterceptorRouge : MonoBehaviour
+{
+	public int defense;
+	public float speedStandard;
+	public float redirectionStandard;
+	public GameObject explosion;
+	
+	[HideInInspector]
+	public GameObject target;
+	[HideInInspector]
+	public Transform targetTransform;
+	[HideInInspector]
+	public float speed;
+	[HideInInspector]
+	public float redirection;
+	[HideInInspector]
+	public bool modChasse;
+
+	[HideInInspector]
+	public Transform myTransform;
+
+	[HideInInspector]
+	public Interface_J2_3P_Script interfacescript;
+	[HideInInspector]
+	public Interface_J2_4P_Script interfacescript_4P;
+	[HideInInspector]
+	public GameManagerRougeScript gameManagerscript;
+	
+	public virtual void Awake ()
+	{
+		myTransform = gameObject.transform;
+	}
+	
+	public virtual void Start ()
+	{
+		modChasse = false;
+		gameManagerscript = (GameManagerRougeScript)GameObject.Find ("Game Manager").GetComponent (typeof(GameManagerRougeScript));
+		
+		if (gameManagerscript.nombre_de_joueur == 3) {
+			interfacescript = (Interface_J2_3P_Script)GameObject.Find ("InterfaceJ2").GetComponent (typeof(Interface_J2_3P_Script));
+		}
+		if (gameManagerscript.nombre_de_joueur == 4) {
+			interfacescript_4P = (Interface_J2_4P_Script)GameObject.Find ("InterfaceJ2").GetComponent (typeof(Interface_J2_4P_Script));
+		}
+		
+		target = this.FindTarget ();
+		speed = UnityEngine.Random.value * speedStandard + speedStandard;
+		redirection = redirectionStandard;
+		if (target != null) {
+			targetTransform = target.transform;
+			myTransform.LookAt (targetTransform);
+		}
+	}
+	
+	public virtual void Update ()
+	{
+		Vector3 sP = Camera.main.WorldToScreenPoint (myTransform.position);
+		
+		//Si Vaisseau sort de l'écran => Rebondi
+		if (sP.x > Camera.main.pixelWidth) {
+			myTransform.Rotate (new Vector3 (0, 180, 0), Space.Self); 
+			sP.x = Camera.main.pixelWidth;
+			myTransform.position = Camera.main.ScreenToWorldPoint (sP);
+		} else if (sP.x < 0) {
+			myTransform.Rotate (new Vector3 (0, 180, 0), Space.Self); 
+			sP.x = 0;
+			myTransform.position = Camera.main.ScreenToWorldPoint (sP);
+		} else if (sP.y < 0) {
+			myTransform.Rotate (new Vector3 (0, 180, 0), Space.Self); 
+			sP.y = 0;
+			myTransform.position = Camera.main.ScreenToWorldPoint (sP);
+		} else if (sP.y > Camera.main.pixelHeight) {
+			myTransform.Rotate (new Vector3 (0, 180, 0), Space.Self);
+			sP.y = Camera.main.pixelHeight;
+			myTransform.position = Camera.main.ScreenToWorldPoint (sP);
+		}
+		
+		myTransform.Translate (new Vector3 (0, 0, 1) * Time.deltaTime * speed, Space.Self);
+	}
+
+	public virtual GameObject FindTarget ()
+	{
+		string playertarget = null;
+		
+		if (gameManagerscript.nombre_de_joueur == 4) {
+			//si le nombre de joueur = 4, alors l'ia visa ce qui a été choisi dans l'interface
+			if (interfacescript_4P.colortarget == "red") {
+				playertarget = "Rouge";	
+			}
+			
+			if (interfacescript_4P.colortarget == "green") {
+				playertarget = "Vert";	
+			}
+			
+			if (interfacescript_4P.colortarget == "yellow") {
+				playertarget = "Jaune";	
+			}
+			
+			if (interfacescript_4P.colortarget == "blue") {
+				playertarget = "Bleu";	
+			}		
+		}
+		else if (gameManagerscript.nombre_de_joueur == 3) {
+			//si le nombre de joueur = 3, alors l'ia visa ce qui a été choisi dans l'interface
+			if (interfacescript.colortarget == "red") {
+				playertarget = "Rouge";	
+			}
+			
+			if (interfacescript.colortarget == "green") {
+				playertarget = "Vert";	
+			}
+			
+			if (interfacescript.colortarget == "yellow") {
+				playertarget = "Jaune";	
+			}
+		
+		} else if (gameManagerscript.nombre_de_joueur == 2 || gameManagerscript.nombre_de_joueur == 1) {
+			//sinon par defaut elle visera le vert
+			playertarget = "Vert";
+		}
+
+		GameObject[] ta = GameObject.FindGameObjectsWithTag ((((string)("Bomber")) + (playertarget)));
+		
+		GameObject returnValue;
+		
+		if ((ta).Length > 0) {
+			modChasse = true;
+			returnValue = ta [((int)(Mathf.Floor (UnityEngine.Random.value * (ta).Length)))];
+		} else {
+			GameObject[] tb = GameObject.FindGameObjectsWithTag ((((string)("Interceptor")) + (playertarget)));
+			if ((tb).Length > 0) {
+				modChasse = true;
+				returnValue = tb [((int)(Mathf.Floor (UnityEngine.Random.value * (tb).Length)))];
+			} else {
+				GameObject[] tc = GameObject.FindGameObjectsWithTag ((((string)("Mothership")) + (playertarget)));
+				if ((tc).Length > 0) {
+					modChasse = true;
+					returnValue = tc [((int)(Mathf.Floor (UnityEngine.Random.value * (tc).Length)))];
+				} else {
+					modChasse = false;
+					redirection = redirectionStandard;
+					returnValue = null;
+				}
+			}
+		}
+		
+		return returnValue;
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public partial class PorteeInterceptorVert : MonoBehaviour
+{
+	
+	public int nombreDeTir;
+	
+	[HideInInspector]
+	public bool fire;
+	
+	[HideInInspector]
+	public GameObject GamePool;
+	
+	private Transform myTransform;
+	
+	public virtual void Awake ()
+	{
+		GamePool = GameObject.Find ("Game Pool");
+		myTransform = gameObject.transform;
+		fire = false;
+	}
+	
+	public virtual IEnumerator Attaquer (int nombre)
+	{
+		return new PorteeInterceptorVert.AttaquerGenerator (nombre, this).GetEnumerator ();
+	}
+	
+	public virtual void Main ()
+	{
+	}
+	
+	[Serializable]
+	internal sealed partial class AttaquerGenerator : GenericGenerator<WaitForSeconds>
+	{
+		internal int nombre;
+
+		internal PorteeInterceptorVert self;
+
+		public AttaquerGenerator (int nombre, PorteeInterceptorVert self_)
+		{
+			this.nombre = nombre;
+			this.self = self_;
+		}
+		
+		public override IEnumerator<WaitForSeconds> GetEnumerator ()
+		{
+			return new PorteeInterceptorVert.AttaquerGenerator.AttaquerEnumerator (this.nombre, this.self);
+		}
+		
+		[Serializable]
+		internal sealed partial class AttaquerEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		{
+			internal int i;
+
+			internal int j;
+
+			internal int k;
+
+			internal int nombre;
+
+			internal PorteeInterceptorVert self;
+
+			public AttaquerEnumerator (int nombre, PorteeInterceptorVert self_)
+			{
+				this.nombre = nombre;
+				this.self = self_;
+			}
+		}
+	}
+}

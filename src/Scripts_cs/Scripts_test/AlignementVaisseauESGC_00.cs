@@ -1,0 +1,193 @@
+using System;
+using UnityEngine;
+[System.Serializable]
+public class FighterVert : MonoBehaviour
+{
+	public int defense = 0;
+	public float speedStandard;
+	public float redirectionStandard;
+	public GameObject Explosion;
+	[HideInInspector]
+	public GameObject target = null;
+	[HideInInspector]
+	public Transform targetTransform = null;
+	[HideInInspector]
+	public float speed;
+	[HideInInspector]
+	public float redirection;
+	[HideInInspector]
+	public bool modChasse;
+	[HideInInspector]
+	public Transform myTransform;
+	[HideInInspector]
+	public Interface_J1_3P_Script interfacescript = null;
+	[HideInInspector]
+	public Interface_J1_4P_Script interfacescript_4P = null;
+	[HideInInspector]
+	public GameManagerScript gameManagerscript = null;
+	public virtual void  Awake()
+	{
+		myTransform = transform;
+	}
+
+	// Use this for initialization
+	public virtual void  Start()
+	{
+		modChasse = false;
+		gameManagerscript = (GameManagerScript) GameObject.Find("Game Manager").GetComponent(typeof(GameManagerScript));
+		if (gameManagerscript.nombre_de_joueur == 3)
+		{
+			interfacescript = (Interface_J1_3P_Script) GameObject.Find("InterfaceJ1").GetComponent(typeof(Interface_J1_3P_Script));
+		}
+		if (gameManagerscript.nombre_de_joueur == 4)
+		{
+			interfacescript_4P = (Interface_J1_4P_Script) GameObject.Find("InterfaceJ1").GetComponent(typeof(Interface_J1_4P_Script));
+		}
+		speed = UnityEngine.Random.value * speedStandard / 1.5f + speedStandard;
+		redirection = redirectionStandard;
+		target = FindTarget();
+		if ((UnityEngine.Object) target != (UnityEngine.Object) null)
+		{
+			targetTransform = target.transform;
+			myTransform.LookAt(targetTransform);
+		}
+	}
+
+	// Update is called once per frame
+	public virtual void  Update()
+	{
+		Vector3 screenPos = Camera.main.WorldToScreenPoint(myTransform.position);
+		if (screenPos.x>Camera.main.pixelWidth) {
+			myTransform.Rotate(new Vector3(0,180,0),Space.Self);
+			screenPos.x = Camera.main.pixelWidth;
+			myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
+		}
+		else if (screenPos.x<0) {
+			myTransform.Rotate(new Vector3(0,180,0),Space.Self);
+			screenPos.x = 0;
+			myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
+		}
+		else if (screenPos.y<0) {
+			myTransform.Rotate(new Vector3(0,180,0),Space.Self);
+			screenPos.y = 0;
+			myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
+		}
+		else if (screenPos.y>Camera.main.pixelHeight) {
+			myTransform.Rotate(new Vector3(0,180,0),Space.Self);
+			screenPos.y = Camera.main.pixelHeight;
+			myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
+		}
+		myTransform.Translate(new Vector3(0,0,1)*Time.deltaTime*speed,Space.Self);
+	}
+
+	public virtual GameObject FindTarget()
+	{
+		String colortarget = null;
+		if (gameManagerscript.nombre_de_joueur == 4)
+		{
+			if (interfacescript_4P.colortarget == "red")
+			{
+				colortarget = "Rouge";
+			}
+			else
+			{
+				if (interfacescript_4P.colortarget == "green")
+				{
+					colortarget = "Vert";
+				}
+				else
+				{
+					if (interfacescript_4P.colortarget == "yellow")
+					{
+						colortarget = "Jaune";
+					}
+					else
+					{
+						if (interfacescript_4P.colortarget == "blue")
+						{
+							colortarget = "Bleu";
+						}
+					}
+				}
+			}
+		}
+		if (gameManagerscript.nombre_de_joueur == 3)
+		{
+			if (interfacescript.colortarget == "red")
+			{
+				colortarget = "Rouge";
+			}
+			else
+			{
+				if (interfacescript.colortarget == "green")
+				{
+					colortarget = "Vert";
+				}
+				else
+				{
+					if (interfacescript.colortarget == "yellow")
+					{
+						colortarget = "Jaune";
+					}
+				}
+			}
+		}
+		if (gameManagerscript.nombre_de_joueur == 2 || gameManagerscript.nombre_de_joueur == 1)
+		{
+			colortarget = "Rouge";
+		}
+		//
+		// Recherche d'un fighter au hasard
+		//
+		GameObject[] fighterBomberArray = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag(("Fighter" + colortarget)));
+		if (System.Linq.Enumerable.Count(fighterBomberArray) > 0)
+		{
+			modChasse = true;
+			GameObject target = fighterBomberArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(fighterBomberArray))];
+			return target;
+		}
+		//
+		// Recherche d'un interceptor au hasard
+		//
+		GameObject[] fighterInterceptorArray = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag(("Interceptor" + colortarget)));
+		if (System.Linq.Enumerable.Count(fighterInterceptorArray) > 0)
+		{
+			modChasse = true;
+			GameObject target = fighterInterceptorArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(fighterInterceptorArray))];
+			return target;
+		}
+		//
+		// Recherche d'un bomber au hasard
+		//
+		GameObject[] fighterArray = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag(("Bomber" + colortarget)));
+		if (System.Linq.Enumerable.Count(fighterArray) > 0)
+		{
+			modChasse = true;
+			GameObject target = fighterArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(fighterArray))];
+			return target;
+		}
+		//
+		// Mothership J1 (ou eventuel mothership J2)
+		//
+		GameObject[] mothershipArrayJ1 = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag(("Mothership" + colortarget)));
+		if (System.Linq.Enumerable.Count(mothershipArrayJ1) > 0)
+		{
+			modChasse = true;
+			GameObject target = mothershipArrayJ1[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(mothershipArrayJ1))];
+			return target;
+		}
+		//
+		// Mothership IA
+		//
+		GameObject[] mothershipIAArray = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag((("Mothership" + colortarget) + "_IA")));
+		if (System.Linq.Enumerable.Count(mothershipIAArray) > 0)
+		{
+			modChasse = true;
+			GameObject target = mothershipIAArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(mothershipIAArray))];
+			return target;
+		}
+		modChasse = false;
+		redirection = redirectionStandard;
+		return null;
+	}
+}
