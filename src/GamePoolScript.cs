@@ -39,6 +39,9 @@ public class GamePoolScript : MonoBehaviour
 	public GameObject explosion_jaune; // Explosion jaune
 	public GameObject explosion_bleu; // Explosion bleue
 
+	public bool[] etat_tir_lourd_jaune;
+	public GameObject[] pool_tir_lourd_jaune;
+
 
 	/// <summary>
 	/// Initialise les listes de shoot et d'explosion.

@@ -71,6 +71,36 @@ public partial class PorteeInterceptorVert : MonoBehaviour
 				this.nombre = nombre;
 				this.self = self_;
 			}
+
+			public override bool MoveNext ()
+			{
+				switch (this._state) {
+				case 2:
+					return false;
+				case 1:
+					this.i++;
+					break;
+				default:
+					this.self.fire = true;
+					this.i = 0;
+					break;
+				}
+				if (this.i < this.nombre) {
+					GameObject[] pool = this.self.GamePool.GetComponent<GamePoolScript> ().pool_shoot_interceptor;
+					for (this.k = 0; this.k < pool.Length; this.k++) {
+						if (!pool [this.k].activeSelf) {
+							pool [this.k].transform.position = this.self.myTransform.position;
+							pool [this.k].transform.rotation = this.self.myTransform.rotation;
+							pool [this.k].SetActive (true);
+							break;
+						}
+					}
+					return this.Yield (1, new WaitForSeconds (0.1f));
+				}
+				this.self.fire = false;
+				this._state = 2;
+				return false;
+			}
 		}
 	}
 }

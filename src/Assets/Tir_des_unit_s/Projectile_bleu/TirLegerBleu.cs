@@ -133,13 +133,13 @@ public class TirLegerBleu : MonoBehaviour {
         }
         else if (hittag == "MothershipRouge")
         {
-            if (jMothershipRouge.bouclier == 0)
-                jMothershipRouge.defense -= degats;
+            if (MothershipRouge.bouclier == 0)
+                MothershipRouge.defense -= degats;
             else
             {
-                jMothershipRouge.bouclier -= degats * 100 / jMothershipRouge.defense;
-                if (jMothershipRouge.bouclier <= 0)
-                    jMothershipRouge.bouclier = 0;
+                MothershipRouge.bouclier -= degats * 100 / MothershipRouge.defense;
+                if (MothershipRouge.bouclier <= 0)
+                    MothershipRouge.bouclier = 0;
             }
             mort();
         }
