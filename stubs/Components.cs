@@ -152,10 +152,11 @@ namespace UnityEngine
 		public Mesh mesh = new Mesh ();
 	}
 
-	// Plays for `duration` seconds of game time.
+	// Plays for `duration` seconds of game time, from each time its object is activated when playOnAwake.
 	public class ParticleSystem : Component
 	{
 		public float duration = 1;
+		public bool playOnAwake = true;
 		float startedAt = float.NegativeInfinity;
 		public bool isPlaying { get { return Time.time - startedAt < duration; } }
 		public void Play () { startedAt = Time.time; }

@@ -189,6 +189,8 @@ namespace StandIn
 			foreach (Component c in go.components.ToArray ())
 				if (c is MonoBehaviour && awoken.Add (c))
 					Call (c, "Awake");
+				else if (c is ParticleSystem && ((ParticleSystem)c).playOnAwake)
+					((ParticleSystem)c).Play ();
 			foreach (Transform t in go.transform.children.ToArray ())
 				if (t.gameObject.activeSelf)
 					AwakeUnder (t.gameObject);
@@ -416,7 +418,7 @@ namespace StandIn
 				bool script = typeof(MonoBehaviour).IsAssignableFrom (t);
 				for (Type s = t; s != typeof(Component); s = s.BaseType)
 					foreach (FieldInfo fi in s.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (!script || s == typeof(Behaviour) || (fi.IsPublic && !fi.IsNotSerialized))
+						if (!script || s == typeof(Behaviour) || (fi.IsPublic && (fi.Attributes & FieldAttributes.NotSerialized) == 0))
 							list.Add (fi);
 				fields [t] = f = list.ToArray ();
 			}

@@ -82,12 +82,16 @@ namespace UnityEngine
 							yield return (Collider)c;
 		}
 
+		// As with the project setting "Raycasts Hit Triggers" off: a unit's range sphere doesn't catch a finger.
+		// As with the project setting "Raycasts Hit Triggers" off: a unit's range sphere doesn't catch a finger.
 		public static bool Raycast (Ray ray, out RaycastHit hit) { return Raycast (ray, out hit, Mathf.Infinity); }
 		public static bool Raycast (Ray ray, out RaycastHit hit, float distance)
 		{
 			hit = new RaycastHit ();
 			float best = distance;
 			foreach (Collider c in Colliders ()) {
+				if (c.isTrigger)
+					continue;
 				Vector3 oc = ray.origin - c.WorldCenter;
 				float r = c.WorldRadius, b = Vector3.Dot (oc, ray.direction), q = Vector3.Dot (oc, oc) - r * r, disc = b * b - q;
 				if (disc < 0)

@@ -8,6 +8,7 @@ public static partial class Host
 		Scene (0, "main_menu", () => MenuScene (0));
 		Scene (20, "tutorial", () => MenuScene (20));
 		Scene (21, "intro", () => MenuScene (21));
+		RegisterBattles ();
 	}
 
 	static GameObject Menu (string name, float z, params string[] buttons)

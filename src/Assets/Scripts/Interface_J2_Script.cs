@@ -109,6 +109,7 @@ public class Interface_J2_Script : MonoBehaviour
 	public virtual void Update ()
 	{
 		if (Time.timeScale == 1) {
+			checkNbFighter ();
 			((LineRenderer)feedbackrouge.GetComponent (typeof(LineRenderer))).SetPosition (0, new Vector3 (mothershipTransform.position.x, -20, mothershipTransform.position.z));
 			if (augmentation) {
 				augmentation = false;
@@ -129,7 +130,7 @@ public class Interface_J2_Script : MonoBehaviour
 				upgradeUp = false;
 			}
 			if (!upgradeDown) {
-				if (upgradespanelTransform.localPosition.x >= 15) {
+				if (!(upgradespanelTransform.localPosition.x >= 15)) {
 					upgradespanelTransform.Translate (new Vector3 (-1, 0, 0) * 100 * Time.deltaTime, Space.Self);
 				} else {
 					upgradeDown = true;

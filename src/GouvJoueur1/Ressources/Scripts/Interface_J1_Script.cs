@@ -104,6 +104,7 @@ public class Interface_J1_Script : MonoBehaviour {
 	{
 		bool abi = true;
 		if (Time.timeScale == 1) {
+			checkNbFighter();
 			((LineRenderer)feedbackvert.GetComponent(typeof(LineRenderer))).SetPosition(0, new Vector3(mothershipTransform.position.x, -20, mothershipTransform.position.z));
 			if (augmentation == abi) {
 				augmentation = false;
