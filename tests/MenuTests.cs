@@ -1,21 +1,13 @@
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 public class MenuTests
 {
-	static void Play (string level, params string[] commands)
-	{
-		Assert.True (Host.Start (level));
-		foreach (string c in commands)
-			Host.Run (c);
-	}
-
 	[Fact]
 	public void SubMenusSlideInAndBack ()
 	{
-		Play ("0", "tap _Solo");
+		Play.Level ("0", "tap _Solo");
 		Assert.Equal (-200, GameObject.Find ("Main_Menu").transform.localPosition.z);
 		Assert.Equal (27.44705f, GameObject.Find ("Solo_Menu").transform.localPosition.z);
 		Host.Run ("tap _Back_Solo");
@@ -30,7 +22,7 @@ public class MenuTests
 	[InlineData ("_Solo", "_Solo_medium", 15)]
 	public void ChosenModeLoadsItsLevelAfterTheIntro (string menu, string mode, int level)
 	{
-		Play ("0", "tap " + menu, "tap " + mode);
+		Play.Level ("0", "tap " + menu, "tap " + mode);
 		Assert.Equal (21, Application.loadedLevel);
 		Host.Run ("tap _Skip_Intro");
 		Assert.Contains ("LoadLevel " + level, Host.Output);
@@ -39,7 +31,7 @@ public class MenuTests
 	[Fact]
 	public void SoundMutesAndComesBack ()
 	{
-		Play ("0", "tap _Options", "tap _Sound");
+		Play.Level ("0", "tap _Options", "tap _Sound");
 		Assert.True (AudioListener.pause);
 		Assert.Equal ("true", PlayerPrefs.GetString ("MuteSound"));
 		Assert.Equal (1, GameObject.Find ("cross").renderer.material.color.a);
@@ -52,7 +44,7 @@ public class MenuTests
 	[Fact]
 	public void TutorialAndBack ()
 	{
-		Play ("0", "tap _Tuto");
+		Play.Level ("0", "tap _Tuto");
 		Assert.Equal (20, Application.loadedLevel);
 		Host.Run ("tap _Back_Tuto");
 		Assert.Equal (0, Application.loadedLevel);
@@ -61,7 +53,7 @@ public class MenuTests
 	[Fact]
 	public void QuitAndLinks ()
 	{
-		Play ("0", "tap _Quitter", "tap _Credits", "tap Twitter", "tap LanriVio");
+		Play.Level ("0", "tap _Quitter", "tap _Credits", "tap Twitter", "tap LanriVio");
 		Assert.Contains ("Quit", Host.Output);
 		Assert.Contains ("OpenURL https://twitter.com/ExampleStudio", Host.Output);
 		Assert.Contains ("OpenURL http://www.studio.example/", Host.Output);
