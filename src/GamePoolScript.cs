@@ -135,5 +135,14 @@ public class GamePoolScript : MonoBehaviour
 			pool_explosion_bleu[i] = Instantiate (explosion_bleu, Vector3.zero, Quaternion.identity) as GameObject; // Création d'un objet (300 foi l'objet choisi par l'utilisateur)
 			pool_explosion_bleu[i].SetActive(false); // Désactive cet objet
 		}
+
+		// 300 tirs lourds jaunes //
+
+		pool_tir_lourd_jaune = new GameObject[300];
+		etat_tir_lourd_jaune = new bool[300];
+		for (var i = 0; i < 300; i++) {
+			pool_tir_lourd_jaune[i] = Instantiate (Resources.Load ("FX_Pack/TirLourd_Jaune"), Vector3.zero, Quaternion.identity) as GameObject;
+			pool_tir_lourd_jaune[i].SetActive(false); // Désactive cet objet
+		}
 	}
 }

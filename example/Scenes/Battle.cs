@@ -113,6 +113,7 @@ public static partial class Host
 				"explosion" + suffix [c], ExplosionPrefab ("Explosion_" + C)
 			});
 		}
+		Resources.Register ("FX_Pack/TirLourd_Jaune", Prefab ("TirLourd_Jaune", null, 1, true, "TirLourdJaune", "speed", 120f, "degats", 30, "explosion", ExplosionPrefab ("Explosion_TirLourd_Jaune")));
 		Script (pool, "GamePoolScript", fields.ToArray ());
 
 		Add<PauseScript> (Obj ("Pause Controller"));

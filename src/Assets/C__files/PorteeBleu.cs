@@ -31,6 +31,26 @@ public class PorteeBleu : MonoBehaviour
 				yield return new WaitForSeconds(0.5f);
 			}
 			fire = true;
+			GameObject[] pool = GamePool.GetComponent<GamePoolScript>().pool_shoot_bleu;
+			for (int k = 0; k < pool.Length; k++)
+			{
+				if (!pool[k].activeSelf)
+				{
+					pool[k].transform.position = myTransform.position;
+					pool[k].transform.rotation = myTransform.rotation;
+					pool[k].SetActive(true);
+					break;
+				}
+			}
+		}
+		fire = false;
+	}
+	
+	public void OnTriggerEnter(Collider other)
+	{
+		if (!fire && (other.tag.StartsWith("Fighter") || other.tag.StartsWith("Interceptor") || other.tag.StartsWith("Bomber") || other.tag.StartsWith("Mothership")) && !other.tag.EndsWith("Bleu"))
+		{
+			StartCoroutine(Attaquer(nombreDeTir));
 		}
 	}
 	

@@ -49,4 +49,9 @@ public class PorteeJaune : MonoBehaviour {
 		
 		fire = false;
     }
+
+	void OnTriggerEnter(Collider other) {
+		if (!fire && (other.tag.StartsWith("Fighter") || other.tag.StartsWith("Interceptor") || other.tag.StartsWith("Bomber") || other.tag.StartsWith("Mothership")) && !other.tag.EndsWith("Jaune"))
+			StartCoroutine(Attaquer(nombreDeTir));
+	}
 }

@@ -31,6 +31,13 @@ public partial class PorteeInterceptorVert : MonoBehaviour
 		return new PorteeInterceptorVert.AttaquerGenerator (nombre, this).GetEnumerator ();
 	}
 	
+	public virtual void OnTriggerEnter (Collider other)
+	{
+		if (!fire && (other.tag.StartsWith ("Fighter") || other.tag.StartsWith ("Interceptor") || other.tag.StartsWith ("Bomber") || other.tag.StartsWith ("Mothership")) && !other.tag.EndsWith ("Vert")) {
+			StartCoroutine (Attaquer (nombreDeTir));
+		}
+	}
+	
 	public virtual void Main ()
 	{
 	}
