@@ -28,12 +28,17 @@ public static partial class Host
 		Console.WriteLine (line);
 	}
 
-	/// <summary>As the player starts: empty preferences, normal time, then the level.</summary>
+	/// <summary>As the player starts: the game's statics at their defaults, empty preferences, normal time, then the level.</summary>
 	public static bool Start (string level)
 	{
 		if (scenes.Count == 0)
 			Register ();
 		Output.Clear ();
+		foreach (Type t in typeof(MothershipMove).Assembly.GetTypes ())
+			if (!t.ContainsGenericParameters)
+				foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+					if (!f.IsLiteral && !f.IsInitOnly)
+						f.SetValue (null, f.FieldType.IsValueType ? Activator.CreateInstance (f.FieldType) : null);
 		PlayerPrefs.DeleteAll ();
 		Time.timeScale = 1;
 		AudioListener.pause = false;

@@ -284,11 +284,16 @@ namespace StandIn
 							list.Add ((MonoBehaviour)c);
 			return list;
 		}
+		// Start comes before a script's first FixedUpdate, Update or OnGUI, even for one made during the frame.
 		static void Broadcast (List<MonoBehaviour> scripts, string message)
 		{
 			foreach (MonoBehaviour m in scripts)
-				if (!m.destroyed && m.enabled && m.gameObject.activeInHierarchy)
-					Call (m, message);
+				if (!m.destroyed && m.enabled && m.gameObject.activeInHierarchy) {
+					if (awoken.Contains (m) && started.Add (m))
+						Call (m, "Start");
+					if (message != "Start")
+						Call (m, message);
+				}
 		}
 
 		/// <summary>Runs one frame of <paramref name="seconds"/> real time.</summary>
@@ -297,9 +302,7 @@ namespace StandIn
 			Frame++;
 			if (objects.Count > 0 && objects.Any (o => o.destroyed))
 				objects = objects.Where (o => !o.destroyed).ToList ();
-			foreach (MonoBehaviour m in ActiveScripts ())
-				if (!m.destroyed && awoken.Contains (m) && started.Add (m))
-					Call (m, "Start");
+			Broadcast (ActiveScripts (), "Start");
 			Time.deltaTime = seconds * Time.timeScale;
 			fixedTime += Time.deltaTime;
 			while (fixedTime >= Time.fixedDeltaTime && Time.timeScale > 0) {

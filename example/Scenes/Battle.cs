@@ -153,7 +153,16 @@ public static partial class Host
 			"defense", 40, "speedStandard", 40f, "redirectionStandard", 60f, "explosion", ExplosionPrefab ("Explosion_Interceptor_" + C));
 		GameObject bomber = Prefab ("Bomber" + C, "Bomber" + C, 2.5f, false, "Bomber" + C, "tir", tirBomb, "speedTir", 100f, "defense", 60,
 			"Attaque", 50, "speed", 15f, "Explosion", ExplosionPrefab ("Explosion_Bomber_" + C), "portebomber", 60);
-		GameObject nuke = Prefab ("Nuke_" + C, null, 2, true, null);
+		GameObject zone = Engine.Prefab (() => {
+			GameObject z = Obj ("Damage_Zone_" + low);
+			Add<SphereCollider> (z, s => {
+				s.radius = 20;
+				s.isTrigger = true;
+			});
+			Add<DamageZoneScript> (z);
+			return z;
+		});
+		GameObject nuke = Prefab ("Nuke_" + C, null, 2, true, "NuclearScript", "couleur", low, "vitesse", 60f, "damageZone", zone);
 		if (hud == null)
 			return ms;
 
