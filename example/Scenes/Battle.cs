@@ -128,23 +128,12 @@ public static partial class Host
 	}
 
 	/// <summary>One player: mothership on PlateauJeu1v1, its HUD InterfaceJn, its unit prefabs.</summary>
-	static GameObject Side (int n, string hud, string mothershipScript = null, string mothershipTag = null)
+	static GameObject Side (int n, string hud, string mothershipScript = null, string mothershipTag = null, params object[] extra)
 	{
 		int c = n - 1;
 		string C = Colours [c], low = C.ToLower (), bars = c == 1 ? "Rouge" : "";
 		GameObject explosion = ExplosionPrefab ("Explosion_" + C + "_Mothership");
 		GameObject plateau = GameObject.Find ("PlateauJeu1v1") ?? Obj ("PlateauJeu1v1");
-		GameObject ms = Obj ("Mothership" + C, plateau, Seat [c, 0], 0, Seat [c, 1], mothershipTag ?? "Mothership" + C);
-		ms.transform.localScale = V (20, 20, 20);
-		Add<MeshRenderer> (ms);
-		Add<SphereCollider> (ms, s => s.radius = 0.53f);
-		Add<Rigidbody> (ms);
-		Script (ms, mothershipScript ?? "Mothership" + C, "explosion", explosion);
-		Add<BouclierRotation> (Shown ("Bouclier", ms), b => b.SpeedRotation = 20);
-		GameObject jauges = Obj ("Jauges", ms);
-		MeshBar (Obj ("Shield", jauges), "ShieldBar" + bars + "Script");
-		MeshBar (Obj ("Health", jauges, 0, 0, -0.5f), "HealthBar" + bars + "Script");
-		Shown ("Nuke_Icon", ms, 0, 0.6f, 1);
 
 		GameObject tirBomb = Prefab ("TirBomb_" + C, null, 1, true, "TirBomb" + C, "explosion", ExplosionPrefab ("Explosion_TirBomb_" + C), "degats", 50);
 		GameObject fighter = Ship ("Fighter" + C, "Fighter" + C, "Fighter" + C, "Portee" + C,
@@ -163,6 +152,18 @@ public static partial class Host
 			return z;
 		});
 		GameObject nuke = Prefab ("Nuke_" + C, null, 2, true, "NuclearScript", "couleur", low, "vitesse", 60f, "damageZone", zone);
+		GameObject ms = Obj ("Mothership" + C, plateau, Seat [c, 0], 0, Seat [c, 1], mothershipTag ?? "Mothership" + C);
+		ms.transform.localScale = V (20, 20, 20);
+		Add<MeshRenderer> (ms);
+		Add<SphereCollider> (ms, s => s.radius = 0.53f);
+		Add<Rigidbody> (ms);
+		Set (Script (ms, mothershipScript ?? "Mothership" + C, "explosion", explosion, "nuke", nuke, "fighter", fighter, "bomber", bomber,
+			"interceptor", interceptor, "fighterRouge", fighter, "interceptorRouge", interceptor), extra);
+		Add<BouclierRotation> (Shown ("Bouclier", ms), b => b.SpeedRotation = 20);
+		GameObject jauges = Obj ("Jauges", ms);
+		MeshBar (Obj ("Shield", jauges), "ShieldBar" + bars + "Script");
+		MeshBar (Obj ("Health", jauges, 0, 0, -0.5f), "HealthBar" + bars + "Script");
+		Shown ("Nuke_Icon", ms, 0, 0.6f, 1);
 		if (hud == null)
 			return ms;
 
@@ -198,8 +199,30 @@ public static partial class Host
 		Shown ("cross", null, 40, 30, 1);
 	}
 
+	/// <summary>Solo: green against an AI mothership on PlateauJeu1v1/MothershipRouge.</summary>
+	static void Solo (string ai, params object[] inspector)
+	{
+		BattleCommon (1, "Launching_solo");
+		Side (1, "Interface_J1_Script");
+		GameObject ms = Side (2, null, ai, "MothershipRouge_IA", inspector);
+		if (ai == "MothershipRouge_IA")
+			return;
+		ms.transform.localScale = V (2, 2, 2);
+		Path ("PathMothershipRouge", V (-60, 0, 190), V (30, 0, 220), V (120, 0, 190));
+	}
+
 	static void RegisterBattles ()
 	{
+		string[] niveaux = { "easy", "medium", "hard" };
+		int[] solo = { 13, 15, 16 }, victory = { 14, 17, 18 };
+		for (int i = 0; i < 3; i++) {
+			string niveau = niveaux [i];
+			Scene (solo [i], "solo_" + niveau, () => Solo ("MothershipRouge_IA", "niveau", niveau, "time_to_change", 8f, "speedMax", 10f));
+			Scene (victory [i], "scene_end_solo_win_" + niveau, () => EndScene (1, niveau));
+		}
+		Scene (-1, "scene_end_solo_gameover", () => EndScene (1, "easy"));
+		Scene (-1, "solo_ia_middle", () => Solo ("IA_middle_Mothership", "Attaque", 10));
+		Scene (-1, "solo_ia_hard", () => Solo ("IA_hard_Mothership", "Attaque", 10));
 		Scene (4, "level4", () => EndScene (2));
 		Scene (5, "level5", () => EndScene (2));
 		Scene (1, "level1", () => {

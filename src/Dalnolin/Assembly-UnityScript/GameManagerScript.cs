@@ -377,9 +377,19 @@ public class GameManagerScript : MonoBehaviour
 				}
 				else
 				{
-					interceptorscript.modChasse=false;
-					interceptorscript.redirection = interceptorscript.redirectionStandard;
-					target=null;
+					GameObject[] cibles4 = GameObject.FindGameObjectsWithTag("Mothership"+""+tagColorTarget+"_IA");
+					
+					if (cibles4.Length>0)
+					{
+						interceptorscript.modChasse=true;
+						target = cibles4[(int)Mathf.Floor(Random.value * cibles4.Length)];
+					}
+					else
+					{
+						interceptorscript.modChasse=false;
+						interceptorscript.redirection = interceptorscript.redirectionStandard;
+						target=null;
+					}
 				}
 			}
 		}

@@ -172,7 +172,7 @@ public class BomberVert : MonoBehaviour
 		{
 				Instantiate (Explosion, myTransform.position, myTransform.rotation);
 				gameObject.SetActive (false);
-				if (gameManagerscript.nombre_de_joueur == 2) {
+				if (gameManagerscript.nombre_de_joueur == 2 || gameManagerscript.nombre_de_joueur == 1) {
 						if (Interface_J1_Script.BOMBER != 0) {
 								Interface_J1_Script.production = Interface_J1_Script.production + 5;
 								Interface_J1_Script.BOMBER--;
