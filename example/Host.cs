@@ -113,7 +113,7 @@ public static partial class Host
 	static bool OnScreen (string name, out Vector3 point)
 	{
 		point = Vector3.zero;
-		GameObject go = GameObject.Find (name);
+		GameObject go = GameObject.Find (name) ?? GameObject.FindWithTag (name);
 		Camera cam = View ();
 		if (go == null || cam == null) {
 			Print ("No active object " + name);
@@ -130,7 +130,7 @@ public static partial class Host
 
 	static Touch Finger (TouchPhase phase, Vector3 at) { return new Touch { fingerId = 0, phase = phase, position = at }; }
 
-	/// <summary>A finger touches the object and lifts the next frame; the mouse button goes down and up over it.</summary>
+	/// <summary>A finger touches the object (by name, else by tag) and lifts the next frame; the mouse button goes down and up over it.</summary>
 	public static void Tap (string name)
 	{
 		Vector3 p;

@@ -9,8 +9,11 @@ public static partial class Host
 	public static readonly string[] Colours = { "Vert", "Rouge", "Jaune", "Bleu" };
 	static readonly string[] ShipSuffix = { "", "rouge", "jaune", "bleu" };
 	static readonly string[] Population = { "Verte", "Rouge", "Jaune", "Bleu" };
-	// Where each player sits: mothership (x, z) and HUD z.
-	static readonly float[,] Seat = { { 30, -40, -75 }, { 30, 190, 225 }, { -140, 75, 10 }, { 200, 75, 140 } };
+	// Where each player sits: mothership (x, z), HUD (x, z) and the HUD's turn about y.
+	static readonly float[,] Seat = { { 30, -40, 30, -75, 0 }, { 30, 190, 30, 225, 0 }, { -120, 75, -170, 75, 90 }, { 180, 75, 230, 75, 90 } };
+	static readonly string[] English = { "green", "red", "yellow", "blue" };
+	// The HUDs whose upgrade panel comes in along its own -x; the others' comes in along +x.
+	static readonly string[] PanelInAlongMinusX = { "Interface_J1_3P_Script", "Interface_J3_3P_Script", "Interface_J1_4P_Script", "Interface_J4_4P_Script" };
 
 	public static Type GameType (string name) { return typeof(MothershipMove).Assembly.GetType (name); }
 
@@ -128,7 +131,7 @@ public static partial class Host
 	}
 
 	/// <summary>One player: mothership on PlateauJeu1v1, its HUD InterfaceJn, its unit prefabs.</summary>
-	static GameObject Side (int n, string hud, string mothershipScript = null, string mothershipTag = null, params object[] extra)
+	static GameObject Side (int n, int players, string hud, string mothershipScript = null, string mothershipTag = null, params object[] extra)
 	{
 		int c = n - 1;
 		string C = Colours [c], low = C.ToLower (), bars = c == 1 ? "Rouge" : "";
@@ -168,13 +171,15 @@ public static partial class Host
 			return ms;
 
 		GameObject position = Obj ("Position_Interface_J" + n);
-		GameObject ui = Obj ("InterfaceJ" + n, position, Seat [c, 0], 50, Seat [c, 2]);
+		GameObject ui = Obj ("InterfaceJ" + n, position, Seat [c, 2], 50, Seat [c, 3]);
+		ui.transform.localRotation = Quaternion.Euler (0, Seat [c, 4], 0);
 		Script (ui, hud, "ship1", fighter, "ship2", interceptor, "ship3", bomber, "nuclear_missile", nuke, "max_vaisseaux", 10, "repair", 25);
 		for (int s = 1; s <= 3; s++)
 			Button ("ship" + s + ShipSuffix [c], ui, -90 + 20 * s, 0, 6, "ship" + s + ShipSuffix [c]);
 		MeshBar (Obj ("Prod", ui, 30, 0, 0), "ProdBarScript");
 		GameObject upgrades = Obj ("Upgrades", ui, 15, 0, 0);
-		upgrades.transform.localRotation = Quaternion.Euler (0, 180, 0);
+		if (Array.IndexOf (PanelInAlongMinusX, hud) < 0)
+			upgrades.transform.localRotation = Quaternion.Euler (0, 180, 0);
 		Add<AudioSource> (upgrades);
 		string[] boosts = { "mothershipBoost", "nukeBoost", "prodBoost" };
 		for (int b = 0; b < 3; b++)
@@ -185,6 +190,12 @@ public static partial class Host
 		Add<TextMesh> (Obj ("Population_" + Population [c], ui, 60, 0, 10));
 		Add<TextMesh> (Obj ("Prod_j" + n, ui, 30, 0, 10));
 		Add<LineRenderer> (Obj ("FeedbackDeplacement_" + C));
+		GameObject targets = Obj ("Target_buttons", ui, 0, 0, 14);
+		for (int e = 0, k = 0; e < players; e++)
+			if (e != c) {
+				GameObject target = Button ("Target_" + Colours [e], targets, -80 + 20 * k++, 0, 0.25f, C + "contre" + Colours [e]);
+				target.transform.localScale = V (20, 0, 20);
+			}
 		return ms;
 	}
 
@@ -199,12 +210,20 @@ public static partial class Host
 		Shown ("cross", null, 40, 30, 1);
 	}
 
+	/// <summary>3 or 4 players: a HUD class of that mode for each colour.</summary>
+	static void Multi (int players, string startScreen)
+	{
+		BattleCommon (players, startScreen);
+		for (int n = 1; n <= players; n++)
+			Side (n, players, "Interface_J" + n + "_" + players + "P_Script");
+	}
+
 	/// <summary>Solo: green against an AI mothership on PlateauJeu1v1/MothershipRouge.</summary>
 	static void Solo (string ai, params object[] inspector)
 	{
 		BattleCommon (1, "Launching_solo");
-		Side (1, "Interface_J1_Script");
-		GameObject ms = Side (2, null, ai, "MothershipRouge_IA", inspector);
+		Side (1, 2, "Interface_J1_Script");
+		GameObject ms = Side (2, 2, null, ai, "MothershipRouge_IA", inspector);
 		if (ai == "MothershipRouge_IA")
 			return;
 		ms.transform.localScale = V (2, 2, 2);
@@ -221,14 +240,23 @@ public static partial class Host
 			Scene (victory [i], "scene_end_solo_win_" + niveau, () => EndScene (1, niveau));
 		}
 		Scene (-1, "scene_end_solo_gameover", () => EndScene (1, "easy"));
+		Scene (2, "level2", () => Multi (3, "EcranStart_3P_Script"));
+		Scene (-1, "level2_ready_texts", () => Multi (3, "EcranStart_4P_Script"));
+		Scene (3, "level3", () => Multi (4, "Ecranstart_4P_Script"));
+		foreach (string winner in English) {
+			string w = winner;
+			if (w != "blue")
+				Scene (-1, "scene_end_1v1v1_win" + w, () => EndScene (3));
+			Scene (-1, "scene_end_1v1v1v1_win" + w, () => EndScene (4));
+		}
 		Scene (-1, "solo_ia_middle", () => Solo ("IA_middle_Mothership", "Attaque", 10));
 		Scene (-1, "solo_ia_hard", () => Solo ("IA_hard_Mothership", "Attaque", 10));
 		Scene (4, "level4", () => EndScene (2));
 		Scene (5, "level5", () => EndScene (2));
 		Scene (1, "level1", () => {
 			BattleCommon (2, "LaunchingGameScript");
-			Side (1, "Interface_J1_Script");
-			Side (2, "Interface_J2_Script");
+			Side (1, 2, "Interface_J1_Script");
+			Side (2, 2, "Interface_J2_Script");
 		});
 	}
 }

@@ -12,6 +12,7 @@ public static partial class Host
 		if (parent != null)
 			go.transform.parent = parent.transform;
 		go.transform.localPosition = new Vector3 (x, y, z);
+		go.transform.localRotation = Quaternion.identity;
 		if (tag != null)
 			go.tag = tag;
 		return go;
