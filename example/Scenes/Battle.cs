@@ -240,6 +240,8 @@ public static partial class Host
 			Scene (victory [i], "scene_end_solo_win_" + niveau, () => EndScene (1, niveau));
 		}
 		Scene (-1, "scene_end_solo_gameover", () => EndScene (1, "easy"));
+		Scene (-1, "personnalisationVaisseauxRouge", () => CustomScene ("Rouge"));
+		Scene (-1, "personnalisationVaisseauxVert", () => CustomScene ("Vert"));
 		Scene (2, "level2", () => Multi (3, "EcranStart_3P_Script"));
 		Scene (-1, "level2_ready_texts", () => Multi (3, "EcranStart_4P_Script"));
 		Scene (3, "level3", () => Multi (4, "Ecranstart_4P_Script"));
