@@ -74,10 +74,13 @@ public static partial class Host
 				Wait (Number (w [1]));
 				break;
 			case "show":
-				Print (w.Length > 2 ? Show (w [1], w [2]) : Show (w [1]));
+				if (w [1] == "GUI")
+					GUI.Drawn.ForEach (item => Print (item.ToString ()));
+				else
+					Print (w.Length > 2 ? Show (w [1], w [2]) : Show (w [1]));
 				break;
 			default:
-				Print ("Unknown command: " + w [0] + " (tap NAME, drag NAME X Z, wait SECONDS, show NAME [Component.member], show Class.member)");
+				Print ("Unknown command: " + w [0] + " (tap NAME, drag NAME X Z, wait SECONDS, show NAME [Component.member], show Class.member, show GUI)");
 				break;
 			}
 		} catch (IndexOutOfRangeException) {
@@ -115,6 +118,12 @@ public static partial class Host
 		point = Vector3.zero;
 		GameObject go = GameObject.Find (name) ?? GameObject.FindWithTag (name);
 		Camera cam = View ();
+		foreach (GUI.Item b in GUI.Drawn)
+			if (go == null && b.kind == "Button" && b.text == name) {
+				Vector2 c = b.matrix.MultiplyPoint (new Vector2 (b.rect.x + b.rect.width / 2, b.rect.y + b.rect.height / 2));
+				point = new Vector3 (c.x, Screen.height - c.y, 0);
+				return true;
+			}
 		if (go == null || cam == null) {
 			Print ("No active object " + name);
 			return false;

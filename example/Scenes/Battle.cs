@@ -173,11 +173,12 @@ public static partial class Host
 		GameObject position = Obj ("Position_Interface_J" + n);
 		GameObject ui = Obj ("InterfaceJ" + n, position, Seat [c, 2], 50, Seat [c, 3]);
 		ui.transform.localRotation = Quaternion.Euler (0, Seat [c, 4], 0);
-		Script (ui, hud, "ship1", fighter, "ship2", interceptor, "ship3", bomber, "nuclear_missile", nuke, "max_vaisseaux", 10, "repair", 25);
+		Script (ui, hud, "ship1", fighter, "ship2", interceptor, "ship3", bomber, "nuclear_missile", nuke, "max_vaisseaux", 10, "nb_vaisseaux_max", 10, "repair", 25);
 		for (int s = 1; s <= 3; s++)
 			Button ("ship" + s + ShipSuffix [c], ui, -90 + 20 * s, 0, 6, "ship" + s + ShipSuffix [c]);
-		MeshBar (Obj ("Prod", ui, 30, 0, 0), "ProdBarScript");
-		GameObject upgrades = Obj ("Upgrades", ui, 15, 0, 0);
+		bool legacy = hud.EndsWith ("androidtouch");
+		MeshBar (Obj ("Prod", ui, 30, 0, 0), hud == "interfaceJ2androidtouch" ? "ProdBarRougeScript" : "ProdBarScript");
+		GameObject upgrades = Obj ("Upgrades", ui, 15, legacy ? -500 : 0, 0);
 		if (Array.IndexOf (PanelInAlongMinusX, hud) < 0)
 			upgrades.transform.localRotation = Quaternion.Euler (0, 180, 0);
 		Add<AudioSource> (upgrades);

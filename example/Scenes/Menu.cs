@@ -9,6 +9,7 @@ public static partial class Host
 		Scene (20, "tutorial", () => MenuScene (20));
 		Scene (21, "intro", () => MenuScene (21));
 		RegisterBattles ();
+		RegisterLegacy ();
 	}
 
 	static GameObject Menu (string name, float z, params string[] buttons)

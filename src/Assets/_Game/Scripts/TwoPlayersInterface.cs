@@ -101,15 +101,16 @@ public class interfaceJ2androidtouch : MonoBehaviour
 					bool affichage = infosbouclier.renderer.enabled;
 					if (ray.collider.tag == "ship1rouge") {
 						if (production >= 50 && nb_vaisseaux_rouge < nb_vaisseaux_max) {
-							affichage = false;
+							infosbouclier.renderer.enabled = false;
 							production -= 50;
 							StartCoroutine (whiteBtns (ray.collider.gameObject, 50));
 							Instantiate (ship1, mothershipTransform.position, ship1.transform.rotation);
+							FIGHTER_R++;
 							Statistiques.FIGHTER_R_DONE++;
 						}
 					} else if (ray.collider.tag == "ship2rouge") {
 						if (production >= 100 && nb_vaisseaux_rouge < nb_vaisseaux_max) {
-							affichage = false;
+							infosbouclier.renderer.enabled = false;
 							production -= 100;
 							StartCoroutine (whiteBtns (ray.collider.gameObject, 100));
 							Instantiate (ship2, mothershipTransform.position, ship2.transform.rotation);
@@ -118,10 +119,11 @@ public class interfaceJ2androidtouch : MonoBehaviour
 						}
 					} else if (ray.collider.tag == "ship3rouge") {
 						if (production >= 150 && nb_vaisseaux_rouge < nb_vaisseaux_max) {
-							affichage = false;
+							infosbouclier.renderer.enabled = false;
 							production -= 150;
 							StartCoroutine (whiteBtns (ray.collider.gameObject, 150));
 							Instantiate (ship3, mothershipTransform.position, ship3.transform.rotation);
+							BOMBER_R++;
 							Statistiques.BOMBER_R_DONE++;
 						}
 					} else if (ray.collider.tag == "skill1rouge") {

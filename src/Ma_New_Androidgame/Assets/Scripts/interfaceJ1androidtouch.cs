@@ -163,7 +163,7 @@ public class interfaceJ1androidtouch : MonoBehaviour {
 						if(production >= 50 && nb_vaisseaux_vert < max_vaisseaux){
 							
 							
-							if(estActive == true)estActive = false;
+							if(estActive == true)infosbouclier.renderer.enabled = false;
 							production -= 50;
 							
 							StartCoroutine(whiteBtns(hit.collider.gameObject, 50));
@@ -178,7 +178,7 @@ public class interfaceJ1androidtouch : MonoBehaviour {
 						
 						if(production >= 100 && nb_vaisseaux_vert < max_vaisseaux){
 							
-							if(estActive == true)estActive = false;
+							if(estActive == true)infosbouclier.renderer.enabled = false;
 							production -= 100;
 							
 							StartCoroutine(whiteBtns(hit.collider.gameObject, 100));
@@ -192,7 +192,7 @@ public class interfaceJ1androidtouch : MonoBehaviour {
 						
 						if(production >= 150 && nb_vaisseaux_vert < max_vaisseaux){
 							
-							if(estActive == true)estActive = false;
+							if(estActive == true)infosbouclier.renderer.enabled = false;
 							production -= 150;
 							
 							StartCoroutine(whiteBtns(hit.collider.gameObject, 150));
