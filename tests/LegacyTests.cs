@@ -121,8 +121,9 @@ public class LegacyTests
 	{
 		Play.Level ("0");
 		Light light = Play.Get<Light> ("Title/Light");
-		Vector3 lamp = GameObject.Find ("Title/Lamp").transform.localPosition;
-		Play.Run ("wait 1");
+		Vector3 lamp = GameObject.Find ("Title/Lamp").transform.localPosition, fighters = GameObject.Find ("fighters").transform.position;
+		Play.Run ("wait 6");
+		Assert.NotEqual (fighters, GameObject.Find ("fighters").transform.position);
 		Assert.True (light.range > 1);
 		Assert.True (GameObject.Find ("Title/Lamp").transform.localPosition.x > lamp.x);
 		Play.Level ("decoration", "wait 6");

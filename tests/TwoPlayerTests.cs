@@ -104,6 +104,18 @@ public class TwoPlayerTests
 	}
 
 	[Fact]
+	public void FightersPickATargetAndTurnToChaseIt ()
+	{
+		Play.Battle ("1", 2);
+		Play.Run ("tap ship1rouge", "tap ship1", "wait 1");
+		FighterVert fighter = Play.Clones ("FighterVert") [0].GetComponent<FighterVert> ();
+		Assert.Equal ("FighterRouge", fighter.target.tag);
+		Assert.True (fighter.modChasse);
+		Vector3 toTarget = fighter.targetTransform.position - fighter.transform.position;
+		Assert.True (Vector3.Angle (fighter.transform.forward, toTarget) < 45);
+	}
+
+	[Fact]
 	public void BombersStrafeTheEnemyMothershipAndItsShieldFalls ()
 	{
 		Play.Battle ("1", 2);
