@@ -305,7 +305,7 @@ namespace StandIn
 			Broadcast (ActiveScripts (), "Start");
 			Time.deltaTime = seconds * Time.timeScale;
 			fixedTime += Time.deltaTime;
-			while (fixedTime >= Time.fixedDeltaTime && Time.timeScale > 0) {
+			while (fixedTime >= Time.fixedDeltaTime - 1e-5f && Time.timeScale > 0) {
 				fixedTime -= Time.fixedDeltaTime;
 				float dt = Time.deltaTime;
 				Time.deltaTime = Time.fixedDeltaTime;
