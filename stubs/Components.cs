@@ -37,7 +37,6 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public bool isKinematic;
 	}
 
 	// A camera looking straight down on the x-z plane: the screen's x runs along world x, its y along world z.
@@ -88,7 +87,6 @@ namespace UnityEngine
 			pixels = new Color[width * height];
 		}
 		public void SetPixel (int x, int y, Color color) { pixels [y * width + x] = color; }
-		public Color GetPixel (int x, int y) { return pixels [y * width + x]; }
 		public void Apply () { }
 	}
 

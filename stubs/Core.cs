@@ -195,7 +195,6 @@ namespace UnityEngine
 			get { return parentT == null ? localRotation : parentT.rotation * localRotation; }
 			set { localRotation = parentT == null ? value : Quaternion.Inverse (parentT.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler (value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public void Translate (Vector3 translation) { Translate (translation, Space.Self); }

@@ -31,7 +31,6 @@ namespace StandIn
 		public static Action<string> Output = Console.WriteLine;
 		/// <summary>Whether the host can build a level.</summary>
 		public static Func<int, bool> HasLevel = level => false;
-		public static int Frame { get; private set; }
 
 		/// <summary>Objects created inside this call are prefabs: kept out of the scene until instantiated.</summary>
 		public static GameObject Prefab (Func<GameObject> build)
@@ -299,7 +298,6 @@ namespace StandIn
 		/// <summary>Runs one frame of <paramref name="seconds"/> real time.</summary>
 		public static void Step (float seconds = 0.02f)
 		{
-			Frame++;
 			if (objects.Count > 0 && objects.Any (o => o.destroyed))
 				objects = objects.Where (o => !o.destroyed).ToList ();
 			Broadcast (ActiveScripts (), "Start");

@@ -68,16 +68,6 @@ namespace UnityEngine
 			return Axis (Vector3.up, y) * Axis (new Vector3 (1, 0, 0), x) * Axis (Vector3.forward, z);
 		}
 		public static Quaternion Euler (Vector3 e) { return Euler (e.x, e.y, e.z); }
-		public Vector3 eulerAngles {
-			get {
-				Vector3 f = this * Vector3.forward, u = this * Vector3.up;
-				float ex = (float)(Math.Asin (Mathf.Clamp (-f.y, -1, 1)) * 180 / Math.PI);
-				float ey = (float)(Math.Atan2 (f.x, f.z) * 180 / Math.PI);
-				Vector3 upNoRoll = Euler (ex, ey, 0) * Vector3.up, rightNoRoll = Euler (ex, ey, 0) * Vector3.right;
-				float ez = (float)(Math.Atan2 (-Vector3.Dot (u, rightNoRoll), Vector3.Dot (u, upNoRoll)) * 180 / Math.PI);
-				return new Vector3 ((ex + 360) % 360, (ey + 360) % 360, (ez + 360) % 360);
-			}
-		}
 		public static Quaternion operator * (Quaternion a, Quaternion b)
 		{
 			return new Quaternion (
@@ -140,7 +130,7 @@ namespace UnityEngine
 			float n = (float)Math.Sqrt (Dot (q, q));
 			return new Quaternion (q.x / n, q.y / n, q.z / n, q.w / n);
 		}
-		public override string ToString () { return eulerAngles.ToString (); }
+		public override string ToString () { return string.Format ("({0:0.###}, {1:0.###}, {2:0.###}, {3:0.###})", x, y, z, w); }
 	}
 
 	public struct Color

@@ -111,7 +111,7 @@ namespace UnityEngine
 		internal static void Step (float dt, ref HashSet<(Collider, Collider)> touching)
 		{
 			foreach (GameObject go in Engine.Objects)
-				if (go.activeInHierarchy && go.rigidbody != null && !go.rigidbody.isKinematic)
+				if (go.activeInHierarchy && go.rigidbody != null)
 					go.transform.position = go.transform.position + go.rigidbody.velocity * dt;
 			var list = new List<Collider> (Colliders ());
 			var now = new HashSet<(Collider, Collider)> ();

@@ -90,9 +90,9 @@ public static partial class Host
 		Button ("_Sound", null, 230, -80, 3, null, 60);
 		Shown ("cross", null, 230, -80, 61);
 		GameObject ecran = Obj ("Ecran_Start", null, 0, 100, 0);
-		for (int n = 1; n <= Math.Max (players, 1); n++)
+		for (int n = 1; n <= players; n++)
 			Button ("Fingerprint_J" + n, ecran, Seat [n - 1, 0], Seat [n - 1, 1], 8);
-		for (int n = 1; n <= players && startScreen.Contains ("4P_Script") && !startScreen.StartsWith ("Ecranstart"); n++)
+		for (int n = 1; n <= players && startScreen == "EcranStart_4P_Script"; n++)
 			Add<TextMesh> (Obj ("Ready_J" + n, ecran, Seat [n - 1, 0] + 20, 0, Seat [n - 1, 1]));
 		Add<MenuPause> (Obj ("MenuPause"));
 		Script (Obj ("Start Screen"), startScreen);
