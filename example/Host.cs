@@ -54,7 +54,10 @@ public static partial class Host
 			return name;
 		};
 		int number;
-		return int.TryParse (level, out number) ? Engine.Load (number) : Engine.Load (level);
+		bool loaded = int.TryParse (level, out number) ? Engine.Load (number) : Engine.Load (level);
+		if (loaded)
+			Frame ();
+		return loaded;
 	}
 
 	public static void Run (string line)
@@ -85,6 +88,10 @@ public static partial class Host
 			}
 		} catch (IndexOutOfRangeException) {
 			Print ("Missing argument in: " + line);
+		} catch (FormatException) {
+			Print ("Not a number in: " + line);
+		} catch (TargetException) {
+			Print ("Not a static member: " + w [1] + " (show NAME Component.member for an object's own)");
 		}
 	}
 

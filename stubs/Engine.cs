@@ -254,7 +254,7 @@ namespace StandIn
 		static void DestroyNow (Object obj)
 		{
 			GameObject go = obj as GameObject;
-			if (go == null) {
+			if ((object)go == null) {
 				Component c = (Component)obj;
 				c.destroyed = true;
 				c.gameObject.components.Remove (c);

@@ -75,9 +75,10 @@ public class LegacyTests
 	[Fact]
 	public void StatisticsShowTheirTotalsAndRestart ()
 	{
-		Play.Level ("victoireVert");
+		Play.Level ("start");
 		Statistiques.FIGHTER_DONE = 2;
 		Statistiques.BOMBER_DONE = 1;
+		Application.LoadLevel ("victoireVert");
 		Play.Run ("wait 0.1");
 		Assert.Contains (GUI.Drawn, i => i.text == "Total vaisseau produit: 3");
 		Play.Run ("tap Restart");

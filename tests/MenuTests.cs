@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -57,5 +58,14 @@ public class MenuTests
 		Assert.Contains ("Quit", Host.Output);
 		Assert.Contains ("OpenURL https://twitter.com/ExampleStudio", Host.Output);
 		Assert.Contains ("OpenURL http://www.studio.example/", Host.Output);
+	}
+
+	[Fact]
+	public void TypedMistakesPrintALineEachAndTheHostGoesOn ()
+	{
+		Play.Level ("1", "wait 1s", "show MothershipVert.bouclier", "drag PlateauJeu1v1/MothershipVert 1 z", "show Time.timeScale");
+		Assert.Equal (new[] { "Scene level1 loaded", "Not a number in: wait 1s" }, Host.Output.Take (2));
+		Assert.StartsWith ("Not a static member", Host.Output [2]);
+		Assert.Equal ("Time.timeScale = 0", Host.Output [4]);
 	}
 }

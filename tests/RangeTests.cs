@@ -42,4 +42,18 @@ public class RangeTests
 		Assert.Equal (2, Play.Clones ("TirLourd_Jaune").Length + StandIn.Engine.Objects.Count (o => o.name == "Explosion_TirLourd_Jaune(Clone)"));
 		Assert.DoesNotContain (pool.pool_tir_lourd_jaune, s => s.activeSelf);
 	}
+
+	[Fact]
+	public void ABombTouchingTwoShipsInOneStepHitsBoth ()
+	{
+		Play.Battle ("1", 2);
+		Interface_J1_Script.production = 150;
+		Play.Run ("tap ship3", "tap ship1rouge", "wait 1", "tap ship1rouge");
+		GameObject[] red = Play.Clones ("FighterRouge");
+		red [1].transform.position = red [0].transform.position;
+		Object.Instantiate (Play.Clones ("BomberVert") [0].GetComponent<BomberVert> ().tir, red [0].transform.position, Quaternion.identity);
+		Host.Frame ();
+		Host.Frame ();
+		Assert.All (red, r => Assert.Equal (-30, r.GetComponent<FighterRouge> ().defense));
+	}
 }
