@@ -149,6 +149,7 @@ public class IA_hard_Mothership : MonoBehaviour
 	/// </summary>
 	public IEnumerator IAaction(){
 		yield return new WaitForSeconds (2f);
+		nb_fighter_ennemy = GameObject.FindGameObjectsWithTag ("FighterRouge").Length + GameObject.FindGameObjectsWithTag ("InterceptorRouge").Length; // Les vaisseaux détruits ne comptent plus
 
 		if (production >= 50) {
             // 15 % de chance de produire un fighter

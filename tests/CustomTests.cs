@@ -83,9 +83,11 @@ public class CustomTests
 	{
 		Play.Level ("13");
 		StaticVarLib.module2Rouge = 4;
+		StaticVarLib.lifeBoostGreen = StaticVarLib.shieldResistGreen = 100;
 		Engine.Load (Vert);
 		Host.Frame ();
 		Assert.Equal (0, StaticVarLib.module2Rouge);
+		Assert.Equal (0, StaticVarLib.lifeBoostGreen + StaticVarLib.shieldResistGreen);
 		Play.Run ("tap Select_Shield", "tap /Menu_Bouclier/Module2_3");
 		Engine.Load (1);
 		Host.Frame ();

@@ -43,6 +43,17 @@ public class LegacyTests
 		Play.Run ("drag MothershipRouge 100 150", "wait 3");
 		Vector3 p = GameObject.Find ("MothershipRouge").transform.position;
 		Assert.True (p.x > 30 && p.z < 190);
+		// Two fingers: green's lifts first, so red's is then the first touch of the frame.
+		Play.Battle ("start", 2);
+		Transform rouge = GameObject.Find ("MothershipRouge").transform;
+		Vector3 start = rouge.position, vert = Camera.main.WorldToScreenPoint (GameObject.Find ("MothershipVert").transform.position);
+		Vector3 from = Camera.main.WorldToScreenPoint (start), to = Camera.main.WorldToScreenPoint (new Vector3 (0, 0, 100));
+		Host.Frame (new Touch { fingerId = 0, phase = TouchPhase.Began, position = vert });
+		Host.Frame (new Touch { fingerId = 0, phase = TouchPhase.Stationary, position = vert }, new Touch { fingerId = 1, phase = TouchPhase.Began, position = from });
+		Host.Frame (new Touch { fingerId = 0, phase = TouchPhase.Ended, position = vert }, new Touch { fingerId = 1, phase = TouchPhase.Moved, position = to });
+		Host.Frame (new Touch { fingerId = 1, phase = TouchPhase.Ended, position = to });
+		Play.Run ("wait 3");
+		Assert.True (Vector3.Distance (rouge.position, new Vector3 (0, 0, 100)) < Vector3.Distance (start, new Vector3 (0, 0, 100)) - 5);
 	}
 
 	[Fact]
@@ -123,9 +134,10 @@ public class LegacyTests
 		Play.Level ("0");
 		Light light = Play.Get<Light> ("Title/Light");
 		Vector3 lamp = GameObject.Find ("Title/Lamp").transform.localPosition, fighters = GameObject.Find ("fighters").transform.position;
-		Play.Run ("wait 6");
-		Assert.NotEqual (fighters, GameObject.Find ("fighters").transform.position);
+		Play.Run ("wait 1");
 		Assert.True (light.range > 1);
+		Play.Run ("wait 5");
+		Assert.NotEqual (fighters, GameObject.Find ("fighters").transform.position);
 		Assert.True (GameObject.Find ("Title/Lamp").transform.localPosition.x > lamp.x);
 		Play.Level ("decoration", "wait 6");
 		Assert.Single (Play.Clones ("Decor"));
@@ -134,6 +146,8 @@ public class LegacyTests
 		DrawLine.DrawLineWithGUI (new Vector2 (10, 10), new Vector2 (110, 10), Color.white, 2);
 		GUI.Item line = GUI.Drawn.Last ();
 		Assert.Equal (DrawLine.lineTex, line.texture);
-		Assert.Equal (110, line.matrix.MultiplyPoint (new Vector2 (11, 10)).x, 3);
+		Vector2 end = line.matrix.MultiplyPoint (new Vector2 (line.rect.x + line.rect.width, line.rect.y + line.rect.height));
+		Assert.Equal (110, end.x, 3);
+		Assert.Equal (11.5f, end.y, 3);
 	}
 }

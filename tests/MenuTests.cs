@@ -1,4 +1,5 @@
 using System.Linq;
+using StandIn;
 using UnityEngine;
 using Xunit;
 
@@ -16,6 +17,14 @@ public class MenuTests
 		Assert.Equal (-200, GameObject.Find ("Solo_Menu").transform.localPosition.z);
 		Host.Run ("tap _Credits");
 		Assert.Equal (-0.2454376f, GameObject.Find ("Credits_Menu").transform.localPosition.z);
+		// Frames shorter than the physics step: a tap whose finger comes down in a frame with no fixed step counts too.
+		Play.Level ("0");
+		Vector2 solo = Camera.main.WorldToScreenPoint (GameObject.Find ("_Solo").transform.position);
+		foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended }) {
+			Input.SetTouches (new Touch { phase = phase, position = solo });
+			Engine.Step (0.01f);
+		}
+		Assert.Equal (27.44705f, GameObject.Find ("Solo_Menu").transform.localPosition.z);
 	}
 
 	[Theory]

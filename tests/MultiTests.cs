@@ -60,6 +60,17 @@ public class MultiTests
 	}
 
 	[Fact]
+	public void YellowsManagerRetargetsOnGreenWithTwoPlayers ()
+	{
+		Play.Battle ("1", 2);
+		GameManagerJauneScript manager = GameObject.Find ("Game Manager").AddComponent<GameManagerJauneScript> ();
+		manager.nombre_de_joueur = 2;
+		FighterJaune fighter = new GameObject ("FighterJaune").AddComponent<FighterJaune> ();
+		Assert.Equal ("MothershipVert", manager.FighterFindTarget (fighter.gameObject, fighter).tag);
+		Assert.True (fighter.modChasse);
+	}
+
+	[Fact]
 	public void WhenTheTargetDiesTheHudAimsAtALiveOne ()
 	{
 		Play.Battle ("2", 3);

@@ -86,5 +86,15 @@ public class SoloTests
 		Assert.NotEmpty (Play.Clones ("FighterRouge").Concat (Play.Clones ("InterceptorRouge")));
 		float production = scene == "solo_ia_hard" ? IA_hard_Mothership.production : IA_middle_Mothership.production;
 		Assert.True (production > 0);
+		for (int i = 0; i < 40; i++) {
+			IA_hard_Mothership.production = IA_middle_Mothership.production = 2000;
+			Play.Run ("wait 2");
+		}
+		GameObject[] ships = Play.Clones ("FighterRouge").Concat (Play.Clones ("InterceptorRouge")).ToArray ();
+		Assert.Equal (10, ships.Length);
+		foreach (GameObject ship in ships)
+			ship.SetActive (false);
+		Play.Run ("wait 20");
+		Assert.NotEmpty (Play.Clones ("FighterRouge").Concat (Play.Clones ("InterceptorRouge")));
 	}
 }

@@ -47,7 +47,7 @@ public class MothershipMove : MonoBehaviour
 			menu_credit = GameObject.Find("Credits_Menu");
 	}
 	
-	public void  FixedUpdate (){
+	public void  Update (){
 			bool TrueTrue = true;
 			if(PlayerPrefs.GetString("MuteSound") == "true")
 			{

@@ -125,6 +125,10 @@ public class GameManagerJauneScript : MonoBehaviour
                             tag = "Bleu";
                         }
         }
+        else if (nombre_de_joueur == 2)
+        {
+            tag = "Vert";
+        }
         //-----------------------------FIN COULEUR----------------------
         GameObject[] targetsInterceptors = GameObject.FindGameObjectsWithTag("Interceptor" + tag);
         //--------------------------------------TARGET IS INTERCEPTORS--------------------

@@ -45,25 +45,25 @@ public class DeplacementMothershipScript : MonoBehaviour
                         if (hit.collider.tag == "MothershipVert")
                         {
                             mothershipvertfocused = true;
-                            idtouchvert = i;
+                            idtouchvert = Input.GetTouch(i).fingerId;
                         }
                         if (hit.collider.tag == "MothershipRouge")
                         {
                             mothershiprougefocused = true;
-                            idtouchrouge = i;
+                            idtouchrouge = Input.GetTouch(i).fingerId;
                         }
                     }
                 }
                 if (Input.GetTouch(i).phase == TouchPhase.Ended)
                 {
 
-                    if (mothershipvertfocused && i == idtouchvert)
+                    if (mothershipvertfocused && Input.GetTouch(i).fingerId == idtouchvert)
                     {
                         Vector3 posv = Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position);
                         iTween.MoveTo(mothership_vert, iTween.Hash("position", new Vector3(posv.x, 0, posv.z), "easetype", "linear", "time", Vitesse_Mothership - Vit_MV));
                         mothershipvertfocused = false;
                     }
-                    if (mothershiprougefocused && i == idtouchrouge)
+                    if (mothershiprougefocused && Input.GetTouch(i).fingerId == idtouchrouge)
                     {
                         Vector3 posr = Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position);
                         iTween.MoveTo(mothership_rouge, iTween.Hash("position", new Vector3(posr.x, 0, posr.z), "easetype", "linear", "time", Vitesse_Mothership - Vit_MR));

@@ -48,7 +48,7 @@ public class DrawLine : MonoBehaviour
             angle = -angle;
         GUIUtility.ScaleAroundPivot(new Vector2((pointB - pointA).magnitude, width), new Vector2(pointA.x, pointA.y + 0.5f));
         GUIUtility.RotateAroundPivot(angle, pointA);
-        GUI.DrawTexture(new Rect(pointA.x, pointA.y, 5, 5), lineTex);
+        GUI.DrawTexture(new Rect(pointA.x, pointA.y, 1, 1), lineTex);
         GUI.matrix = savedMatrix;
         GUI.color = savedColor;
     }

@@ -47,6 +47,8 @@ public class StaticVarLib : MonoBehaviour
 		module2Vert = 0;
 		module3Vert = 0;
 		module4Vert = 0;
+		lifeBoostGreen = 0;
+		shieldResistGreen = 0;
 		configFighterRouge = 0;
         configInterceptorRouge = 0;
         configBomberRouge = 0;
