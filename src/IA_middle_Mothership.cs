@@ -67,7 +67,6 @@ public class IA_middle_Mothership : MonoBehaviour
 	/// Gère la production, le bouclier, la défense, le look at du mothership et effectue les actions.
 	/// </summary>
 	public void Update () {
-		bool Okay1 = true; // Vrai
 
 		// Récupère le bouclier (pour le désactiver quand le Mothership n'a plus de défense)
 		GameObject tmp = GameObject.Find ("MothershipRouge/Bouclier"); 
@@ -76,13 +75,13 @@ public class IA_middle_Mothership : MonoBehaviour
 		GameObject parent = GameObject.Find ("MothershipRouge"); 
 
         // Appel la coroutine pour augmenter la production si elle peut s'exécuter
-		if (augmentation == Okay1) {
+		if (augmentation == true) {
 			augmentation = false;
 			StartCoroutine(Production());
 		}
 
         // Appel la coroutine pour effectuer une action si elle peut s'exécuter
-		if (action == Okay1) {
+		if (action == true) {
 			action = false;
 			StartCoroutine(IAaction());
 		}

@@ -106,7 +106,6 @@ public class MothershipRouge_IA : MonoBehaviour
 	/// Gčre la production, le bouclier, la défense, le look at du mothership, la direction du Mothership et effectue les actions.
 	/// </summary>
 	public void Update () {
-		bool comp = true;
 
 		if (isAlive) {
 
@@ -115,7 +114,7 @@ public class MothershipRouge_IA : MonoBehaviour
 				StartCoroutine(ChangeDirection(time_to_change)); // Appel la coroutine
 			}
 
-			if (augmentation == comp) {
+			if (augmentation == true) {
 				augmentation = false;
 				StartCoroutine(Production(0.05f)); // Appel la coroutine de production
 			}
@@ -165,7 +164,7 @@ public class MothershipRouge_IA : MonoBehaviour
 
 
 			// Coroutine pour déterminer l'action du Mothership en fonction du niveau de l'IA (facteur aléatoire encore plus important avec l'IA easy)
-			if (reflexion == comp) {
+			if (reflexion == true) {
 				reflexion = false;
 
 				if(niveau == "easy"){

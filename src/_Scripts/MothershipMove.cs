@@ -48,7 +48,6 @@ public class MothershipMove : MonoBehaviour
 	}
 	
 	public void  Update (){
-			bool TrueTrue = true;
 			if(PlayerPrefs.GetString("MuteSound") == "true")
 			{
 				AudioListener.pause = true;
@@ -139,7 +138,7 @@ public class MothershipMove : MonoBehaviour
 						pushit = true;
 				}
 			}
-			else if (Input.GetTouch(i).phase == TouchPhase.Ended && pushit == TrueTrue) {
+			else if (Input.GetTouch(i).phase == TouchPhase.Ended && pushit == true) {
 					if(Physics.Raycast (winner, out hit, Mathf.Infinity)) {
 						pushit = false;
 						if(hit.collider.name == "_Solo") {

@@ -54,8 +54,7 @@ public class BomberRouge : MonoBehaviour {
 	//Mise à jour de l'état du bombardier (on repère les cibles, on teste sa défense)
 	public virtual void Update () {
 		//Si la défense est épuisée ou si le vaisseau mère rouge est détruit on applique la fonction mort()
-		var isTrue = true;
-		if (defense <= 0 || gameManagerscript.gameManagerscript.mothership_rouge_dead == isTrue) {
+		if (defense <= 0 || gameManagerscript.gameManagerscript.mothership_rouge_dead == true) {
 			mort();
 		}
 		

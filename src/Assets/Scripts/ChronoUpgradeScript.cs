@@ -20,8 +20,7 @@ public class ChronoUpgradeScript : MonoBehaviour
 	// Update is called once per frame
 	public virtual void  Update()
 	{
-		Boolean TRUE = true;
-		if (augmentation == TRUE)
+		if (augmentation == true)
 		{
 			augmentation = false;
 			StartCoroutine_Auto(Production());

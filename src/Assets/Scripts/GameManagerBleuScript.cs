@@ -18,7 +18,6 @@ public class GameManagerBleuScript : MonoBehaviour
     }
     public virtual void  Update()
     {
-        bool trueVar = true;
 
         if (Time.timeScale == 1)
         {	
@@ -27,11 +26,11 @@ public class GameManagerBleuScript : MonoBehaviour
             for (int i = 0; i < allbleuFighters.Length; i++)
             {
                 FighterBleu fighterscript = (FighterBleu)allbleuFighters[i].GetComponent(typeof(FighterBleu));
-                if (fighterscript.defense <= 0 || gameManagerscript.mothership_bleu_dead == trueVar)
+                if (fighterscript.defense <= 0 || gameManagerscript.mothership_bleu_dead == true)
                 {
                     MortFighter(allbleuFighters[i], fighterscript);
                 }
-                if (fighterscript.modChasse == trueVar)
+                if (fighterscript.modChasse == true)
                 {
                     ChasseFighter(allbleuFighters[i], fighterscript);
                 }
@@ -42,11 +41,11 @@ public class GameManagerBleuScript : MonoBehaviour
             for (int i = 0; i < allbleuInterceptors.Length; i++)
             {
                 InterceptorBleu interceptorscript = (InterceptorBleu)allbleuInterceptors[i].GetComponent(typeof(InterceptorBleu));
-                if (interceptorscript.defense <= 0 || gameManagerscript.mothership_bleu_dead == trueVar)
+                if (interceptorscript.defense <= 0 || gameManagerscript.mothership_bleu_dead == true)
                 {
                     MortInterceptor(allbleuInterceptors[i], interceptorscript);
                 }
-                if (interceptorscript.modChasse == trueVar)
+                if (interceptorscript.modChasse == true)
                 {
                     ChasseInterceptor(allbleuInterceptors[i], interceptorscript);
                 }

@@ -22,7 +22,6 @@ public class GameManagerJauneScript : MonoBehaviour
     }
     public virtual  void  Update()
     {
-        bool trueVar = true;
 
         if (Time.timeScale == 1)
         {
@@ -31,11 +30,11 @@ public class GameManagerJauneScript : MonoBehaviour
             for (int i = 0; i < alljauneFighters.Length; i++)
             {
                 FighterJaune fighterscript = (FighterJaune)alljauneFighters[i].GetComponent(typeof(FighterJaune));
-                if (fighterscript.defense <= 0 || gameManagerscript.mothership_jaune_dead == trueVar)
+                if (fighterscript.defense <= 0 || gameManagerscript.mothership_jaune_dead == true)
                 {
                     MortFighter(alljauneFighters[i], fighterscript);
                 }
-                if (fighterscript.modChasse == trueVar)
+                if (fighterscript.modChasse == true)
                 {
                     ChasseFighter(alljauneFighters[i], fighterscript);
                 }
@@ -46,11 +45,11 @@ public class GameManagerJauneScript : MonoBehaviour
             for (int i = 0; i < alljauneInterceptors.Length; i++)
             {
                 InterceptorJaune interceptorscript = (InterceptorJaune)alljauneInterceptors[i].GetComponent(typeof(InterceptorJaune));
-                if (interceptorscript.defense <= 0 || gameManagerscript.mothership_jaune_dead == trueVar)
+                if (interceptorscript.defense <= 0 || gameManagerscript.mothership_jaune_dead == true)
                 {
                     MortInterceptor(alljauneInterceptors[i], interceptorscript);
                 }
-                if (interceptorscript.modChasse == trueVar)
+                if (interceptorscript.modChasse == true)
                 {
                     ChasseInterceptor(alljauneInterceptors[i], interceptorscript);
                 }

@@ -147,12 +147,11 @@ public class Interface_J1_4P_Script : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool isTrue = true;
-		if (Time.timeScale == 1 && ((MothershipVert)mothership.GetComponent(typeof(MothershipVert))).isAlive == isTrue)
+		if (Time.timeScale == 1 && ((MothershipVert)mothership.GetComponent(typeof(MothershipVert))).isAlive == true)
 		{
 			checkNbFighter();
 			((LineRenderer)GameObject.Find("FeedbackDeplacement_Vert").GetComponent(typeof(LineRenderer))).SetPosition(0, new Vector3(mothership.transform.position.x, -20, mothership.transform.position.z));
-			if (augmentation == isTrue)
+			if (augmentation == true)
 			{
 				augmentation = false;
 				StartCoroutine(Production());
@@ -266,7 +265,7 @@ public class Interface_J1_4P_Script : MonoBehaviour
 								Instantiate(nuclear_missile, mothershipTransform.position, mothershipTransform.rotation);
 							}
 						}
-						else if (hit.collider.tag == "mothershipBoost_V" && upgradeDown == isTrue && upgradeUp == isTrue)
+						else if (hit.collider.tag == "mothershipBoost_V" && upgradeDown == true && upgradeUp == true)
 						{
 							Camera.main.audio.Play();
 							((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
@@ -280,7 +279,7 @@ public class Interface_J1_4P_Script : MonoBehaviour
 							Vitesse_Mothership += 0.1f;
 							MaskUpgradePanel();
 						}
-						else if (hit.collider.tag == "nukeBoost_V" && upgradeDown == isTrue && upgradeUp == isTrue)
+						else if (hit.collider.tag == "nukeBoost_V" && upgradeDown == true && upgradeUp == true)
 						{
 							Camera.main.audio.Play();
 							((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
@@ -290,7 +289,7 @@ public class Interface_J1_4P_Script : MonoBehaviour
 							NuclearStaticScript.Vitesse_V += 5;
 							MaskUpgradePanel();
 						}
-						else if (hit.collider.tag == "prodBoost_V" && upgradeDown == isTrue && upgradeUp == isTrue)
+						else if (hit.collider.tag == "prodBoost_V" && upgradeDown == true && upgradeUp == true)
 						{
 							Camera.main.audio.Play();
 							((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider)))).enabled = false;

@@ -102,11 +102,10 @@ public class Interface_J1_Script : MonoBehaviour {
 	
 	public virtual void Update ()
 	{
-		bool abi = true;
 		if (Time.timeScale == 1) {
 			checkNbFighter();
 			((LineRenderer)feedbackvert.GetComponent(typeof(LineRenderer))).SetPosition(0, new Vector3(mothershipTransform.position.x, -20, mothershipTransform.position.z));
-			if (augmentation == abi) {
+			if (augmentation == true) {
 				augmentation = false;
 				StartCoroutine(Production());
 			}
@@ -194,7 +193,7 @@ public class Interface_J1_Script : MonoBehaviour {
 								Instantiate(nuclear_missile, mothershipTransform.position, mothershipTransform.rotation);
 							}
 						}
-						else if (hit.collider.tag == "mothershipBoost_V" && upgradeDown == abi && upgradeUp == abi) {
+						else if (hit.collider.tag == "mothershipBoost_V" && upgradeDown == true && upgradeUp == true) {
 							Camera.main.audio.Play();
 							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider))).enabled = false;
 							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider))).enabled = false;
@@ -206,7 +205,7 @@ public class Interface_J1_Script : MonoBehaviour {
 							Vitesse_Mothership += 0.1f;
 							MaskUpgradePanel();
 						}
-						else if (hit.collider.tag == "nukeBoost_V" && upgradeDown == abi && upgradeUp == abi) {
+						else if (hit.collider.tag == "nukeBoost_V" && upgradeDown == true && upgradeUp == true) {
 							Camera.main.audio.Play();
 							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider))).enabled = false;
 							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider))).enabled = false;
@@ -215,7 +214,7 @@ public class Interface_J1_Script : MonoBehaviour {
 							NuclearStaticScript.Vitesse_V += 5;
 							MaskUpgradePanel();
 						}
-						else if (hit.collider.tag == "prodBoost_V" && upgradeDown == abi && upgradeUp == abi) {
+						else if (hit.collider.tag == "prodBoost_V" && upgradeDown == true && upgradeUp == true) {
 							Camera.main.audio.Play();
 							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider))).enabled = false;
 							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider))).enabled = false;

@@ -146,12 +146,11 @@ public class Interface_J2_3P_Script : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool val = true;
 		if (Time.timeScale == 1)
 		{
 			checkNbFighter();
 			((LineRenderer)GameObject.Find("FeedbackDeplacement_Rouge").GetComponent(typeof(LineRenderer))).SetPosition(0, new Vector3(mothership.transform.position.x, -20, mothership.transform.position.z));
-			if (augmentation == val)
+			if (augmentation == true)
 			{
 				augmentation = false;
 				StartCoroutine(Production());
@@ -265,7 +264,7 @@ public class Interface_J2_3P_Script : MonoBehaviour
 									}
 								}
 							}
-							else if (hit.collider.tag == "mothershipBoost_R" && upgradeDown == val && upgradeUp == val)
+							else if (hit.collider.tag == "mothershipBoost_R" && upgradeDown == true && upgradeUp == true)
 							{
 								((SphereCollider)GameObject.Find("InterfaceJ2/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider))).enabled = false;
 								((SphereCollider)GameObject.Find("InterfaceJ2/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider))).enabled = false;
@@ -278,7 +277,7 @@ public class Interface_J2_3P_Script : MonoBehaviour
 								Vitesse_Mothership += 0.1f;
 								MaskUpgradePanel();
 							}
-							else if (hit.collider.tag == "nukeBoost_R" && upgradeDown == val && upgradeUp == val)
+							else if (hit.collider.tag == "nukeBoost_R" && upgradeDown == true && upgradeUp == true)
 							{
 								((SphereCollider)GameObject.Find("InterfaceJ2/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider))).enabled = false;
 								((SphereCollider)GameObject.Find("InterfaceJ2/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider))).enabled = false;
@@ -287,7 +286,7 @@ public class Interface_J2_3P_Script : MonoBehaviour
 								NuclearStaticScript.Vitesse_R += 5;
 								MaskUpgradePanel();
 							}
-							else if (hit.collider.tag == "prodBoost_R" && upgradeDown == val && upgradeUp == val)
+							else if (hit.collider.tag == "prodBoost_R" && upgradeDown == true && upgradeUp == true)
 							{
 								((SphereCollider)GameObject.Find("InterfaceJ2/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider))).enabled = false;
 								((SphereCollider)GameObject.Find("InterfaceJ2/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider))).enabled = false;

@@ -146,12 +146,11 @@ public class Interface_J3_4P_Script : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool yes = true;
-		if (Time.timeScale == 1 && ((MothershipJaune)mothership.GetComponent(typeof(MothershipJaune))).isAlive == yes)
+		if (Time.timeScale == 1 && ((MothershipJaune)mothership.GetComponent(typeof(MothershipJaune))).isAlive == true)
 		{
 			checkNbFighter();
 			((LineRenderer)GameObject.Find("FeedbackDeplacement_Jaune").GetComponent(typeof(LineRenderer))).SetPosition(0, new Vector3(mothership.transform.position.x, -20, mothership.transform.position.z));
-			if (augmentation == yes)
+			if (augmentation == true)
 			{
 				augmentation = false;
 				StartCoroutine(Production());
@@ -263,7 +262,7 @@ public class Interface_J3_4P_Script : MonoBehaviour
 									UnityEngine.Object.Instantiate(nuclear_missile, mothershipTransform.position, mothershipTransform.rotation);
 								}
 							}
-							else if (hit.collider.tag == "mothershipBoost_J" && upgradeDown == yes && upgradeUp == yes)
+							else if (hit.collider.tag == "mothershipBoost_J" && upgradeDown == true && upgradeUp == true)
 							{
 								Camera.main.audio.Play();
 								waitingtime = ChronoUpgradeScript.tempsUpgrade;
@@ -278,7 +277,7 @@ public class Interface_J3_4P_Script : MonoBehaviour
 								Vitesse_Mothership += 0.1f;
 								MaskUpgradePanel();
 							}
-							else if (hit.collider.tag == "nukeBoost_J" && upgradeDown == yes && upgradeUp == yes)
+							else if (hit.collider.tag == "nukeBoost_J" && upgradeDown == true && upgradeUp == true)
 							{
 								Camera.main.audio.Play();
 								waitingtime = ChronoUpgradeScript.tempsUpgrade;
@@ -289,7 +288,7 @@ public class Interface_J3_4P_Script : MonoBehaviour
 								NuclearStaticScript.Vitesse_J += 5;
 								MaskUpgradePanel();
 							}
-							else if (hit.collider.tag == "prodBoost_J" && upgradeDown == yes && upgradeUp == yes)
+							else if (hit.collider.tag == "prodBoost_J" && upgradeDown == true && upgradeUp == true)
 							{
 								Camera.main.audio.Play();
 								waitingtime = ChronoUpgradeScript.tempsUpgrade;

@@ -57,7 +57,6 @@ public class MothershipBleu : MonoBehaviour {
 	}
 	
 	void Update () {
-		bool trueboolean = true;
 		
 		if (isAlive == true) {
 			barreBouclier.newVertices[2] = new Vector3(bouclier/2,0,-10);
@@ -111,7 +110,7 @@ public class MothershipBleu : MonoBehaviour {
 				if (gameManagerscript.mothership_vert_dead == false && interfacescript.colortarget == "green") {
 					Quaternion nextRotation = Quaternion.LookRotation(mothershipVertTransform.position - myTransform.position); 
 					myTransform.rotation = Quaternion.Slerp(myTransform.rotation, nextRotation, Time.deltaTime * 3);
-				} else if (gameManagerscript.mothership_vert_dead == trueboolean && interfacescript.colortarget == "green") {
+				} else if (gameManagerscript.mothership_vert_dead == true && interfacescript.colortarget == "green") {
 					if (gameManagerscript.mothership_jaune_dead == false) {
 						interfacescript.colortarget = "yellow";
 					} else if (gameManagerscript.mothership_rouge_dead == false) {
@@ -121,7 +120,7 @@ public class MothershipBleu : MonoBehaviour {
 				if (gameManagerscript.mothership_jaune_dead == false && interfacescript.colortarget == "yellow") {
 					Quaternion nextRotation = Quaternion.LookRotation(mothershipJauneTransform.position - myTransform.position); 
 					myTransform.rotation = Quaternion.Slerp(myTransform.rotation, nextRotation, Time.deltaTime * 3);
-				} else if (gameManagerscript.mothership_jaune_dead == trueboolean && interfacescript.colortarget == "yellow") {
+				} else if (gameManagerscript.mothership_jaune_dead == true && interfacescript.colortarget == "yellow") {
 					if (gameManagerscript.mothership_vert_dead == false) {
 						interfacescript.colortarget = "green";
 					} else if (gameManagerscript.mothership_rouge_dead == false) {
@@ -131,7 +130,7 @@ public class MothershipBleu : MonoBehaviour {
 				if (gameManagerscript.mothership_rouge_dead == false && interfacescript.colortarget == "red") {
 					Quaternion nextRotation = Quaternion.LookRotation(mothershipRougeTransform.position - myTransform.position); 
 					myTransform.rotation = Quaternion.Slerp(myTransform.rotation, nextRotation, Time.deltaTime * 3);
-				} else if (gameManagerscript.mothership_rouge_dead == trueboolean && interfacescript.colortarget == "red") {
+				} else if (gameManagerscript.mothership_rouge_dead == true && interfacescript.colortarget == "red") {
 					if (gameManagerscript.mothership_vert_dead == false) {
 						interfacescript.colortarget = "green";
 					} else if (gameManagerscript.mothership_jaune_dead == false) {

@@ -90,7 +90,6 @@ public class MothershipRouge : MonoBehaviour
 	
 	public virtual void FixedUpdate ()
 	{
-		bool returnValue = true;
 		Vector3 sP;
 		Quaternion rotation;
 		
@@ -155,14 +154,14 @@ public class MothershipRouge : MonoBehaviour
 				if (gameManagerscript.mothership_vert_dead == false && interfacescript.colortarget == "green") {
 					rotation = Quaternion.LookRotation (mothershipVertTransform.position - myTransform.position);
 					myTransform.rotation = Quaternion.Slerp (myTransform.rotation, rotation, Time.deltaTime * 3);
-				} else if (gameManagerscript.mothership_vert_dead == returnValue && interfacescript.colortarget == "green" && gameManagerscript.mothership_jaune_dead == false) {
+				} else if (gameManagerscript.mothership_vert_dead == true && interfacescript.colortarget == "green" && gameManagerscript.mothership_jaune_dead == false) {
 					interfacescript.colortarget = "yellow";
 				}
 				
 				if (gameManagerscript.mothership_jaune_dead == false && interfacescript.colortarget == "yellow") {
 					rotation = Quaternion.LookRotation (mothershipJauneTransform.position - myTransform.position);
 					myTransform.rotation = Quaternion.Slerp (myTransform.rotation, rotation, Time.deltaTime * 3);
-				} else if (gameManagerscript.mothership_jaune_dead == returnValue && interfacescript.colortarget == "yellow" && gameManagerscript.mothership_vert_dead == false) {
+				} else if (gameManagerscript.mothership_jaune_dead == true && interfacescript.colortarget == "yellow" && gameManagerscript.mothership_vert_dead == false) {
 					interfacescript.colortarget = "green";
 				}
 			
@@ -170,7 +169,7 @@ public class MothershipRouge : MonoBehaviour
 				if (gameManagerscript.mothership_vert_dead == false && interfacescript_4P.colortarget == "green") {
 					rotation = Quaternion.LookRotation (mothershipVertTransform.position - myTransform.position);
 					myTransform.rotation = Quaternion.Slerp (myTransform.rotation, rotation, Time.deltaTime * 3);
-				} else if (gameManagerscript.mothership_vert_dead == returnValue && interfacescript_4P.colortarget == "green") {
+				} else if (gameManagerscript.mothership_vert_dead == true && interfacescript_4P.colortarget == "green") {
 					if (gameManagerscript.mothership_jaune_dead == false) {
 						interfacescript_4P.colortarget = "yellow";
 					} else if (gameManagerscript.mothership_bleu_dead == false) {
@@ -181,7 +180,7 @@ public class MothershipRouge : MonoBehaviour
 				if (gameManagerscript.mothership_jaune_dead == false && interfacescript_4P.colortarget == "yellow") {
 					rotation = Quaternion.LookRotation (mothershipJauneTransform.position - myTransform.position);
 					myTransform.rotation = Quaternion.Slerp (myTransform.rotation, rotation, Time.deltaTime * 3);
-				} else if (gameManagerscript.mothership_jaune_dead == returnValue && interfacescript_4P.colortarget == "yellow") {
+				} else if (gameManagerscript.mothership_jaune_dead == true && interfacescript_4P.colortarget == "yellow") {
 					if (gameManagerscript.mothership_vert_dead == false) {
 						interfacescript_4P.colortarget = "green";
 					} else if (gameManagerscript.mothership_bleu_dead == false) {
@@ -192,7 +191,7 @@ public class MothershipRouge : MonoBehaviour
 				if (gameManagerscript.mothership_bleu_dead == false && interfacescript_4P.colortarget == "blue") {
 					rotation = Quaternion.LookRotation (mothershipBleuTransform.position - myTransform.position);
 					myTransform.rotation = Quaternion.Slerp (myTransform.rotation, rotation, Time.deltaTime * 3);
-				} else if (gameManagerscript.mothership_bleu_dead == returnValue && interfacescript_4P.colortarget == "blue") {
+				} else if (gameManagerscript.mothership_bleu_dead == true && interfacescript_4P.colortarget == "blue") {
 					if (gameManagerscript.mothership_vert_dead == false) {
 						interfacescript_4P.colortarget = "green";
 					} else if (gameManagerscript.mothership_jaune_dead == false) {

@@ -84,7 +84,6 @@ public class MothershipVert : MonoBehaviour
 	public virtual void  FixedUpdate()
 	{
 
-		Boolean TRUE = true;
 		if (isAlive)
 		{
 			barreBouclier.newVertices[2] = new Vector3(bouclier / 2,0,-10);
@@ -163,7 +162,7 @@ public class MothershipVert : MonoBehaviour
 				}
 				else
 				{
-					if (gameManagerscript.mothership_rouge_dead == TRUE && interfacescript.colortarget == "red" && (gameManagerscript.mothership_jaune_dead == false))
+					if (gameManagerscript.mothership_rouge_dead == true && interfacescript.colortarget == "red" && (gameManagerscript.mothership_jaune_dead == false))
 					{
 						interfacescript.colortarget = "yellow";
 					}
@@ -175,7 +174,7 @@ public class MothershipVert : MonoBehaviour
 				}
 				else
 				{
-					if (gameManagerscript.mothership_jaune_dead == TRUE && interfacescript.colortarget == "yellow" && (gameManagerscript.mothership_rouge_dead == false))
+					if (gameManagerscript.mothership_jaune_dead == true && interfacescript.colortarget == "yellow" && (gameManagerscript.mothership_rouge_dead == false))
 					{
 						interfacescript.colortarget = "red";
 					}
@@ -196,7 +195,7 @@ public class MothershipVert : MonoBehaviour
 					}
 					else
 					{
-						if (gameManagerscript.mothership_rouge_dead == TRUE && interfacescript_4P.colortarget == "red")
+						if (gameManagerscript.mothership_rouge_dead == true && interfacescript_4P.colortarget == "red")
 						{
 							if (gameManagerscript.mothership_jaune_dead == false)
 							{
@@ -218,7 +217,7 @@ public class MothershipVert : MonoBehaviour
 					}
 					else
 					{
-						if (gameManagerscript.mothership_jaune_dead == TRUE && interfacescript_4P.colortarget == "yellow")
+						if (gameManagerscript.mothership_jaune_dead == true && interfacescript_4P.colortarget == "yellow")
 						{
 							if (gameManagerscript.mothership_rouge_dead == false)
 							{
@@ -240,7 +239,7 @@ public class MothershipVert : MonoBehaviour
 					}
 					else
 					{
-						if (gameManagerscript.mothership_bleu_dead == TRUE && interfacescript_4P.colortarget == "blue")
+						if (gameManagerscript.mothership_bleu_dead == true && interfacescript_4P.colortarget == "blue")
 						{
 							if (gameManagerscript.mothership_rouge_dead == false)
 							{

@@ -23,8 +23,7 @@ public class TirLegerJaune : MonoBehaviour
 	
 	public void FixedUpdate()
     {
-		bool truevalue = true;
-		if (gameObject.activeSelf == truevalue) {
+		if (gameObject.activeSelf == true) {
 			myTransform.Translate(vitesse * new Vector3( 0, 0, 1 ) * Time.deltaTime, Space.Self);
 			Vector3 position = myTransform.position;
 			if (position.x >= 220) {		                 // limites terrain 1 VS 1

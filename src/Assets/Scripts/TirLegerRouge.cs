@@ -18,8 +18,7 @@ public class TirLegerRouge : MonoBehaviour {
 	}
 	
 	public virtual void FixedUpdate () {
-		var isActive = true;
-		if (gameObject.activeSelf == isActive) {
+		if (gameObject.activeSelf == true) {
 			myTransform.Translate (vitesse * new Vector3(0,0,1) * Time.deltaTime, Space.Self);
 			var position = myTransform.position;
 			if (position.x >= 220) {

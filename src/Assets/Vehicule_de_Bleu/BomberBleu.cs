@@ -37,8 +37,7 @@ public class BomberBleu : MonoBehaviour {
     }
     public virtual void Update()
     {
-        bool toggle = true;
-        if (defense <= 0 || (gameManagerscript.gameManagerscript.mothership_bleu_dead == toggle))
+        if (defense <= 0 || (gameManagerscript.gameManagerscript.mothership_bleu_dead == true))
             mort();
         if (!fire)
         {

@@ -129,14 +129,13 @@ public class interfaceJ2 : MonoBehaviour {
 	// Update is called once per frame (heart of our code)
 	public virtual void Update () {
 
-        bool TRUE = true;
         checkNbFighter();	
 
         // V足rification de la ship du camp rouge
         mothership = GameObject.Find("MothershipRouge");
 
         // Augmentation de la ressource
-        if (augmentation == TRUE)
+        if (augmentation == true)
         {
 
             augmentation = false;

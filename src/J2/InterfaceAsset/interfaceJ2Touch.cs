@@ -97,13 +97,12 @@ public class interfaceJ2Touch : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 
-        bool TRUE = true;
 
         // V‚rification de la ship du camp rouge
         mothership = GameObject.Find("MothershipRouge");
 
         // Augmentation de la ressource
-        if (augmentation == TRUE)
+        if (augmentation == true)
         {
 
             augmentation = false;

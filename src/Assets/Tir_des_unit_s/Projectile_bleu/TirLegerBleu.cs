@@ -17,8 +17,7 @@ public class TirLegerBleu : MonoBehaviour {
     }
     public virtual void FixedUpdate()
     {
-        bool toggle = true;
-        if (gameObject.activeSelf == toggle)
+        if (gameObject.activeSelf == true)
         {
             myTransform.Translate(vitesse * new Vector3(0, 0, 1) * UnityEngine.Time.deltaTime, Space.Self);
             Vector3 pos = myTransform.position;

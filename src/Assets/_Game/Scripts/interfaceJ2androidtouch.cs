@@ -86,10 +86,9 @@ public class interfaceJ2androidtouch : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		bool activer = true;
 		if (Time.timeScale == 1) {
 			checkNbFighter ();
-			if (augmentation == activer) {
+			if (augmentation == true) {
 				augmentation = false;
 				StartCoroutine (Production ());
 			}

@@ -17,8 +17,7 @@ public class TirLegerVert : MonoBehaviour
 
 		public void FixedUpdate ()
 		{
-				bool activate = true;
-				if (gameObject.activeSelf == activate) {
+				if (gameObject.activeSelf == true) {
 						myTransform.Translate (vitesse * new Vector3 (0, 0, 1) * Time.deltaTime, Space.Self);
 						Vector3 positionactuel = myTransform.position;
 						if (positionactuel.x >= 220) {

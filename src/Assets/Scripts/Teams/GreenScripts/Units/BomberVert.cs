@@ -56,8 +56,7 @@ public class BomberVert : MonoBehaviour
 		public void Update ()
 		{
 
-				bool dead = true;
-				if (defense <= 0 || gameManagerscript.mothership_vert_dead == dead) {
+				if (defense <= 0 || gameManagerscript.mothership_vert_dead == true) {
 
 						mort ();
 				}
