@@ -11,8 +11,7 @@ public class CustomToGameScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		int module1Rouge = StaticVarLib.module1Rouge;
-		switch (module1Rouge)
+		switch (StaticVarLib.module1Rouge)
 		{
 		case 1:
 			break;
@@ -21,8 +20,7 @@ public class CustomToGameScript : MonoBehaviour
 		case 3:
 			break;
 		}
-		int module2Rouge = StaticVarLib.module2Rouge;
-		switch (module2Rouge)
+		switch (StaticVarLib.module2Rouge)
 		{
 		case 1:
 			StaticVarLib.lifeBoostRed = 0;
@@ -37,8 +35,7 @@ public class CustomToGameScript : MonoBehaviour
 			StaticVarLib.shieldResistRed = 0;
 			break;
 		}
-		int module3Rouge = StaticVarLib.module3Rouge;
-		switch (module3Rouge)
+		switch (StaticVarLib.module3Rouge)
 		{
 		case 1:
 			break;
@@ -47,8 +44,7 @@ public class CustomToGameScript : MonoBehaviour
 		case 3:
 			break;
 		}
-		int module4Rouge = StaticVarLib.module4Rouge;
-		switch (module4Rouge)
+		switch (StaticVarLib.module4Rouge)
 		{
 		case 1:
 			break;
@@ -57,8 +53,7 @@ public class CustomToGameScript : MonoBehaviour
 		case 3:
 			break;
 		}
-		int module1Vert = StaticVarLib.module1Vert;
-		switch (module1Vert)
+		switch (StaticVarLib.module1Vert)
 		{
 		case 1:
 			break;
@@ -67,8 +62,7 @@ public class CustomToGameScript : MonoBehaviour
 		case 3:
 			break;
 		}
-		int module2Vert = StaticVarLib.module2Vert;
-		switch (module2Vert)
+		switch (StaticVarLib.module2Vert)
 		{
 		case 1:
 			StaticVarLib.lifeBoostGreen = 0;
@@ -83,8 +77,7 @@ public class CustomToGameScript : MonoBehaviour
 			StaticVarLib.shieldResistGreen = 0;
 			break;
 		}
-		int module3Vert = StaticVarLib.module3Vert;
-		switch (module3Vert)
+		switch (StaticVarLib.module3Vert)
 		{
 		case 1:
 			break;
@@ -93,8 +86,7 @@ public class CustomToGameScript : MonoBehaviour
 		case 3:
 			break;
 		}
-		int module4Vert = StaticVarLib.module4Vert;
-		switch (module4Vert)
+		switch (StaticVarLib.module4Vert)
 		{
 		case 1:
 			break;

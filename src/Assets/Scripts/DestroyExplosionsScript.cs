@@ -4,7 +4,7 @@ public class DestroyExplosionsScript : MonoBehaviour {
 	
 	public  void Update () {
 		if (!(particleSystem.IsAlive())) {
-			((ParticleSystem)GetComponent(typeof(ParticleSystem))).particleSystem.Stop();
+			GetComponent(typeof(ParticleSystem)).particleSystem.Stop();
 			gameObject.SetActive(false);
 		}
 	}

@@ -36,7 +36,7 @@ public class Ecranstart_4P_Script : MonoBehaviour
 	public virtual void Update ()
 	{
 		for (int i = 0; i < Input.touchCount; i++) {
-			Ray ray = Cam.camera.ScreenPointToRay ((Vector3)Input.GetTouch (i).position);
+			Ray ray = Cam.camera.ScreenPointToRay (Input.GetTouch (i).position);
 			RaycastHit hit = default(RaycastHit);
 			if (Input.GetTouch (i).phase == TouchPhase.Ended && Physics.Raycast (ray, out hit, Mathf.Infinity)) {
 				if (hit.collider.name == "Fingerprint_J1") {

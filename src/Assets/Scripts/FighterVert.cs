@@ -46,7 +46,7 @@ public class FighterVert : MonoBehaviour
 		speed = UnityEngine.Random.value * speedStandard / 1.5f + speedStandard;
 		redirection = redirectionStandard;
 		target = FindTarget();
-		if ((UnityEngine.Object) target != (UnityEngine.Object) null)
+		if (target != null)
 		{
 			targetTransform = target.transform;
 			myTransform.LookAt(targetTransform);
@@ -139,51 +139,51 @@ public class FighterVert : MonoBehaviour
 		//
 		// Recherche d'un fighter au hasard
 		//
-		GameObject[] fighterBomberArray = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag(("Fighter" + colortarget)));
-		if (System.Linq.Enumerable.Count(fighterBomberArray) > 0)
+		GameObject[] fighterArray = GameObject.FindGameObjectsWithTag(("Fighter" + colortarget));
+		if (fighterArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = fighterBomberArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(fighterBomberArray))];
+			GameObject target = fighterArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * fighterArray.Length)];
 			return target;
 		}
 		//
 		// Recherche d'un interceptor au hasard
 		//
-		GameObject[] fighterInterceptorArray = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag(("Interceptor" + colortarget)));
-		if (System.Linq.Enumerable.Count(fighterInterceptorArray) > 0)
+		GameObject[] interceptorArray = GameObject.FindGameObjectsWithTag(("Interceptor" + colortarget));
+		if (interceptorArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = fighterInterceptorArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(fighterInterceptorArray))];
+			GameObject target = interceptorArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * interceptorArray.Length)];
 			return target;
 		}
 		//
 		// Recherche d'un bomber au hasard
 		//
-		GameObject[] fighterArray = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag(("Bomber" + colortarget)));
-		if (System.Linq.Enumerable.Count(fighterArray) > 0)
+		GameObject[] bomberArray = GameObject.FindGameObjectsWithTag(("Bomber" + colortarget));
+		if (bomberArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = fighterArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(fighterArray))];
+			GameObject target = bomberArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * bomberArray.Length)];
 			return target;
 		}
 		//
 		// Mothership J1 (ou eventuel mothership J2)
 		//
-		GameObject[] mothershipArrayJ1 = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag(("Mothership" + colortarget)));
-		if (System.Linq.Enumerable.Count(mothershipArrayJ1) > 0)
+		GameObject[] mothershipArray = GameObject.FindGameObjectsWithTag(("Mothership" + colortarget));
+		if (mothershipArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = mothershipArrayJ1[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(mothershipArrayJ1))];
+			GameObject target = mothershipArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * mothershipArray.Length)];
 			return target;
 		}
 		//
 		// Mothership IA
 		//
-		GameObject[] mothershipIAArray = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag((("Mothership" + colortarget) + "_IA")));
-		if (System.Linq.Enumerable.Count(mothershipIAArray) > 0)
+		GameObject[] mothershipIAArray = GameObject.FindGameObjectsWithTag((("Mothership" + colortarget) + "_IA"));
+		if (mothershipIAArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = mothershipIAArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(mothershipIAArray))];
+			GameObject target = mothershipIAArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * mothershipIAArray.Length)];
 			return target;
 		}
 		modChasse = false;

@@ -58,25 +58,25 @@ public class InterceptorRouge : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		Vector3 sP = Camera.main.WorldToScreenPoint (myTransform.position);
+		Vector3 screenPos = Camera.main.WorldToScreenPoint (myTransform.position);
 		
 		//Si Vaisseau sort de l'écran => Rebondi
-		if (sP.x > Camera.main.pixelWidth) {
+		if (screenPos.x > Camera.main.pixelWidth) {
 			myTransform.Rotate (new Vector3 (0, 180, 0), Space.Self); 
-			sP.x = Camera.main.pixelWidth;
-			myTransform.position = Camera.main.ScreenToWorldPoint (sP);
-		} else if (sP.x < 0) {
+			screenPos.x = Camera.main.pixelWidth;
+			myTransform.position = Camera.main.ScreenToWorldPoint (screenPos);
+		} else if (screenPos.x < 0) {
 			myTransform.Rotate (new Vector3 (0, 180, 0), Space.Self); 
-			sP.x = 0;
-			myTransform.position = Camera.main.ScreenToWorldPoint (sP);
-		} else if (sP.y < 0) {
+			screenPos.x = 0;
+			myTransform.position = Camera.main.ScreenToWorldPoint (screenPos);
+		} else if (screenPos.y < 0) {
 			myTransform.Rotate (new Vector3 (0, 180, 0), Space.Self); 
-			sP.y = 0;
-			myTransform.position = Camera.main.ScreenToWorldPoint (sP);
-		} else if (sP.y > Camera.main.pixelHeight) {
+			screenPos.y = 0;
+			myTransform.position = Camera.main.ScreenToWorldPoint (screenPos);
+		} else if (screenPos.y > Camera.main.pixelHeight) {
 			myTransform.Rotate (new Vector3 (0, 180, 0), Space.Self);
-			sP.y = Camera.main.pixelHeight;
-			myTransform.position = Camera.main.ScreenToWorldPoint (sP);
+			screenPos.y = Camera.main.pixelHeight;
+			myTransform.position = Camera.main.ScreenToWorldPoint (screenPos);
 		}
 		
 		myTransform.Translate (new Vector3 (0, 0, 1) * Time.deltaTime * speed, Space.Self);
@@ -123,23 +123,23 @@ public class InterceptorRouge : MonoBehaviour
 			playertarget = "Vert";
 		}
 
-		GameObject[] ta = GameObject.FindGameObjectsWithTag ((((string)("Bomber")) + (playertarget)));
+		GameObject[] enemiesB = GameObject.FindGameObjectsWithTag ("Bomber" + playertarget);
 		
 		GameObject returnValue;
 		
-		if ((ta).Length > 0) {
+		if (enemiesB.Length > 0) {
 			modChasse = true;
-			returnValue = ta [((int)(Mathf.Floor (UnityEngine.Random.value * (ta).Length)))];
+			returnValue = enemiesB [(int)Mathf.Floor (UnityEngine.Random.value * enemiesB.Length)];
 		} else {
-			GameObject[] tb = GameObject.FindGameObjectsWithTag ((((string)("Interceptor")) + (playertarget)));
-			if ((tb).Length > 0) {
+			GameObject[] enemiesI = GameObject.FindGameObjectsWithTag ("Interceptor" + playertarget);
+			if (enemiesI.Length > 0) {
 				modChasse = true;
-				returnValue = tb [((int)(Mathf.Floor (UnityEngine.Random.value * (tb).Length)))];
+				returnValue = enemiesI [(int)Mathf.Floor (UnityEngine.Random.value * enemiesI.Length)];
 			} else {
-				GameObject[] tc = GameObject.FindGameObjectsWithTag ((((string)("Mothership")) + (playertarget)));
-				if ((tc).Length > 0) {
+				GameObject[] enemiesM = GameObject.FindGameObjectsWithTag ("Mothership" + playertarget);
+				if (enemiesM.Length > 0) {
 					modChasse = true;
-					returnValue = tc [((int)(Mathf.Floor (UnityEngine.Random.value * (tc).Length)))];
+					returnValue = enemiesM [(int)Mathf.Floor (UnityEngine.Random.value * enemiesM.Length)];
 				} else {
 					modChasse = false;
 					redirection = redirectionStandard;

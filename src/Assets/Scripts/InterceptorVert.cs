@@ -46,7 +46,7 @@ public class InterceptorVert : MonoBehaviour
 		target = FindTarget();
 		speed = UnityEngine.Random.value * speedStandard + speedStandard;
 		redirection = redirectionStandard;
-		if ((UnityEngine.Object) target != (UnityEngine.Object) null)
+		if (target != null)
 		{
 			targetTransform = target.transform;
 			myTransform.LookAt(targetTransform);
@@ -139,21 +139,21 @@ public class InterceptorVert : MonoBehaviour
 		//
 		// Recherche d'un bomber au hasard
 		//
-		GameObject[] fighterBomberArray = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag(("Bomber" + colortarget)));
-		if (System.Linq.Enumerable.Count(fighterBomberArray) > 0)
+		GameObject[] bomberArray = GameObject.FindGameObjectsWithTag(("Bomber" + colortarget));
+		if (bomberArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = fighterBomberArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(fighterBomberArray))];
+			GameObject target = bomberArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * bomberArray.Length)];
 			return target;
 		}
 		//
 		// Recherche d'un interceptor au hasard
 		//
-		GameObject[] fighterInterceptorArray = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag(("Interceptor" + colortarget)));
-		if (System.Linq.Enumerable.Count(fighterInterceptorArray) > 0)
+		GameObject[] interceptorArray = GameObject.FindGameObjectsWithTag(("Interceptor" + colortarget));
+		if (interceptorArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = fighterInterceptorArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(fighterInterceptorArray))];
+			GameObject target = interceptorArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * interceptorArray.Length)];
 			return target;
 		}
 		else
@@ -161,11 +161,11 @@ public class InterceptorVert : MonoBehaviour
 			//
 			// Recherche d'un mothership Joueur au hasard
 			//
-			GameObject[] mothershipJ1Array = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag(("Mothership" + colortarget)));
-			if (System.Linq.Enumerable.Count(mothershipJ1Array) > 0)
+			GameObject[] mothershipArray = GameObject.FindGameObjectsWithTag(("Mothership" + colortarget));
+			if (mothershipArray.Length > 0)
 			{
 				modChasse = true;
-				GameObject target = mothershipJ1Array[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(mothershipJ1Array))];
+				GameObject target = mothershipArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * mothershipArray.Length)];
 				return target;
 			}
 			else
@@ -173,11 +173,11 @@ public class InterceptorVert : MonoBehaviour
 				//
 				// Recherche d'un mothership IA au hasard
 				//
-				GameObject[] mothershipIAArray = System.Linq.Enumerable.ToArray(GameObject.FindGameObjectsWithTag((("Mothership" + colortarget) + "_IA")));
-				if (System.Linq.Enumerable.Count(mothershipIAArray) > 0)
+				GameObject[] mothershipIAArray = GameObject.FindGameObjectsWithTag((("Mothership" + colortarget) + "_IA"));
+				if (mothershipIAArray.Length > 0)
 				{
 					modChasse = true;
-					GameObject target = mothershipIAArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * System.Linq.Enumerable.Count(mothershipIAArray))];
+					GameObject target = mothershipIAArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * mothershipIAArray.Length)];
 					return target;
 				}
 				else

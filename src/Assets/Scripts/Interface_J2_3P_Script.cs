@@ -188,7 +188,7 @@ public class Interface_J2_3P_Script : MonoBehaviour
 			}
 			for (int i = 0; i < Input.touchCount; i++)
 			{
-				Ray ray = MainCamera.GetComponent<Camera>().ScreenPointToRay((Vector3) Input.GetTouch(i).position);
+				Ray ray = MainCamera.GetComponent<Camera>().ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit hit = new RaycastHit();
 				if (Input.GetTouch(i).phase == TouchPhase.Began)
 				{
@@ -317,7 +317,7 @@ public class Interface_J2_3P_Script : MonoBehaviour
 				{
 					if (((Input.GetTouch(i).fingerId == this.idtouchrouge)))
 					{
-						Vector3 touchPos = MainCamera.GetComponent<Camera>().ScreenToWorldPoint((Vector3)Input.GetTouch(i).position);
+						Vector3 touchPos = MainCamera.GetComponent<Camera>().ScreenToWorldPoint(Input.GetTouch(i).position);
 						if (mothershiprougefocused)
 						{
 							this.StopCoroutine("DeleteDirection");

@@ -187,7 +187,7 @@ public class Interface_J2_4P_Script : MonoBehaviour
 			}
 			for (int x = 0; x < Input.touchCount; x++)
 			{
-				Ray ray = MainCamera.camera.ScreenPointToRay((Vector3)Input.GetTouch(x).position);
+				Ray ray = MainCamera.camera.ScreenPointToRay(Input.GetTouch(x).position);
 				RaycastHit hit = default(RaycastHit);
 				if (Input.GetTouch(x).phase == TouchPhase.Began)
 				{
@@ -322,7 +322,7 @@ public class Interface_J2_4P_Script : MonoBehaviour
 				{
 					if (Input.GetTouch(x).fingerId == idtouchrouge)
 					{
-						Vector3 post = MainCamera.camera.ScreenToWorldPoint((Vector3)Input.GetTouch(x).position);
+						Vector3 post = MainCamera.camera.ScreenToWorldPoint(Input.GetTouch(x).position);
 						if (mothershiprougefocused)
 						{
 							StopCoroutine("DeleteDirection");

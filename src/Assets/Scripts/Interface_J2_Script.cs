@@ -137,7 +137,7 @@ public class Interface_J2_Script : MonoBehaviour
 				}
 			}
 			for (int i = 0; i < Input.touchCount; i++) {
-				Ray ray = MainCamera.camera.ScreenPointToRay ((Vector3)Input.GetTouch (i).position);
+				Ray ray = MainCamera.camera.ScreenPointToRay (Input.GetTouch (i).position);
 				RaycastHit hit;
 				if (Input.GetTouch (i).phase == TouchPhase.Began && Physics.Raycast (ray, out hit, Mathf.Infinity) && hit.collider.tag == "MothershipRouge") {
 					breakmove = true;
@@ -222,7 +222,7 @@ public class Interface_J2_Script : MonoBehaviour
 					}
 				} else if (Input.GetTouch (i).phase == TouchPhase.Moved) {
 					if (Input.GetTouch (i).fingerId == idtouchrouge) {
-						Vector3 point = MainCamera.camera.ScreenToWorldPoint ((Vector3)Input.GetTouch (i).position);
+						Vector3 point = MainCamera.camera.ScreenToWorldPoint (Input.GetTouch (i).position);
 						if (mothershiprougefocused) {
 							StopCoroutine ("DeleteDirection");
 							((LineRenderer)GameObject.Find ("FeedbackDeplacement_Rouge").GetComponent (typeof(LineRenderer))).enabled = true;

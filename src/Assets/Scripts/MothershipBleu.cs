@@ -68,11 +68,11 @@ public class MothershipBleu : MonoBehaviour {
 			if (bouclier > 0 && defense > 0) {
 				bouclierMB.renderer.enabled = true;
 				infosbouclier.renderer.enabled = false;
-				((SphereCollider)(mothershipMB.collider)).radius = (float)0.53;
+				((SphereCollider)(mothershipMB.collider)).radius = 0.53f;
 			} else if (bouclier == 0 && defense > 0) {
 				bouclierMB.renderer.enabled = false;
 				infosbouclier.renderer.enabled = true;
-				((SphereCollider)(mothershipMB.collider)).radius = (float)0.30;
+				((SphereCollider)(mothershipMB.collider)).radius = 0.30f;
 			} else if (defense <= 0) {
 				defense = 0;
 				if (dead == false) {

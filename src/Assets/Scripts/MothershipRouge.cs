@@ -55,8 +55,8 @@ public class MothershipRouge : MonoBehaviour
 	
 	public virtual void Start ()
 	{
-		bouclier = Convert.ToInt16 (100);
-		defense = Convert.ToInt16 (1000);
+		bouclier = 100;
+		defense = 1000;
 		fire = false;
 		Vitesse = 140f;
 		dead = false;
@@ -90,7 +90,7 @@ public class MothershipRouge : MonoBehaviour
 	
 	public virtual void FixedUpdate ()
 	{
-		Vector3 sP;
+		Vector3 screenPos;
 		Quaternion rotation;
 		
 		if (isAlive == true) {			
@@ -121,31 +121,31 @@ public class MothershipRouge : MonoBehaviour
 			
 			
 			//Si Vaisseau sort de l'écran => Rebondi
-			sP = Camera.main.WorldToScreenPoint (myTransform.position);
-			if (sP.x > Camera.main.pixelWidth) {
+			screenPos = Camera.main.WorldToScreenPoint (myTransform.position);
+			if (screenPos.x > Camera.main.pixelWidth) {
 				Vector3 v = rigidbody.velocity;
-				v.z = ((float)rigidbody.velocity.z * -1);
+				v.z = rigidbody.velocity.z * -1;
 				rigidbody.velocity = v;
-				sP.x = Camera.main.pixelWidth;
-				myTransform.position = Camera.main.ScreenToWorldPoint (sP);
-			} else if (sP.x < 0) {
+				screenPos.x = Camera.main.pixelWidth;
+				myTransform.position = Camera.main.ScreenToWorldPoint (screenPos);
+			} else if (screenPos.x < 0) {
 				Vector3 v2 = rigidbody.velocity;
-				v2.z = ((float)rigidbody.velocity.z * -1);
+				v2.z = rigidbody.velocity.z * -1;
 				rigidbody.velocity = v2;
-				sP.x = 0;
-				myTransform.position = Camera.main.ScreenToWorldPoint (sP);
-			} else if (sP.y < 0) {
+				screenPos.x = 0;
+				myTransform.position = Camera.main.ScreenToWorldPoint (screenPos);
+			} else if (screenPos.y < 0) {
 				Vector3 v3 = rigidbody.velocity;
-				v3.x = ((float)rigidbody.velocity.x * -1);
+				v3.x = rigidbody.velocity.x * -1;
 				rigidbody.velocity = v3;
-				sP.y = 0;
-				myTransform.position = Camera.main.ScreenToWorldPoint (sP);
-			} else if (sP.y > Camera.main.pixelHeight) {
+				screenPos.y = 0;
+				myTransform.position = Camera.main.ScreenToWorldPoint (screenPos);
+			} else if (screenPos.y > Camera.main.pixelHeight) {
 				Vector3 v4 = rigidbody.velocity;
-				v4.x = ((float)rigidbody.velocity.x * -1);
+				v4.x = rigidbody.velocity.x * -1;
 				rigidbody.velocity = v4;
-				sP.y = Camera.main.pixelHeight;
-				myTransform.position = Camera.main.ScreenToWorldPoint (sP);
+				screenPos.y = Camera.main.pixelHeight;
+				myTransform.position = Camera.main.ScreenToWorldPoint (screenPos);
 			}
 			
 			if (gameManagerscript.nombre_de_joueur == 3) {

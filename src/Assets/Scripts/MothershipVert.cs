@@ -122,26 +122,26 @@ public class MothershipVert : MonoBehaviour
 			}
 			Vector3 screenPos = Camera.main.WorldToScreenPoint(myTransform.position);
 			if (screenPos.x>Camera.main.pixelWidth) {
-				float _screenPosY = rigidbody.velocity.x*-1;
-				rigidbody.velocity = new Vector3(_screenPosY, rigidbody.velocity.y, rigidbody.velocity.z);
+				float speed = rigidbody.velocity.x*-1;
+				rigidbody.velocity = new Vector3(speed, rigidbody.velocity.y, rigidbody.velocity.z);
 				screenPos.x = Camera.main.pixelWidth;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
 			}
 			else if (screenPos.x<0) {
-				float _screenPosY = rigidbody.velocity.x*-1;
-				rigidbody.velocity = new Vector3(_screenPosY, rigidbody.velocity.y, rigidbody.velocity.z);
+				float speed = rigidbody.velocity.x*-1;
+				rigidbody.velocity = new Vector3(speed, rigidbody.velocity.y, rigidbody.velocity.z);
 				screenPos.x = 0;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
 			}
 			else if (screenPos.y<0) {
-				float _screenPosY = rigidbody.velocity.z*-1;
-				rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, _screenPosY);
+				float speed = rigidbody.velocity.z*-1;
+				rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, speed);
 				screenPos.y = 0;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
 			}
 			else if (screenPos.y>Camera.main.pixelHeight) {
-				float _screenPosY = rigidbody.velocity.z*-1;
-				rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, _screenPosY);
+				float speed = rigidbody.velocity.z*-1;
+				rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, speed);
 				screenPos.y = Camera.main.pixelHeight;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
 			}

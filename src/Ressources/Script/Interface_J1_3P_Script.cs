@@ -140,7 +140,7 @@ public class Interface_J1_3P_Script : MonoBehaviour
 			RaycastHit hitvert = new RaycastHit ();
 			for (int cpt = 0; cpt < Input.touchCount; cpt = cpt + 1) {
 				
-					Ray terre1green = MainCamera.camera.ScreenPointToRay ((Vector3)Input.GetTouch (cpt).position);
+					Ray terre1green = MainCamera.camera.ScreenPointToRay (Input.GetTouch (cpt).position);
 					
 					if (Input.GetTouch (cpt).phase == TouchPhase.Began) {
 						
@@ -228,7 +228,7 @@ public class Interface_J1_3P_Script : MonoBehaviour
 									mothershipvertfocused = false;
 					} else if (Input.GetTouch (cpt).phase == TouchPhase.Moved) {
 							if (Input.GetTouch (cpt).fingerId == idtouchvert) {
-									Vector3 recup_Pos = MainCamera.camera.ScreenToWorldPoint (((Vector3)Input.GetTouch (cpt).position));
+									Vector3 recup_Pos = MainCamera.camera.ScreenToWorldPoint (Input.GetTouch (cpt).position);
 									if (mothershipvertfocused == true) {
 											StopCoroutine ("DeleteDirection");
 											((LineRenderer)((LineRenderer)GameObject.Find ("FeedbackDeplacement_Vert").GetComponent (typeof(LineRenderer)))).enabled = true;

@@ -111,7 +111,7 @@ public class InterfaceFinDePartieScript : MonoBehaviour
 
 	public virtual IEnumerator whiteBtns (GameObject cible)
 	{
-		float a = (float)0.5;
+		float a = 0.5f;
 		Color funca = cible.renderer.material.color;
 		var func1 = funca.a = a;
 		cible.renderer.material.color = funca;

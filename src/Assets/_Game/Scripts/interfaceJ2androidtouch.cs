@@ -61,11 +61,11 @@ public class interfaceJ2androidtouch : MonoBehaviour
 		BOMBER_R = 0;
 		INTERCEPTOR_R = 0;
 		nb_vaisseaux_rouge = 0;
-		Vitesse = (float)40;
+		Vitesse = 40;
 		mothershipfocused = false;
 		usine = true;
 		levelMothership = 1;
-		production = (float)125;
+		production = 125;
 		augmentation = true;
 		MainCamera = GameObject.Find ("MainCamera");
 		textHealth = MainCamera.camera.WorldToScreenPoint (GameObject.Find ("MothershipRouge/Jauges/Health").transform.position);
@@ -176,7 +176,7 @@ public class interfaceJ2androidtouch : MonoBehaviour
 			var func1 = funca.a = a;
 			ship1_btnTag.renderer.material.color = funca;
 		} else {
-			float a = (float)0.2;
+			float a = 0.2f;
 			Color funca = ship1_btnTag.renderer.material.color;
 			var func1 = funca.a = a;
 			ship1_btnTag.renderer.material.color = funca;
@@ -187,7 +187,7 @@ public class interfaceJ2androidtouch : MonoBehaviour
 			var func1 = funca.a = a;
 			skill2_btnTag.renderer.material.color = funca;
 		} else {
-			float a = (float)0.2;
+			float a = 0.2f;
 			Color funca = skill2_btnTag.renderer.material.color;
 			var func1 = funca.a = a;
 			skill2_btnTag.renderer.material.color = funca;
@@ -198,7 +198,7 @@ public class interfaceJ2androidtouch : MonoBehaviour
 			var func1 = funca.a = a;
 			ship2_btnTag.renderer.material.color = funca;
 		} else {
-			float a = (float)0.2;
+			float a = 0.2f;
 			Color funca = ship2_btnTag.renderer.material.color;
 			var func1 = funca.a = a;
 			ship2_btnTag.renderer.material.color = funca;
@@ -209,7 +209,7 @@ public class interfaceJ2androidtouch : MonoBehaviour
 			var func1 = funca.a = a;
 			ship3_btnTag.renderer.material.color = funca;
 		} else {
-			float a = (float)0.2;
+			float a = 0.2f;
 			Color funca = ship3_btnTag.renderer.material.color;
 			var func1 = funca.a = a;
 			ship3_btnTag.renderer.material.color = funca;
@@ -220,7 +220,7 @@ public class interfaceJ2androidtouch : MonoBehaviour
 			var func1 = funca.a = a;
 			skill1_btnTag.renderer.material.color = funca;
 		} else {
-			float a = (float)0.2;
+			float a = 0.2f;
 			Color funca = skill1_btnTag.renderer.material.color;
 			var func1 = funca.a = a;
 			skill1_btnTag.renderer.material.color = funca;
@@ -250,7 +250,7 @@ public class interfaceJ2androidtouch : MonoBehaviour
 
 	public virtual IEnumerator whiteBtns (GameObject cible, int cout)
 	{
-		float a = (float)0.5;
+		float a = 0.5f;
 		Color funca = cible.renderer.material.color;
 		var func1 = funca.a = a;
 		cible.renderer.material.color = funca;
@@ -262,7 +262,7 @@ public class interfaceJ2androidtouch : MonoBehaviour
 			cible.renderer.material.color = funca2;
 			cible.renderer.material.color = Color.white;
 		} else {
-			float a2 = (float)0.2;
+			float a2 = 0.2f;
 			Color funca2 = cible.renderer.material.color;
 			var func1_2 = funca2.a = a2;
 			cible.renderer.material.color = funca2;
