@@ -1,5 +1,3 @@
-#pragma warning disable 1591
-
 using UnityEngine;
 
 [System.Serializable]
@@ -275,5 +273,3 @@ public class GameManagerBleuScript : MonoBehaviour
         }
     }
 }
-
-#pragma warning restore 1591

@@ -1,5 +1,3 @@
-#pragma warning disable 1591
-
 using UnityEngine;
 
 [System.Serializable]
@@ -343,5 +341,3 @@ public class GameManagerJauneScript : MonoBehaviour
         }
     }
 }
-
-#pragma warning restore 1591

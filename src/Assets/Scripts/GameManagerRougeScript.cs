@@ -13,7 +13,7 @@ public class GameManagerRougeScript : MonoBehaviour
 	public GameManagerScript gameManagerscript;
 
 
-	new public virtual void Start()
+	public virtual void Start()
 	{
 		gameManagerscript = GameObject.Find("Game Manager").GetComponent(typeof(GameManagerScript)) as GameManagerScript;
 		
@@ -24,7 +24,7 @@ public class GameManagerRougeScript : MonoBehaviour
 		
 	}
 	
-	new public virtual void Update()
+	public virtual void Update()
 	{
 		if (Time.timeScale==1)
 		{
@@ -111,41 +111,41 @@ public class GameManagerRougeScript : MonoBehaviour
 		}
 		if (nombre_de_joueur==2 || nombre_de_joueur==1) tagColorTarget="Vert";
 		
-		GameObject[] cibles = GameObject.FindGameObjectsWithTag("Interceptor"+""+tagColorTarget);
+		GameObject[] targetsInterceptors = GameObject.FindGameObjectsWithTag("Interceptor"+tagColorTarget);
 		
 		GameObject target;
-		if (cibles.Length>0)
+		if (targetsInterceptors.Length>0)
 		{
 			fighterscript.modChasse=true;	
-			target = cibles[(int)Mathf.Floor(Random.value * cibles.Length)];
+			target = targetsInterceptors[(int)Mathf.Floor(Random.value * targetsInterceptors.Length)];
 		}
 		else
 		{
-			GameObject[] cibles2 = GameObject.FindGameObjectsWithTag("Bomber"+""+tagColorTarget);
+			GameObject[] targetsBombers = GameObject.FindGameObjectsWithTag("Bomber"+tagColorTarget);
 			
-			if (cibles2.Length>0)
+			if (targetsBombers.Length>0)
 			{
 				fighterscript.modChasse=true;
-				target = cibles2[(int)Mathf.Floor(Random.value * cibles2.Length)];
+				target = targetsBombers[(int)Mathf.Floor(Random.value * targetsBombers.Length)];
 			}
 			
 			else
 			{
-				GameObject[] cibles3 = GameObject.FindGameObjectsWithTag("Fighter"+""+tagColorTarget);
+				GameObject[] targetsFighters = GameObject.FindGameObjectsWithTag("Fighter"+tagColorTarget);
 				
-				if (cibles3.Length>0)
+				if (targetsFighters.Length>0)
 				{
 					fighterscript.modChasse=true;
-					target = cibles3[(int)Mathf.Floor(Random.value * cibles3.Length)];
+					target = targetsFighters[(int)Mathf.Floor(Random.value * targetsFighters.Length)];
 				}
 				else
 				{
-					GameObject[] cibles4 = GameObject.FindGameObjectsWithTag("Mothership"+""+tagColorTarget);
+					GameObject[] targetsMothership = GameObject.FindGameObjectsWithTag("Mothership"+tagColorTarget);
 					
-					if (cibles4.Length>0)
+					if (targetsMothership.Length>0)
 					{
 						fighterscript.modChasse=true;
-						target = cibles4[(int)Mathf.Floor(Random.value * cibles4.Length)];
+						target = targetsMothership[(int)Mathf.Floor(Random.value * targetsMothership.Length)];
 					}
 					else
 					{
@@ -231,31 +231,31 @@ public class GameManagerRougeScript : MonoBehaviour
 		}
 		else if (nombre_de_joueur==2 || nombre_de_joueur==1) tagColorTarget="Vert";
 		
-		GameObject[] cibles2 = GameObject.FindGameObjectsWithTag("Bomber"+""+tagColorTarget);
+		GameObject[] targetsBombers = GameObject.FindGameObjectsWithTag("Bomber"+tagColorTarget);
 		
 		GameObject target;
-		if (cibles2.Length>0)
+		if (targetsBombers.Length>0)
 		{
 			interceptorscript.modChasse=true;
-			target = cibles2[(int)Mathf.Floor(Random.value * cibles2.Length)];
+			target = targetsBombers[(int)Mathf.Floor(Random.value * targetsBombers.Length)];
 		}
 		else
 		{
-			GameObject[] cibles1 = GameObject.FindGameObjectsWithTag("Interceptor"+""+tagColorTarget);
+			GameObject[] targetsInterceptors = GameObject.FindGameObjectsWithTag("Interceptor"+tagColorTarget);
 			
-			if (cibles1.Length>0)
+			if (targetsInterceptors.Length>0)
 			{
 				interceptorscript.modChasse=true;
-				target = cibles1[(int)Mathf.Floor(Random.value * cibles1.Length)];
+				target = targetsInterceptors[(int)Mathf.Floor(Random.value * targetsInterceptors.Length)];
 			}
 			else
 			{
-				GameObject[] cibles3 = GameObject.FindGameObjectsWithTag("Mothership"+""+tagColorTarget);
+				GameObject[] targetsMothership = GameObject.FindGameObjectsWithTag("Mothership"+tagColorTarget);
 				
-				if (cibles3.Length>0)
+				if (targetsMothership.Length>0)
 				{
 					interceptorscript.modChasse=true;
-					target = cibles3[(int)Mathf.Floor(Random.value * cibles3.Length)];
+					target = targetsMothership[(int)Mathf.Floor(Random.value * targetsMothership.Length)];
 				}
 				else
 				{

@@ -31,7 +31,7 @@ public class GameManagerScript : MonoBehaviour
 	GameObject cross;
 	GameObject sound;
 	
-	new public virtual IEnumerator Start()
+	public virtual IEnumerator Start()
 	{
 		nombre_mothership_alive=nombre_de_joueur;
 		
@@ -91,7 +91,7 @@ public class GameManagerScript : MonoBehaviour
 		Time.timeScale=0;
 	}
 	
-	new public virtual void Update()
+	public virtual void Update()
 	{
 		if (PlayerPrefs.GetString("MuteSound")=="true")
 		{	
@@ -219,50 +219,50 @@ public class GameManagerScript : MonoBehaviour
 		}
 		if (nombre_de_joueur==2 || nombre_de_joueur==1) tagColorTarget="Rouge";
 		
-		GameObject[] cibles = GameObject.FindGameObjectsWithTag("Interceptor"+""+tagColorTarget);
+		GameObject[] targetsInterceptors = GameObject.FindGameObjectsWithTag("Interceptor"+tagColorTarget);
 		
 		GameObject target;
-		if (cibles.Length>0)
+		if (targetsInterceptors.Length>0)
 		{
 			fighterscript.modChasse=true;	
-			target = cibles[(int)Mathf.Floor(Random.value * cibles.Length)];
+			target = targetsInterceptors[(int)Mathf.Floor(Random.value * targetsInterceptors.Length)];
 		}
 		else
 		{
-			GameObject[] cibles2 = GameObject.FindGameObjectsWithTag("Bomber"+""+tagColorTarget);
+			GameObject[] targetsBombers = GameObject.FindGameObjectsWithTag("Bomber"+tagColorTarget);
 			
-			if (cibles2.Length>0)
+			if (targetsBombers.Length>0)
 			{
 				fighterscript.modChasse=true;
-				target = cibles2[(int)Mathf.Floor(Random.value * cibles2.Length)];
+				target = targetsBombers[(int)Mathf.Floor(Random.value * targetsBombers.Length)];
 			}
 			
 			else
 			{
-				GameObject[] cibles3 = GameObject.FindGameObjectsWithTag("Fighter"+""+tagColorTarget);
+				GameObject[] targetsFighters = GameObject.FindGameObjectsWithTag("Fighter"+tagColorTarget);
 				
-				if (cibles3.Length>0)
+				if (targetsFighters.Length>0)
 				{
 					fighterscript.modChasse=true;
-					target = cibles3[(int)Mathf.Floor(Random.value * cibles3.Length)];
+					target = targetsFighters[(int)Mathf.Floor(Random.value * targetsFighters.Length)];
 				}
 				else
 				{
-					GameObject[] cibles4 = GameObject.FindGameObjectsWithTag("Mothership"+""+tagColorTarget);
+					GameObject[] targetsMothership = GameObject.FindGameObjectsWithTag("Mothership"+tagColorTarget);
 					
-					if (cibles4.Length>0)
+					if (targetsMothership.Length>0)
 					{
 						fighterscript.modChasse=true;
-						target = cibles4[(int)Mathf.Floor(Random.value * cibles4.Length)];
+						target = targetsMothership[(int)Mathf.Floor(Random.value * targetsMothership.Length)];
 					}
 					else
 					{
-						GameObject[] cibles5 = GameObject.FindGameObjectsWithTag("Mothership"+""+tagColorTarget+"_IA");
+						GameObject[] targetsMothershipIA = GameObject.FindGameObjectsWithTag("Mothership"+tagColorTarget+"_IA");
 						
-						if (cibles5.Length>0)
+						if (targetsMothershipIA.Length>0)
 						{
 							fighterscript.modChasse=true;
-							target = cibles5[(int)Mathf.Floor(Random.value * cibles5.Length)];
+							target = targetsMothershipIA[(int)Mathf.Floor(Random.value * targetsMothershipIA.Length)];
 						}
 						else
 						{
@@ -349,40 +349,40 @@ public class GameManagerScript : MonoBehaviour
 		}
 		else if (nombre_de_joueur==2 || nombre_de_joueur==1) tagColorTarget="Rouge";
 		
-		GameObject[] cibles2 = GameObject.FindGameObjectsWithTag("Bomber"+""+tagColorTarget);
+		GameObject[] targetsBombers = GameObject.FindGameObjectsWithTag("Bomber"+tagColorTarget);
 		
 		GameObject target;
-		if (cibles2.Length>0)
+		if (targetsBombers.Length>0)
 		{
 			interceptorscript.modChasse=true;
-			target = cibles2[(int)Mathf.Floor(Random.value * cibles2.Length)];
+			target = targetsBombers[(int)Mathf.Floor(Random.value * targetsBombers.Length)];
 		}
 		else
 		{
-			GameObject[] cibles1 = GameObject.FindGameObjectsWithTag("Interceptor"+""+tagColorTarget);
+			GameObject[] targetsInterceptors = GameObject.FindGameObjectsWithTag("Interceptor"+tagColorTarget);
 			
-			if (cibles1.Length>0)
+			if (targetsInterceptors.Length>0)
 			{
 				interceptorscript.modChasse=true;
-				target = cibles1[(int)Mathf.Floor(Random.value * cibles1.Length)];
+				target = targetsInterceptors[(int)Mathf.Floor(Random.value * targetsInterceptors.Length)];
 			}
 			else
 			{
-				GameObject[] cibles3 = GameObject.FindGameObjectsWithTag("Mothership"+""+tagColorTarget);
+				GameObject[] targetsMothership = GameObject.FindGameObjectsWithTag("Mothership"+tagColorTarget);
 				
-				if (cibles3.Length>0)
+				if (targetsMothership.Length>0)
 				{
 					interceptorscript.modChasse=true;
-					target = cibles3[(int)Mathf.Floor(Random.value * cibles3.Length)];
+					target = targetsMothership[(int)Mathf.Floor(Random.value * targetsMothership.Length)];
 				}
 				else
 				{
-					GameObject[] cibles4 = GameObject.FindGameObjectsWithTag("Mothership"+""+tagColorTarget+"_IA");
+					GameObject[] targetsMothershipIA = GameObject.FindGameObjectsWithTag("Mothership"+tagColorTarget+"_IA");
 					
-					if (cibles4.Length>0)
+					if (targetsMothershipIA.Length>0)
 					{
 						interceptorscript.modChasse=true;
-						target = cibles4[(int)Mathf.Floor(Random.value * cibles4.Length)];
+						target = targetsMothershipIA[(int)Mathf.Floor(Random.value * targetsMothershipIA.Length)];
 					}
 					else
 					{
@@ -430,8 +430,8 @@ public class GameManagerScript : MonoBehaviour
 	public virtual IEnumerator endGame( string gagnant )
 	{
 		yield return new WaitForSeconds(4);
-		if (nombre_de_joueur==3) Application.LoadLevel("scene_end_1v1v1_"+""+gagnant);
-		else if (nombre_de_joueur==4) Application.LoadLevel("scene_end_1v1v1v1_"+""+gagnant);	
+		if (nombre_de_joueur==3) Application.LoadLevel("scene_end_1v1v1_"+gagnant);
+		else if (nombre_de_joueur==4) Application.LoadLevel("scene_end_1v1v1v1_"+gagnant);	
 	}
 	public virtual void Main()
 	{
