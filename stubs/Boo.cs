@@ -1,5 +1,5 @@
-// Stand-in for the parts of the Boo runtime (Boo.Lang, Boo.Lang.Runtime) that decompiled UnityScript code calls:
-// a Hashtable named Hash, the generator base classes of UnityScript coroutines, and string addition. Own code; not Boo.
+// Stand-in for the parts of the Boo runtime (Boo.Lang) that the UnityScript-built scripts call:
+// a Hashtable named Hash and the generator base classes of UnityScript coroutines. Own code; not Boo.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -31,14 +31,5 @@ namespace Boo.Lang
 			_current = value;
 			return true;
 		}
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition (string a, object b) { return a + b; }
-		public static string op_Addition (string a, string b) { return a + b; }
 	}
 }

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 [Serializable]
 public class InterceptorJaune : MonoBehaviour
 {

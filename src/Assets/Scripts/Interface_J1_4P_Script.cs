@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using System.Collections;
 
 [Serializable]
@@ -361,7 +360,7 @@ public class Interface_J1_4P_Script : MonoBehaviour
 		{
 			production += 1 * Interface_J1_4P_Script.levelMothership;
 		}
-		prod_Vert.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, production), string.Empty);
+		prod_Vert.text = "" + production;
 		augmentation = true;
 		prodBarScript.newVertices[2] = new Vector3(production / 9, 0, -19);
 		prodBarScript.newVertices[3] = new Vector3(production / 9, 0, -5);
@@ -426,7 +425,7 @@ public class Interface_J1_4P_Script : MonoBehaviour
 	public virtual void checkNbFighter()
 	{
 		nb_vaisseaux_vert = Interface_J1_4P_Script.FIGHTER + Interface_J1_4P_Script.INTERCEPTOR + Interface_J1_4P_Script.BOMBER;
-		popVerte.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SHIPS : ", nb_vaisseaux_vert), "/"), max_vaisseaux);
+		popVerte.text = "SHIPS : " + nb_vaisseaux_vert + "/" + max_vaisseaux;
 	}
 	
 	public virtual IEnumerator whiteBtns(GameObject cible, int cout)

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class Interface_J2_3P_Script : MonoBehaviour
@@ -377,7 +375,7 @@ public class Interface_J2_3P_Script : MonoBehaviour
 		{
 			production += 1 * levelMothership;
 		}
-		prod_Rouge.text = (((string.Empty) + (production)) + string.Empty);
+		prod_Rouge.text = "" + production;
 		augmentation = true;
 		this.prodBarScript.newVertices[2] = new Vector3(production / 9, 0, -19);
 		this.prodBarScript.newVertices[3] = new Vector3(production / 9, 0, -5);

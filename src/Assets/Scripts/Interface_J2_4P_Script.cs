@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Interface_J2_4P_Script : MonoBehaviour
@@ -354,7 +353,7 @@ public class Interface_J2_4P_Script : MonoBehaviour
 		{
 			production += 1 * levelMothership;
 		}
-		prod_Rouge.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, production), string.Empty);
+		prod_Rouge.text = "" + production;
 		augmentation = true;
 		prodBarScript.newVertices[2] = new Vector3(production / 9, 0, -19);
 		prodBarScript.newVertices[3] = new Vector3(production / 9, 0, -5);
@@ -418,7 +417,7 @@ public class Interface_J2_4P_Script : MonoBehaviour
 	public void checkNbFighter()
 	{
 		nb_vaisseaux_rouge = FIGHTER_R + INTERCEPTOR_R + BOMBER_R;
-		popRouge.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("SHIPS : ", nb_vaisseaux_rouge), "/"), max_vaisseaux);
+		popRouge.text = "SHIPS : " + nb_vaisseaux_rouge + "/" + max_vaisseaux;
 	}
 
 	public IEnumerator whiteBtns(GameObject cible, int cout)

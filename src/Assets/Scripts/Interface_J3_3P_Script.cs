@@ -382,7 +382,7 @@ public class Interface_J3_3P_Script : MonoBehaviour {
 		////////////
 		// BARRES //
 		////////////
-		prod_Jaune.text = string.Empty + production + string.Empty;
+		prod_Jaune.text = "" + production;
 		
 		augmentation = true;
 		
@@ -403,72 +403,56 @@ public class Interface_J3_3P_Script : MonoBehaviour {
 		// VAISSEAUX //
 		///////////////
 		if (production < 50) {
-			// bouton 1			
-            var a1 = 0.2f;
-            var materialInvincible1 = ship1_btnTag.renderer.material;
-            var color1 = materialInvincible1.color;
-            color1.a = a1;
-            ship1_btnTag.renderer.material.color = color1;
-        }else{
-            if (production >= 50) {
+			// bouton 1
+			Color color1 = ship1_btnTag.renderer.material.color;
+			color1.a = 0.2f;
+			ship1_btnTag.renderer.material.color = color1;
+		}else{
+			if (production >= 50) {
 				// bouton 1
-                var a1_1 = 1f;
-                var materialInvincible1_1 = ship1_btnTag.renderer.material;
-                var color1_1 = materialInvincible1_1.color;
-                color1_1.a = a1_1;
-                ship1_btnTag.renderer.material.color = color1_1;
-            }	
-        }
+				Color color1 = ship1_btnTag.renderer.material.color;
+				color1.a = 1f;
+				ship1_btnTag.renderer.material.color = color1;
+			}
+		}
 
-        if(production < 100){
+		if(production < 100){
 			// bouton 2
-		    var a2 = 0.2f;
-            var materialInvincible2 = ship2_btnTag.renderer.material;
-            var color2 = materialInvincible2.color;
-            color2.a = a2;
-            ship2_btnTag.renderer.material.color = color2;
+			Color color2 = ship2_btnTag.renderer.material.color;
+			color2.a = 0.2f;
+			ship2_btnTag.renderer.material.color = color2;
 
 			// Nuclear Missile
-			var a4 = 0.5f;
-            var materialInvincible4 = nuke_btn.renderer.material;
-            var color4 = materialInvincible4.color;
-            color4.a = a4;
-            nuke_btn.renderer.material.color = color4;
-        }else{
-            if(production >= 100){
+			Color color4 = nuke_btn.renderer.material.color;
+			color4.a = 0.5f;
+			nuke_btn.renderer.material.color = color4;
+		}else{
+			if(production >= 100){
 				// bouton 2
-		        var a2_1 = 1f;
-                var materialInvincible2_1 = ship2_btnTag.renderer.material;
-                var color2_1 = materialInvincible2_1.color;
-                color2_1.a = a2_1;
-                ship2_btnTag.renderer.material.color = color2_1;
-				
+				Color color2 = ship2_btnTag.renderer.material.color;
+				color2.a = 1f;
+				ship2_btnTag.renderer.material.color = color2;
+
 				// Nuclear Missile
-				var a4_1 = 1f;
-                var materialInvincible4_1 = nuke_btn.renderer.material;
-                var color4_1 = materialInvincible4_1.color;
-                color4_1.a = a4_1;
-                nuke_btn.renderer.material.color = color4_1;
-			}	
-        }
-		
+				Color color4 = nuke_btn.renderer.material.color;
+				color4.a = 1f;
+				nuke_btn.renderer.material.color = color4;
+			}
+		}
+
 		if (production < 150) {
 			// bouton 3
-		    var a3 = 0.2f;
-            var materialInvincible3 = ship3_btnTag.renderer.material;
-            var color3 = materialInvincible3.color;
-            color3.a = a3;
-            ship3_btnTag.renderer.material.color = color3;
-        }else{
-            if (production >= 150) {
+			Color color3 = ship3_btnTag.renderer.material.color;
+			color3.a = 0.2f;
+			ship3_btnTag.renderer.material.color = color3;
+		}else{
+			if (production >= 150) {
 				// bouton 3
-                var a3_1 = 1f;
-                var materialInvincible3_1 = ship3_btnTag.renderer.material;
-                var color3_1 = materialInvincible3_1.color;
-                color3_1.a = a3_1;
-                ship3_btnTag.renderer.material.color = color3_1;
-            }	
-        }
+				Color color3 = ship3_btnTag.renderer.material.color;
+				color3.a = 1f;
+				ship3_btnTag.renderer.material.color = color3;
+			}
+		}
 	}
 	
 	public void checkNbFighter(){
@@ -478,27 +462,21 @@ public class Interface_J3_3P_Script : MonoBehaviour {
 	
 	IEnumerator whiteBtns(GameObject cible, int cout)
 	{
-		float a1 = 0.5f;
-        var material1 = cible.renderer.material;
-        var color1 = material1.color;
-        color1.a = a1;
-        cible.renderer.material.color = color1;
+		Color color1 = cible.renderer.material.color;
+		color1.a = 0.5f;
+		cible.renderer.material.color = color1;
 		
 		yield return new WaitForSeconds(.02f);
 		
-        if(production >= cout) {
-            var a = 1f;
-            var __material = cible.renderer.material;
-            var __color = __material.color;
-            __color.a = a;
-            cible.renderer.material.color = __color;
-        }else{
-            var a_1 = 0.2f;
-            var __material_1 = cible.renderer.material;
-            var __color_1 = __material_1.color;
-            __color_1.a = a_1;
-            cible.renderer.material.color = __color_1;
-        }
+		if(production >= cout) {
+			color1 = cible.renderer.material.color;
+			color1.a = 1f;
+			cible.renderer.material.color = color1;
+		}else{
+			color1 = cible.renderer.material.color;
+			color1.a = 0.2f;
+			cible.renderer.material.color = color1;
+		}
 	}
 	
 	IEnumerator UpgradePanel(int temps)

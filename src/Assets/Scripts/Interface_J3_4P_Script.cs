@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 #pragma warning disable 162,219,414
@@ -360,7 +359,7 @@ public class Interface_J3_4P_Script : MonoBehaviour
 		{
 			production += 1 * levelMothership;
 		}
-		prod_Jaune.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, production), string.Empty);
+		prod_Jaune.text = "" + production;
 		augmentation = true;
 		prodBarScript.newVertices[2] = new Vector3(production / 9, 0, -19);
 		prodBarScript.newVertices[3] = new Vector3(production / 9, 0, -5);
@@ -424,7 +423,7 @@ public class Interface_J3_4P_Script : MonoBehaviour
 	public virtual void checkNbFighter()
 	{
 		nb_vaisseaux_jaune = FIGHTER_J + INTERCEPTOR_J + BOMBER_J;
-		popJaune.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SHIPS : ", nb_vaisseaux_jaune), "/"), max_vaisseaux);
+		popJaune.text = "SHIPS : " + nb_vaisseaux_jaune + "/" + max_vaisseaux;
 	}
 
 	public virtual IEnumerator whiteBtns(GameObject cible, int cout)

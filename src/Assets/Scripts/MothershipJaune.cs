@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using Boo.Lang;
 using System.Collections.Generic;
 [Serializable]
 public class MothershipJaune : MonoBehaviour

@@ -282,7 +282,7 @@ public class Interface_J1_3P_Script : MonoBehaviour
 				production += (1 * levelMothership);
 		}
 
-		prod_Vert.text = string.Concat (string.Empty, production, string.Empty); 
+		prod_Vert.text = "" + production; 
 										
 		augmentation = true;
 		prodBarScript.newVertices[2] = new Vector3(production / 9, 0, -19);
