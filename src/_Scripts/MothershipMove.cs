@@ -32,14 +32,12 @@ public class MothershipMove : MonoBehaviour
 				PlayerPrefs.SetString("MuteSound", "false");
 				AudioListener.pause = false;
 				AudioListener.volume = 0.25f;
-				Color tmp = cross.renderer.material.color;
-				int temp = 0;
-				tmp.a = temp;
-				cross.renderer.material.color = tmp;
-				Color tmp2 = sound.renderer.material.color;
-				int temp2 = 1;
-				tmp2.a = temp2;
-				sound.renderer.material.color = tmp2;
+				Color couleur = cross.renderer.material.color;
+				couleur.a = 0;
+				cross.renderer.material.color = couleur;
+				Color couleur2 = sound.renderer.material.color;
+				couleur2.a = 1;
+				sound.renderer.material.color = couleur2;
 			}
 			menu_main = GameObject.Find("Main_Menu");
 			menu_multi = GameObject.Find("Multi_Menu");
@@ -52,27 +50,23 @@ public class MothershipMove : MonoBehaviour
 			{
 				AudioListener.pause = true;
 				AudioListener.volume = 0;
-				Color tmp = cross.renderer.material.color;
-				int temp = 1;
-				tmp.a = temp;
-				cross.renderer.material.color = tmp;
-				Color tmp2 = sound.renderer.material.color;
-				int temp2 = 0;
-				tmp2.a = temp2;
-				sound.renderer.material.color = tmp2;
+				Color couleur = cross.renderer.material.color;
+				couleur.a = 1;
+				cross.renderer.material.color = couleur;
+				Color couleur2 = sound.renderer.material.color;
+				couleur2.a = 0;
+				sound.renderer.material.color = couleur2;
 			}
 			else if(PlayerPrefs.GetString("MuteSound") == "false")
 			{
 				AudioListener.pause = false;
 				AudioListener.volume = 0.25f;
-				Color tmp = cross.renderer.material.color;
-				int temp = 0;
-				tmp.a = temp;
-				cross.renderer.material.color = tmp;
-				Color tmp2 = sound.renderer.material.color;
-				int temp2 = 1;
-				tmp2.a = temp2;
-				sound.renderer.material.color = tmp2;
+				Color couleur = cross.renderer.material.color;
+				couleur.a = 0;
+				cross.renderer.material.color = couleur;
+				Color couleur2 = sound.renderer.material.color;
+				couleur2.a = 1;
+				sound.renderer.material.color = couleur2;
 			}
 			
 			for(var i = 0; i < Input.touchCount; i++) {
@@ -225,28 +219,24 @@ public class MothershipMove : MonoBehaviour
 								AudioListener.pause = true;
 								AudioListener.volume = 0;
 								PlayerPrefs.SetString("MuteSound", "true");
-								Color tmp = GameObject.Find("cross").renderer.material.color;
-								int temp = 1;
-								tmp.a = temp;
-								GameObject.Find("cross").renderer.material.color = tmp;
-								Color tmp2 = GameObject.Find("_Sound").renderer.material.color;
-								int temp2 = 0;
-								tmp2.a = temp2;
-								GameObject.Find("_Sound").renderer.material.color = tmp2;
+								Color couleur = GameObject.Find("cross").renderer.material.color;
+								couleur.a = 1;
+								GameObject.Find("cross").renderer.material.color = couleur;
+								Color couleur2 = GameObject.Find("_Sound").renderer.material.color;
+								couleur2.a = 0;
+								GameObject.Find("_Sound").renderer.material.color = couleur2;
 							}
 							else
 							{
 								AudioListener.pause = false;
 								AudioListener.volume = 0.25f;
 								PlayerPrefs.SetString("MuteSound", "false");
-								Color tmp = GameObject.Find("cross").renderer.material.color;
-								int temp = 0;
-								tmp.a = temp;
-								GameObject.Find("cross").renderer.material.color = tmp;
-								Color tmp2 = GameObject.Find("_Sound").renderer.material.color;
-								int temp2 = 1;
-								tmp2.a = temp2;
-								GameObject.Find("_Sound").renderer.material.color = tmp2;
+								Color couleur = GameObject.Find("cross").renderer.material.color;
+								couleur.a = 0;
+								GameObject.Find("cross").renderer.material.color = couleur;
+								Color couleur2 = GameObject.Find("_Sound").renderer.material.color;
+								couleur2.a = 1;
+								GameObject.Find("_Sound").renderer.material.color = couleur2;
 							}
 						}
 						else if(hit.collider.name == "_Skip_Intro"){
@@ -310,16 +300,14 @@ public class MothershipMove : MonoBehaviour
 	
 	public IEnumerator whiteBtns(GameObject cible)
 	{
-		var temp = 0.5f;
-		Color tmp = cible.renderer.material.color;
-		tmp.a = temp;
-		cible.renderer.material.color = tmp;
+		Color couleur = cible.renderer.material.color;
+		couleur.a = 0.5f;
+		cible.renderer.material.color = couleur;
 		cible.renderer.material.color = Color.gray;
 		yield return new WaitForSeconds (0.03f);
-		var temp2 = 1;
-		Color tmp2 = cible.renderer.material.color;
-		tmp2.a = temp2;
-		cible.renderer.material.color = tmp2;
+		Color couleur2 = cible.renderer.material.color;
+		couleur2.a = 1;
+		cible.renderer.material.color = couleur2;
 		cible.renderer.material.color = Color.white;
 	}
 }

@@ -138,10 +138,10 @@ public class Interface_J1_4P_Script : MonoBehaviour
 		mothershipvertfocused = false;
 		Vitesse_Mothership = 0.1f;
 		mothershipStartpos = new Vector3(0, 0, 0);
-		((Renderer)((LineRenderer)GameObject.Find("FeedbackDeplacement_Vert").GetComponent(typeof(LineRenderer)))).enabled = false;
-		((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
-		((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
-		((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/prodBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
+		((LineRenderer)GameObject.Find("FeedbackDeplacement_Vert").GetComponent(typeof(LineRenderer))).enabled = false;
+		((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider))).enabled = false;
+		((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider))).enabled = false;
+		((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/prodBoost").GetComponent(typeof(SphereCollider))).enabled = false;
 	}
 	
 	public virtual void Update()
@@ -164,9 +164,9 @@ public class Interface_J1_4P_Script : MonoBehaviour
 				else
 				{
 					upgradeUp = true;
-					((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider)))).enabled = true;
-					((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider)))).enabled = true;
-					((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/prodBoost").GetComponent(typeof(SphereCollider)))).enabled = true;
+					((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider))).enabled = true;
+					((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider))).enabled = true;
+					((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/prodBoost").GetComponent(typeof(SphereCollider))).enabled = true;
 				}
 			}
 			else if (!upgradewait && ChronoUpgradeScript.tempsUpgrade == 1)
@@ -267,9 +267,9 @@ public class Interface_J1_4P_Script : MonoBehaviour
 						else if (hit.collider.tag == "mothershipBoost_V" && upgradeDown == true && upgradeUp == true)
 						{
 							Camera.main.audio.Play();
-							((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
-							((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
-							((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/prodBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
+							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider))).enabled = false;
+							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider))).enabled = false;
+							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/prodBoost").GetComponent(typeof(SphereCollider))).enabled = false;
 							((MothershipVert)mothership.GetComponent(typeof(MothershipVert))).bouclier = ((MothershipVert)mothership.GetComponent(typeof(MothershipVert))).bouclier + 50;
 							if (!(((MothershipVert)mothership.GetComponent(typeof(MothershipVert))).bouclier < 100))
 							{
@@ -281,9 +281,9 @@ public class Interface_J1_4P_Script : MonoBehaviour
 						else if (hit.collider.tag == "nukeBoost_V" && upgradeDown == true && upgradeUp == true)
 						{
 							Camera.main.audio.Play();
-							((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
-							((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
-							((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/prodBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
+							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider))).enabled = false;
+							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider))).enabled = false;
+							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/prodBoost").GetComponent(typeof(SphereCollider))).enabled = false;
 							NuclearStaticScript.degats_V += 50;
 							NuclearStaticScript.Vitesse_V += 5;
 							MaskUpgradePanel();
@@ -291,9 +291,9 @@ public class Interface_J1_4P_Script : MonoBehaviour
 						else if (hit.collider.tag == "prodBoost_V" && upgradeDown == true && upgradeUp == true)
 						{
 							Camera.main.audio.Play();
-							((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
-							((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
-							((Collider)((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/prodBoost").GetComponent(typeof(SphereCollider)))).enabled = false;
+							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/mothershipBoost").GetComponent(typeof(SphereCollider))).enabled = false;
+							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/nukeBoost").GetComponent(typeof(SphereCollider))).enabled = false;
+							((SphereCollider)GameObject.Find("InterfaceJ1/Upgrades/prodBoost").GetComponent(typeof(SphereCollider))).enabled = false;
 							Interface_J1_4P_Script.levelMothership++;
 							MaskUpgradePanel();
 						}
@@ -333,7 +333,7 @@ public class Interface_J1_4P_Script : MonoBehaviour
 					if (mothershipvertfocused)
 					{
 						StopCoroutine("DeleteDirection");
-						((Renderer)((LineRenderer)GameObject.Find("FeedbackDeplacement_Vert").GetComponent(typeof(LineRenderer)))).enabled = true;
+						((LineRenderer)GameObject.Find("FeedbackDeplacement_Vert").GetComponent(typeof(LineRenderer))).enabled = true;
 						((LineRenderer)GameObject.Find("FeedbackDeplacement_Vert").GetComponent(typeof(LineRenderer))).SetPosition(1, new Vector3(touchWorldPos.x, 0, touchWorldPos.z));
 						if (dir_deleted)
 						{
@@ -371,7 +371,7 @@ public class Interface_J1_4P_Script : MonoBehaviour
 	{
 		dir_deleted = false;
 		yield return new WaitForSeconds(3);
-		((Renderer)((LineRenderer)GameObject.Find("FeedbackDeplacement_Vert").GetComponent(typeof(LineRenderer)))).enabled = false;
+		((LineRenderer)GameObject.Find("FeedbackDeplacement_Vert").GetComponent(typeof(LineRenderer))).enabled = false;
 		dir_deleted = true;
 	}
 	

@@ -394,84 +394,73 @@ public class Interface_J2_3P_Script : MonoBehaviour
 	{
 		if (!(production >= 50))
 		{
-			float a = 0.2f;
-			Color color = (Color)this.ship1_btnTag.GetComponent<Renderer>().material.color;
-			color.a = a;
-			this.ship1_btnTag.GetComponent<Renderer>().material.color = (Color)color;
+			Color color = this.ship1_btnTag.GetComponent<Renderer>().material.color;
+			color.a = 0.2f;
+			this.ship1_btnTag.GetComponent<Renderer>().material.color = color;
 		}
 		else if (!(production < 50))
 		{
-			int a = 1;
-			Color color = (Color)this.ship1_btnTag.GetComponent<Renderer>().material.color;
-			color.a = a;
-			this.ship1_btnTag.GetComponent<Renderer>().material.color = (Color)color;
+			Color color = this.ship1_btnTag.GetComponent<Renderer>().material.color;
+			color.a = 1;
+			this.ship1_btnTag.GetComponent<Renderer>().material.color = color;
 		}
 
 		if (!(production >= 100))
 		{
-			float a = 0.2f;
-			Color color = (Color)this.ship2_btnTag.GetComponent<Renderer>().material.color;
-			color.a = a;
-			this.ship2_btnTag.GetComponent<Renderer>().material.color = (Color)color;
-			float alpha = 0.5f;
-			Color alphacolor = (Color)this.nuke_btn.GetComponent<Renderer>().material.color;
-			alphacolor.a = alpha;
-			this.nuke_btn.GetComponent<Renderer>().material.color = (Color)alphacolor;
+			Color color = this.ship2_btnTag.GetComponent<Renderer>().material.color;
+			color.a = 0.2f;
+			this.ship2_btnTag.GetComponent<Renderer>().material.color = color;
+			Color alphacolor = this.nuke_btn.GetComponent<Renderer>().material.color;
+			alphacolor.a = 0.5f;
+			this.nuke_btn.GetComponent<Renderer>().material.color = alphacolor;
 		}
 		else if (!(production < 100))
 		{
-			int a = 1;
-			Color color = (Color)this.ship2_btnTag.GetComponent<Renderer>().material.color;
-			color.a = a;
-			this.ship2_btnTag.GetComponent<Renderer>().material.color = (Color)color;
-			int alpha = 1;
-			Color alphacolor = (Color)this.nuke_btn.GetComponent<Renderer>().material.color;
-			alphacolor.a = alpha;
-			this.nuke_btn.GetComponent<Renderer>().material.color = (Color)alphacolor;
+			Color color = this.ship2_btnTag.GetComponent<Renderer>().material.color;
+			color.a = 1;
+			this.ship2_btnTag.GetComponent<Renderer>().material.color = color;
+			Color alphacolor = this.nuke_btn.GetComponent<Renderer>().material.color;
+			alphacolor.a = 1;
+			this.nuke_btn.GetComponent<Renderer>().material.color = alphacolor;
 		}
 
 		if (!(production >= 150))
 		{
-			float a = 0.2f;
-			Color color = (Color)this.ship3_btnTag.GetComponent<Renderer>().material.color;
-			color.a = a;
-			this.ship3_btnTag.GetComponent<Renderer>().material.color = (Color)color;
+			Color color = this.ship3_btnTag.GetComponent<Renderer>().material.color;
+			color.a = 0.2f;
+			this.ship3_btnTag.GetComponent<Renderer>().material.color = color;
 		}
 		else if (!(production < 150))
 		{
-			int a = 1;
-			Color color = (Color)this.ship3_btnTag.GetComponent<Renderer>().material.color;
-			color.a = a;
-			this.ship3_btnTag.GetComponent<Renderer>().material.color = (Color)color;
+			Color color = this.ship3_btnTag.GetComponent<Renderer>().material.color;
+			color.a = 1;
+			this.ship3_btnTag.GetComponent<Renderer>().material.color = color;
 		}
 	}
 
 	public virtual void checkNbFighter()
 	{
 		nb_vaisseaux_rouge = FIGHTER_R + INTERCEPTOR_R + BOMBER_R;
-		popRouge.text = ((("SHIPS : " + nb_vaisseaux_rouge) + ("/")) + max_vaisseaux);
+		popRouge.text = "SHIPS : " + nb_vaisseaux_rouge + "/" + max_vaisseaux;
 	}
 
 	public virtual IEnumerator whiteBtns(GameObject cible, int cout)
 	{
-		float a = 0.5f;
-		Color color = (Color)cible.GetComponent<Renderer>().material.color;
-		color.a = a;
-		cible.GetComponent<Renderer>().material.color = (Color)color;
+		Color color = cible.GetComponent<Renderer>().material.color;
+		color.a = 0.5f;
+		cible.GetComponent<Renderer>().material.color = color;
 		yield return new WaitForSeconds(0.02f);
 		if (!(production < cout))
 		{
-			a = 1;
-			color = (Color)cible.GetComponent<Renderer>().material.color;
-			color.a = a;
-			cible.GetComponent<Renderer>().material.color = (Color)color;
+			color = cible.GetComponent<Renderer>().material.color;
+			color.a = 1;
+			cible.GetComponent<Renderer>().material.color = color;
 		}
 		else
 		{
-			a = 0.2f;
-			color = (Color)cible.GetComponent<Renderer>().material.color;
-			color.a = a;
-			cible.GetComponent<Renderer>().material.color = (Color)color;
+			color = cible.GetComponent<Renderer>().material.color;
+			color.a = 0.2f;
+			cible.GetComponent<Renderer>().material.color = color;
 		}
 	}
 

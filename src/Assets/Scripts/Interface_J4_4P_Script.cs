@@ -391,57 +391,49 @@ public class Interface_J4_4P_Script : MonoBehaviour
 	{
 		if (production<50)
 		{
-			float a = 0.2f;
-            Color b = ship1_btnTag.renderer.material.color;
-            b.a = a;
-            ship1_btnTag.renderer.material.color = b;
+            Color couleur = ship1_btnTag.renderer.material.color;
+            couleur.a = 0.2f;
+            ship1_btnTag.renderer.material.color = couleur;
 		}
 		else if (production>=50)
 		{
-			int a = 1;
-            Color b = ship1_btnTag.renderer.material.color;
-            b.a = a;
-            ship1_btnTag.renderer.material.color = b;
+            Color couleur = ship1_btnTag.renderer.material.color;
+            couleur.a = 1;
+            ship1_btnTag.renderer.material.color = couleur;
 		}
 		
 		if (production<100)
 		{
-			float a = 0.2f;
-            Color b = ship2_btnTag.renderer.material.color;
-            b.a = a;
-            ship2_btnTag.renderer.material.color = b;
+            Color couleur = ship2_btnTag.renderer.material.color;
+            couleur.a = 0.2f;
+            ship2_btnTag.renderer.material.color = couleur;
 			
-			float c = 0.5f;
-            Color d = nuke_btn.renderer.material.color;
-            d.a = c;
-            nuke_btn.renderer.material.color = d;
+            Color couleur2 = nuke_btn.renderer.material.color;
+            couleur2.a = 0.5f;
+            nuke_btn.renderer.material.color = couleur2;
 		}
 		else if (production>=100)
 		{
-			int a = 1;
-            Color b = ship2_btnTag.renderer.material.color;
-            b.a = a;
-            ship2_btnTag.renderer.material.color = b;
+            Color couleur = ship2_btnTag.renderer.material.color;
+            couleur.a = 1;
+            ship2_btnTag.renderer.material.color = couleur;
 			
-			int c = 1;
-            Color d = nuke_btn.renderer.material.color;
-            d.a = c;
-            nuke_btn.renderer.material.color = d;
+            Color couleur2 = nuke_btn.renderer.material.color;
+            couleur2.a = 1;
+            nuke_btn.renderer.material.color = couleur2;
 		}
 		
 		if (production<150)
 		{
-			float a = 0.2f;
-            Color b = ship3_btnTag.renderer.material.color;
-            b.a = a;
-            ship3_btnTag.renderer.material.color = b;
+            Color couleur = ship3_btnTag.renderer.material.color;
+            couleur.a = 0.2f;
+            ship3_btnTag.renderer.material.color = couleur;
 		}
 		else if (production>=150)
 		{
-			int a = 1;
-            Color b = ship3_btnTag.renderer.material.color;
-            b.a = a;
-            ship3_btnTag.renderer.material.color = b;
+            Color couleur = ship3_btnTag.renderer.material.color;
+            couleur.a = 1;
+            ship3_btnTag.renderer.material.color = couleur;
 		}
 	}
 	#endregion
@@ -454,24 +446,21 @@ public class Interface_J4_4P_Script : MonoBehaviour
 
 	public IEnumerator whiteBtns(GameObject cible, int cout)
 	{
-        float a = 0.5f;
-        Color b = cible.renderer.material.color;
-        b.a = a;
-        cible.renderer.material.color = b;
+        Color couleur = cible.renderer.material.color;
+        couleur.a = 0.5f;
+        cible.renderer.material.color = couleur;
 		yield return new WaitForSeconds(0.02f);
         if (production >= cout)
         {
-			int a2 = 1;
-            Color b2 = cible.renderer.material.color;
-            b2.a = a2;
-            cible.renderer.material.color = b2;
+            Color couleur2 = cible.renderer.material.color;
+            couleur2.a = 1;
+            cible.renderer.material.color = couleur2;
         }
         else
         {
-			float a2 = 0.2f;
-            Color b2 = cible.renderer.material.color;
-            b2.a = a2;
-            cible.renderer.material.color = b2;
+            Color couleur2 = cible.renderer.material.color;
+            couleur2.a = 0.2f;
+            cible.renderer.material.color = couleur2;
         }
 	}
 	

@@ -152,9 +152,8 @@ public class MothershipBleu : MonoBehaviour {
 		gameManagerscript.mothership_bleu_dead = true;
 		gameManagerscript.res_partie = gameManagerscript.res_partie + 4;  						// on ajoute en ressource le cout du vaisseau détruit par le joueur adverse
 		gameManagerscript.nombre_mothership_alive = gameManagerscript.nombre_mothership_alive -1;  	// on diminue le nombre de vaisseaux existant
-		int x = 0;
 		Color diffuse = this.gameObject.renderer.material.color;
-		diffuse.a = x;
+		diffuse.a = 0;
 		this.gameObject.renderer.material.color = diffuse;
 		Instantiate(explosion, myTransform.position, myTransform.rotation);
 		yield return new WaitForSeconds(0.1f);

@@ -242,42 +242,36 @@ public class interfaceJ1androidtouch : MonoBehaviour {
 	public void eclairageBoutons(){
 		
 		if(production < 50){
-			var a = 0.2f;
 			var couleur = ship1_btnTag.renderer.material.color;
-			couleur.a = a;
+			couleur.a = 0.2f;
 			ship1_btnTag.renderer.material.color = couleur;
 			
 			
 		}else{
 			
-			var x = 1;
-			var couleur2 = ship1_btnTag.renderer.material.color;
-			couleur2.a = x;
-			ship1_btnTag.renderer.material.color = couleur2;
+			var couleur = ship1_btnTag.renderer.material.color;
+			couleur.a = 1;
+			ship1_btnTag.renderer.material.color = couleur;
 		}
 		if(production < 100){
-			var a1 = 0.2f;
-			var couleur1 = ship2_btnTag.renderer.material.color;
-			couleur1.a = a1;
-			ship2_btnTag.renderer.material.color = couleur1;
+			var couleur = ship2_btnTag.renderer.material.color;
+			couleur.a = 0.2f;
+			ship2_btnTag.renderer.material.color = couleur;
 		}else{
 			
-			var x1 = 1;
-			var couleur21 = ship2_btnTag.renderer.material.color;
-			couleur21.a = x1;
-			ship2_btnTag.renderer.material.color = couleur21;
+			var couleur = ship2_btnTag.renderer.material.color;
+			couleur.a = 1;
+			ship2_btnTag.renderer.material.color = couleur;
 		}
 		if(production < 150){
-			var a2 = 0.2f;
-			var couleur12 = ship3_btnTag.renderer.material.color;
-			couleur12.a = a2;
-			ship3_btnTag.renderer.material.color = couleur12;
+			var couleur = ship3_btnTag.renderer.material.color;
+			couleur.a = 0.2f;
+			ship3_btnTag.renderer.material.color = couleur;
 		}else{
 			
-			var x2 = 1;
-			var couleur212 = ship3_btnTag.renderer.material.color;
-			couleur212.a = x2;
-			ship3_btnTag.renderer.material.color = couleur212;
+			var couleur = ship3_btnTag.renderer.material.color;
+			couleur.a = 1;
+			ship3_btnTag.renderer.material.color = couleur;
 		}
 		
 	}
@@ -300,16 +294,14 @@ public class interfaceJ1androidtouch : MonoBehaviour {
 		
 		if(production >= cout){
 			
-			var a1 = 1;
 			var couleur1 = cible.renderer.material.color;
-			couleur1.a = a1;
+			couleur1.a = 1;
 			cible.renderer.material.color = couleur1;
 			cible.renderer.material.color = Color.white;
 		}else{
 			
-			var a2 = 0.2f;
 			var couleur2 = cible.renderer.material.color;
-			couleur2.a = a2;
+			couleur2.a = 0.2f;
 			cible.renderer.material.color = couleur2;
 			cible.renderer.material.color = Color.white;
 		}

@@ -99,10 +99,10 @@ public class Interface_J1_3P_Script : MonoBehaviour
 		mothershipvertfocused = false;
 		Vitesse_Mothership = 0.1f;
 		mothershipStartpos = new Vector3 (0, 0, 0);
-		((LineRenderer)((LineRenderer)GameObject.Find ("FeedbackDeplacement_Vert").GetComponent (typeof(LineRenderer)))).enabled = false;
-		((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/mothershipBoost").GetComponent (typeof(SphereCollider)))).enabled = false;
-		((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/nukeBoost").GetComponent (typeof(SphereCollider)))).enabled = false;
-		((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/prodBoost").GetComponent (typeof(SphereCollider)))).enabled = false;
+		((LineRenderer)GameObject.Find ("FeedbackDeplacement_Vert").GetComponent (typeof(LineRenderer))).enabled = false;
+		((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/mothershipBoost").GetComponent (typeof(SphereCollider))).enabled = false;
+		((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/nukeBoost").GetComponent (typeof(SphereCollider))).enabled = false;
+		((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/prodBoost").GetComponent (typeof(SphereCollider))).enabled = false;
 	}
 	
 	void  Update ()
@@ -116,13 +116,13 @@ public class Interface_J1_3P_Script : MonoBehaviour
 			}
 			if (upgradeUp != true) {
 					if (upgradepanel.transform.localPosition.x > 2) {
-							upgradepanel.transform.Translate (new Vector3 (-1, 0, 0) * 100 * Time.deltaTime, (Space)Space.World);
+							upgradepanel.transform.Translate (new Vector3 (-1, 0, 0) * 100 * Time.deltaTime, Space.World);
 					}
 					else{
 							upgradeUp = true;
-							((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/mothershipBoost").GetComponent (typeof(SphereCollider)))).enabled = true;
-							((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/nukeBoost").GetComponent (typeof(SphereCollider)))).enabled = true;
-							((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/prodBoost").GetComponent (typeof(SphereCollider)))).enabled = true;
+							((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/mothershipBoost").GetComponent (typeof(SphereCollider))).enabled = true;
+							((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/nukeBoost").GetComponent (typeof(SphereCollider))).enabled = true;
+							((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/prodBoost").GetComponent (typeof(SphereCollider))).enabled = true;
 					}
 			}
 			else if (upgradewait == false && ChronoUpgradeScript.tempsUpgrade == 1) {
@@ -132,7 +132,7 @@ public class Interface_J1_3P_Script : MonoBehaviour
 			}
 			if (upgradeDown != true) {
 					if (upgradepanel.transform.localPosition.x < 15) {
-							upgradepanel.transform.Translate (new Vector3 (1, 0, 0) * 100 * Time.deltaTime, (Space)Space.World);
+							upgradepanel.transform.Translate (new Vector3 (1, 0, 0) * 100 * Time.deltaTime, Space.World);
 					} else {
 							upgradeDown = true;
 					}
@@ -144,7 +144,7 @@ public class Interface_J1_3P_Script : MonoBehaviour
 					
 					if (Input.GetTouch (cpt).phase == TouchPhase.Began) {
 						
-							if (Physics.Raycast (terre1green, out hitvert, Mathf.Infinity) && ((Component)((RaycastHit)hitvert).collider).tag == "MothershipVert") {
+							if (Physics.Raycast (terre1green, out hitvert, Mathf.Infinity) && hitvert.collider.tag == "MothershipVert") {
 									breakmove = true;
 									this.mothershipStartpos = mothershipTransform.position;
 									mothershipvertfocused = true;
@@ -154,71 +154,71 @@ public class Interface_J1_3P_Script : MonoBehaviour
 					if (Input.GetTouch (cpt).phase == TouchPhase.Ended || Input.GetTouch (cpt).phase == TouchPhase.Canceled) {
 							if (Physics.Raycast (terre1green, out hitvert, Mathf.Infinity)) {
 									bool hide = infosbouclier.activeSelf;
-									if (((Component)hitvert.collider).tag == "ship1") {
+									if (hitvert.collider.tag == "ship1") {
 											if (production >= 50 && nb_vaisseaux_vert < max_vaisseaux) {
-													((AudioSource)Camera.main.audio).Play ();
+													Camera.main.audio.Play ();
 													if (hide)
 															infosbouclier.SetActive (false);
 													production = production - 50;
-													StartCoroutine (whiteBtns (((Component)hitvert.collider).gameObject, 50));
+													StartCoroutine (whiteBtns (hitvert.collider.gameObject, 50));
 													Instantiate (ship1, mothershipTransform.position, ship1.transform.rotation);
 													FIGHTER = FIGHTER + 1;
 											}
-									} else if (((Component)hitvert.collider).tag == "ship2") {
+									} else if (hitvert.collider.tag == "ship2") {
 											if (production >= 100 && nb_vaisseaux_vert < max_vaisseaux) {
-													((AudioSource)Camera.main.audio).Play ();
+													Camera.main.audio.Play ();
 													if (hide)
 															infosbouclier.SetActive (false);
 													production = production - 100;
-													StartCoroutine (whiteBtns (((Component)hitvert.collider).gameObject, 100));
+													StartCoroutine (whiteBtns (hitvert.collider.gameObject, 100));
 													Instantiate (ship2, mothershipTransform.position, ship2.transform.rotation);
 													INTERCEPTOR = INTERCEPTOR + 1;
 											}
-									} else if (((Component)hitvert.collider).tag == "ship3") {
+									} else if (hitvert.collider.tag == "ship3") {
 											if (production >= 150 && nb_vaisseaux_vert < max_vaisseaux) {
-													((AudioSource)Camera.main.audio).Play ();
+													Camera.main.audio.Play ();
 													if (hide)
 															infosbouclier.SetActive (false);
 													production = production - 150;
-													StartCoroutine (whiteBtns (((Component)hitvert.collider).gameObject, 150));
+													StartCoroutine (whiteBtns (hitvert.collider.gameObject, 150));
 													Instantiate (ship3, mothershipTransform.position, ship3.transform.rotation);
 													BOMBER = BOMBER + 1;
 											}
-									} else if (((Component)hitvert.collider).tag == "MothershipVert") {
+									} else if (hitvert.collider.tag == "MothershipVert") {
 											if (Input.GetTouch (cpt).fingerId == idtouchvert && mothershipvertfocused == true) {
 													if (production >= 100) {
-															((AudioSource)Camera.main.audio).Play ();
+															Camera.main.audio.Play ();
 															production = production - 100;
 															Instantiate (nuclear_missile, mothershipTransform.position, mothershipTransform.rotation);
 													}
 											}
-									} else if (((Component)hitvert.collider).tag == "mothershipBoost_V" && upgradeDown == true && upgradeUp == true) {
-											((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/mothershipBoost").GetComponent (typeof(SphereCollider)))).enabled = false;
-											((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/nukeBoost").GetComponent (typeof(SphereCollider)))).enabled = false;
-											((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/prodBoost").GetComponent (typeof(SphereCollider)))).enabled = false;
-											((MothershipVert)((MothershipVert)mothership.GetComponent (typeof(MothershipVert)))).bouclier = ((MothershipVert)((MothershipVert)mothership.GetComponent (typeof(MothershipVert)))).bouclier + 50;
-											if (((MothershipVert)((MothershipVert)mothership.GetComponent (typeof(MothershipVert)))).bouclier >= 100)
-													((MothershipVert)((MothershipVert)mothership.GetComponent (typeof(MothershipVert)))).bouclier = 100;
+									} else if (hitvert.collider.tag == "mothershipBoost_V" && upgradeDown == true && upgradeUp == true) {
+											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/mothershipBoost").GetComponent (typeof(SphereCollider))).enabled = false;
+											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/nukeBoost").GetComponent (typeof(SphereCollider))).enabled = false;
+											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/prodBoost").GetComponent (typeof(SphereCollider))).enabled = false;
+											((MothershipVert)mothership.GetComponent (typeof(MothershipVert))).bouclier = ((MothershipVert)mothership.GetComponent (typeof(MothershipVert))).bouclier + 50;
+											if (((MothershipVert)mothership.GetComponent (typeof(MothershipVert))).bouclier >= 100)
+													((MothershipVert)mothership.GetComponent (typeof(MothershipVert))).bouclier = 100;
 											Vitesse_Mothership = Vitesse_Mothership + 0.1f;
 											MaskUpgradePanel ();
-									} else if (((Component)hitvert.collider).tag == "nukeBoost_V" && upgradeDown == true && upgradeUp == true) {
-											((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/mothershipBoost").GetComponent (typeof(SphereCollider)))).enabled = false;
-											((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/nukeBoost").GetComponent (typeof(SphereCollider)))).enabled = false;
-											((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/prodBoost").GetComponent (typeof(SphereCollider)))).enabled = false;
+									} else if (hitvert.collider.tag == "nukeBoost_V" && upgradeDown == true && upgradeUp == true) {
+											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/mothershipBoost").GetComponent (typeof(SphereCollider))).enabled = false;
+											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/nukeBoost").GetComponent (typeof(SphereCollider))).enabled = false;
+											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/prodBoost").GetComponent (typeof(SphereCollider))).enabled = false;
 											NuclearStaticScript.degats_V = NuclearStaticScript.degats_V + 50;
 											NuclearStaticScript.Vitesse_V = NuclearStaticScript.Vitesse_V + 5;
 											MaskUpgradePanel ();
-									} else if (((Component)hitvert.collider).tag == "prodBoost_V" && upgradeDown == true && upgradeUp == true) {
-											((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/mothershipBoost").GetComponent (typeof(SphereCollider)))).enabled = false;
-											((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/nukeBoost").GetComponent (typeof(SphereCollider)))).enabled = false;
-											((SphereCollider)((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/prodBoost").GetComponent (typeof(SphereCollider)))).enabled = false;
+									} else if (hitvert.collider.tag == "prodBoost_V" && upgradeDown == true && upgradeUp == true) {
+											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/mothershipBoost").GetComponent (typeof(SphereCollider))).enabled = false;
+											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/nukeBoost").GetComponent (typeof(SphereCollider))).enabled = false;
+											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/prodBoost").GetComponent (typeof(SphereCollider))).enabled = false;
 											levelMothership = levelMothership + 1;
 											MaskUpgradePanel ();
-									} else if (((Component)hitvert.collider).tag == "VertcontreRouge" || (((Component)hitvert.collider).tag == "MothershipRouge" && (Input.GetTouch (cpt).fingerId == idtouchvert && mothershipvertfocused == true))) {
+									} else if (hitvert.collider.tag == "VertcontreRouge" || (hitvert.collider.tag == "MothershipRouge" && (Input.GetTouch (cpt).fingerId == idtouchvert && mothershipvertfocused == true))) {
 											GameObject.Find ("InterfaceJ1/Target_buttons/Target_Rouge").transform.localScale = new Vector3 (31, 0, 31);
 											GameObject.Find ("InterfaceJ1/Target_buttons/Target_Jaune").transform.localScale = new Vector3 (20, 0, 20);
 											this.colortarget = "red";
-									} else if (((Component)hitvert.collider).tag == "VertcontreJaune" || (((Component)hitvert.collider).tag == "MothershipJaune" && (Input.GetTouch (cpt).fingerId == idtouchvert && mothershipvertfocused == true))) {
+									} else if (hitvert.collider.tag == "VertcontreJaune" || (hitvert.collider.tag == "MothershipJaune" && (Input.GetTouch (cpt).fingerId == idtouchvert && mothershipvertfocused == true))) {
 											GameObject.Find ("InterfaceJ1/Target_buttons/Target_Jaune").transform.localScale = new Vector3 (31, 0, 31);
 											GameObject.Find ("InterfaceJ1/Target_buttons/Target_Rouge").transform.localScale = new Vector3 (20, 0, 20);
 											this.colortarget = "yellow";
@@ -231,8 +231,8 @@ public class Interface_J1_3P_Script : MonoBehaviour
 									Vector3 recup_Pos = MainCamera.camera.ScreenToWorldPoint (Input.GetTouch (cpt).position);
 									if (mothershipvertfocused == true) {
 											StopCoroutine ("DeleteDirection");
-											((LineRenderer)((LineRenderer)GameObject.Find ("FeedbackDeplacement_Vert").GetComponent (typeof(LineRenderer)))).enabled = true;
-											((LineRenderer)((LineRenderer)GameObject.Find ("FeedbackDeplacement_Vert").GetComponent (typeof(LineRenderer)))).SetPosition (1, new Vector3 (recup_Pos.x, 0, recup_Pos.z));
+											((LineRenderer)GameObject.Find ("FeedbackDeplacement_Vert").GetComponent (typeof(LineRenderer))).enabled = true;
+											((LineRenderer)GameObject.Find ("FeedbackDeplacement_Vert").GetComponent (typeof(LineRenderer))).SetPosition (1, new Vector3 (recup_Pos.x, 0, recup_Pos.z));
 											if (dir_deleted == true)
 													StartCoroutine (DeleteDirection ());
 											mothershipStartpos = mothershipTransform.position;
@@ -297,55 +297,47 @@ public class Interface_J1_3P_Script : MonoBehaviour
 	{
 		dir_deleted = false;
 		yield return new WaitForSeconds (3);
-		((LineRenderer)((LineRenderer)GameObject.Find ("FeedbackDeplacement_Vert").GetComponent (typeof(LineRenderer)))).enabled = false;
+		((LineRenderer)GameObject.Find ("FeedbackDeplacement_Vert").GetComponent (typeof(LineRenderer))).enabled = false;
 		dir_deleted = true;
 	}
 	
 	public virtual void eclairageBoutons ()
 	{
 		if (production < 50) {
-			float alph = 0.2f;
 			Color col = ship1_btnTag.renderer.material.color;
-			col.a = alph;
+			col.a = 0.2f;
 			ship1_btnTag.renderer.material.color = col;
 		}
 		else if (production >= 50) {
-				int alph = 1;
 				Color col = ship1_btnTag.renderer.material.color;
-				col.a = alph;
+				col.a = 1;
 				ship1_btnTag.renderer.material.color = col;
 		}
 		
 		if (production < 100) {
-			float alph = 0.2f;
 			Color col = ship2_btnTag.renderer.material.color;
-			col.a = alph;
+			col.a = 0.2f;
 			ship2_btnTag.renderer.material.color = col;
-			float alph2 = 0.5f;
 			Color col2 = nuke_btn.renderer.material.color;
-			col2.a = alph2;
+			col2.a = 0.5f;
 			nuke_btn.renderer.material.color = col2;
 		}
 		else if (production >= 100) {
-			int alph = 1;
 			Color col = ship2_btnTag.renderer.material.color;
-			col.a = alph;
+			col.a = 1;
 			ship2_btnTag.renderer.material.color = col;
-			int alph2 = 1;
 			Color col2 = nuke_btn.renderer.material.color;
-			col2.a = alph2;
+			col2.a = 1;
 			nuke_btn.renderer.material.color = col2;
 		}
 		if (production < 150) {
-			float alph = 0.2f;
 			Color col = ship3_btnTag.renderer.material.color;
-			col.a = alph;
+			col.a = 0.2f;
 			ship3_btnTag.renderer.material.color = col;
 		}
 		else if (production >= 150) {
-				int alph = 1;
 				Color col = ship3_btnTag.renderer.material.color;
-				col.a = alph;
+				col.a = 1;
 				ship3_btnTag.renderer.material.color = col;
 		}
 		
@@ -355,27 +347,24 @@ public class Interface_J1_3P_Script : MonoBehaviour
 	public virtual void checkNbFighter ()
 	{
 		nb_vaisseaux_vert = FIGHTER + INTERCEPTOR + BOMBER;
-		popVerte.text = string.Concat (string.Concat ("SHIPS : ", nb_vaisseaux_vert), "/", max_vaisseaux);
+		popVerte.text = "SHIPS : " + nb_vaisseaux_vert + "/" + max_vaisseaux;
 		
 	}
 	
 	public virtual IEnumerator whiteBtns (GameObject cible, int cout)
 	{
-		float alpha = 0.5f;
 		Color col = cible.renderer.material.color;
-		col.a = alpha;
+		col.a = 0.5f;
 		cible.renderer.material.color = col;
 		yield return new WaitForSeconds (0.02f);
 		if (production >= cout) {
-			int alph = 1;
 			Color col2 = cible.renderer.material.color;
-			col2.a = alph;
+			col2.a = 1;
 			cible.renderer.material.color = col2;
 		}
 		else{
-			float alph = 0.2f;
 			Color col2 = cible.renderer.material.color;
-			col2.a = alph;
+			col2.a = 0.2f;
 			cible.renderer.material.color = col2;
 		}
 	}

@@ -15,14 +15,12 @@ public class InterfaceFinDePartieScript : MonoBehaviour
 			PlayerPrefs.SetString ("MuteSound", "false");
 			AudioListener.pause = false;
 			AudioListener.volume = 0.25f;
-			int a = 0;
-			Color funca = GameObject.Find ("cross").renderer.material.color;
-			var func1 = funca.a = a;
-			GameObject.Find ("cross").renderer.material.color = funca;
-			int a2 = 1;
-			Color funca2 = GameObject.Find ("_Sound").renderer.material.color;
-			var func1_2 = funca2.a = a2;
-			GameObject.Find ("_Sound").renderer.material.color = funca2;
+			Color couleur = GameObject.Find ("cross").renderer.material.color;
+			couleur.a = 0;
+			GameObject.Find ("cross").renderer.material.color = couleur;
+			Color couleur2 = GameObject.Find ("_Sound").renderer.material.color;
+			couleur2.a = 1;
+			GameObject.Find ("_Sound").renderer.material.color = couleur2;
 		}
 	}
 
@@ -31,25 +29,21 @@ public class InterfaceFinDePartieScript : MonoBehaviour
 		if (PlayerPrefs.GetString ("MuteSound") == "true") {
 			AudioListener.pause = true;
 			AudioListener.volume = 0;
-			int a = 1;
-			Color funca = GameObject.Find ("cross").renderer.material.color;
-			var func1 = funca.a = a;
-			GameObject.Find ("cross").renderer.material.color = funca;
-			int a2 = 0;
-			Color funca2 = GameObject.Find ("_Sound").renderer.material.color;
-			var func1_2 = funca2.a = a2;
-			GameObject.Find ("_Sound").renderer.material.color = funca2;
+			Color couleur = GameObject.Find ("cross").renderer.material.color;
+			couleur.a = 1;
+			GameObject.Find ("cross").renderer.material.color = couleur;
+			Color couleur2 = GameObject.Find ("_Sound").renderer.material.color;
+			couleur2.a = 0;
+			GameObject.Find ("_Sound").renderer.material.color = couleur2;
 		} else if (PlayerPrefs.GetString ("MuteSound") == "false") {
 			AudioListener.pause = false;
 			AudioListener.volume = 0.25f;
-			int a = 0;
-			Color funca = GameObject.Find ("cross").renderer.material.color;
-			var func1 = funca.a = a;
-			GameObject.Find ("cross").renderer.material.color = funca;
-			int a2 = 1;
-			Color funca2 = GameObject.Find ("_Sound").renderer.material.color;
-			var func1_2 = funca2.a = a2;
-			GameObject.Find ("_Sound").renderer.material.color = funca2;
+			Color couleur = GameObject.Find ("cross").renderer.material.color;
+			couleur.a = 0;
+			GameObject.Find ("cross").renderer.material.color = couleur;
+			Color couleur2 = GameObject.Find ("_Sound").renderer.material.color;
+			couleur2.a = 1;
+			GameObject.Find ("_Sound").renderer.material.color = couleur2;
 		}
 		for (var i = 0; i < Input.touchCount; i++) {
 			Ray ray = camera.ScreenPointToRay (Input.GetTouch (i).position);
@@ -83,26 +77,22 @@ public class InterfaceFinDePartieScript : MonoBehaviour
 						AudioListener.pause = true;
 						AudioListener.volume = 0;
 						PlayerPrefs.SetString ("MuteSound", "true");
-						int a = 1;
-						Color funca = GameObject.Find ("cross").renderer.material.color;
-						var func1 = funca.a = a;
-						GameObject.Find ("cross").renderer.material.color = funca;
-						int a2 = 0;
-						Color funca2 = GameObject.Find ("_Sound").renderer.material.color;
-						var func1_2 = funca2.a = a2;
-						GameObject.Find ("_Sound").renderer.material.color = funca2;
+						Color couleur = GameObject.Find ("cross").renderer.material.color;
+						couleur.a = 1;
+						GameObject.Find ("cross").renderer.material.color = couleur;
+						Color couleur2 = GameObject.Find ("_Sound").renderer.material.color;
+						couleur2.a = 0;
+						GameObject.Find ("_Sound").renderer.material.color = couleur2;
 					} else {
 						AudioListener.pause = false;
 						AudioListener.volume = 0.25f;
 						PlayerPrefs.SetString ("MuteSound", "false");
-						int a = 0;
-						Color funca = GameObject.Find ("cross").renderer.material.color;
-						var func1 = funca.a = a;
-						GameObject.Find ("cross").renderer.material.color = funca;
-						int a2 = 1;
-						Color funca2 = GameObject.Find ("_Sound").renderer.material.color;
-						var func1_2 = funca2.a = a2;
-						GameObject.Find ("_Sound").renderer.material.color = funca2;
+						Color couleur = GameObject.Find ("cross").renderer.material.color;
+						couleur.a = 0;
+						GameObject.Find ("cross").renderer.material.color = couleur;
+						Color couleur2 = GameObject.Find ("_Sound").renderer.material.color;
+						couleur2.a = 1;
+						GameObject.Find ("_Sound").renderer.material.color = couleur2;
 					}
 				}
 			}
@@ -111,16 +101,14 @@ public class InterfaceFinDePartieScript : MonoBehaviour
 
 	public virtual IEnumerator whiteBtns (GameObject cible)
 	{
-		float a = 0.5f;
-		Color funca = cible.renderer.material.color;
-		var func1 = funca.a = a;
-		cible.renderer.material.color = funca;
+		Color couleur = cible.renderer.material.color;
+		couleur.a = 0.5f;
+		cible.renderer.material.color = couleur;
 		cible.renderer.material.color = Color.gray;
 		yield return new WaitForSeconds (0.02f);
-		int a2 = 1;
-		Color funca2 = cible.renderer.material.color;
-		var func1_2 = funca2.a = a2;
-		cible.renderer.material.color = funca2;
+		Color couleur2 = cible.renderer.material.color;
+		couleur2.a = 1;
+		cible.renderer.material.color = couleur2;
 		cible.renderer.material.color = Color.white;
 	}
 

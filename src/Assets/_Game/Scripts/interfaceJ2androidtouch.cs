@@ -171,59 +171,49 @@ public class interfaceJ2androidtouch : MonoBehaviour
 	public virtual void eclairageBoutons ()
 	{
 		if (production >= 50) {
-			int a = 1;
-			Color funca = ship1_btnTag.renderer.material.color;
-			var func1 = funca.a = a;
-			ship1_btnTag.renderer.material.color = funca;
+			Color couleur = ship1_btnTag.renderer.material.color;
+			couleur.a = 1;
+			ship1_btnTag.renderer.material.color = couleur;
 		} else {
-			float a = 0.2f;
-			Color funca = ship1_btnTag.renderer.material.color;
-			var func1 = funca.a = a;
-			ship1_btnTag.renderer.material.color = funca;
+			Color couleur = ship1_btnTag.renderer.material.color;
+			couleur.a = 0.2f;
+			ship1_btnTag.renderer.material.color = couleur;
 		}
 		if (production >= 200) {
-			int a = 1;
-			Color funca = skill2_btnTag.renderer.material.color;
-			var func1 = funca.a = a;
-			skill2_btnTag.renderer.material.color = funca;
+			Color couleur = skill2_btnTag.renderer.material.color;
+			couleur.a = 1;
+			skill2_btnTag.renderer.material.color = couleur;
 		} else {
-			float a = 0.2f;
-			Color funca = skill2_btnTag.renderer.material.color;
-			var func1 = funca.a = a;
-			skill2_btnTag.renderer.material.color = funca;
+			Color couleur = skill2_btnTag.renderer.material.color;
+			couleur.a = 0.2f;
+			skill2_btnTag.renderer.material.color = couleur;
 		}
 		if (production >= 100) {
-			int a = 1;
-			Color funca = ship2_btnTag.renderer.material.color;
-			var func1 = funca.a = a;
-			ship2_btnTag.renderer.material.color = funca;
+			Color couleur = ship2_btnTag.renderer.material.color;
+			couleur.a = 1;
+			ship2_btnTag.renderer.material.color = couleur;
 		} else {
-			float a = 0.2f;
-			Color funca = ship2_btnTag.renderer.material.color;
-			var func1 = funca.a = a;
-			ship2_btnTag.renderer.material.color = funca;
+			Color couleur = ship2_btnTag.renderer.material.color;
+			couleur.a = 0.2f;
+			ship2_btnTag.renderer.material.color = couleur;
 		}
 		if (production >= 150) {
-			int a = 1;
-			Color funca = ship3_btnTag.renderer.material.color;
-			var func1 = funca.a = a;
-			ship3_btnTag.renderer.material.color = funca;
+			Color couleur = ship3_btnTag.renderer.material.color;
+			couleur.a = 1;
+			ship3_btnTag.renderer.material.color = couleur;
 		} else {
-			float a = 0.2f;
-			Color funca = ship3_btnTag.renderer.material.color;
-			var func1 = funca.a = a;
-			ship3_btnTag.renderer.material.color = funca;
+			Color couleur = ship3_btnTag.renderer.material.color;
+			couleur.a = 0.2f;
+			ship3_btnTag.renderer.material.color = couleur;
 		}
 		if (production >= 75 && MothershipRouge.bouclier != 100) {
-			int a = 1;
-			Color funca = skill1_btnTag.renderer.material.color;
-			var func1 = funca.a = a;
-			skill1_btnTag.renderer.material.color = funca;
+			Color couleur = skill1_btnTag.renderer.material.color;
+			couleur.a = 1;
+			skill1_btnTag.renderer.material.color = couleur;
 		} else {
-			float a = 0.2f;
-			Color funca = skill1_btnTag.renderer.material.color;
-			var func1 = funca.a = a;
-			skill1_btnTag.renderer.material.color = funca;
+			Color couleur = skill1_btnTag.renderer.material.color;
+			couleur.a = 0.2f;
+			skill1_btnTag.renderer.material.color = couleur;
 		}
 	}
 
@@ -236,36 +226,31 @@ public class interfaceJ2androidtouch : MonoBehaviour
 	public virtual void ShowSkills ()
 	{
 		if (GameObject.Find ("SkillsRouge").transform.position.y < 7) {
-			int a = 7;
-			Vector3 funca = GameObject.Find ("SkillsRouge").transform.position;
-			var func1 = funca.y = a;
-			GameObject.Find ("SkillsRouge").transform.position = funca;
+			Vector3 position = GameObject.Find ("SkillsRouge").transform.position;
+			position.y = 7;
+			GameObject.Find ("SkillsRouge").transform.position = position;
 		} else {
-			int a = -310;
-			Vector3 funca = GameObject.Find ("SkillsRouge").transform.position;
-			var func1 = funca.y = a;
-			GameObject.Find ("SkillsRouge").transform.position = funca;
+			Vector3 position = GameObject.Find ("SkillsRouge").transform.position;
+			position.y = -310;
+			GameObject.Find ("SkillsRouge").transform.position = position;
 		}
 	}
 
 	public virtual IEnumerator whiteBtns (GameObject cible, int cout)
 	{
-		float a = 0.5f;
-		Color funca = cible.renderer.material.color;
-		var func1 = funca.a = a;
-		cible.renderer.material.color = funca;
+		Color couleur = cible.renderer.material.color;
+		couleur.a = 0.5f;
+		cible.renderer.material.color = couleur;
 		cible.renderer.material.color = Color.gray;
 		if (production >= cout) {
-			int a2 = 1;
-			Color funca2 = cible.renderer.material.color;
-			var func1_2 = funca2.a = a2;
-			cible.renderer.material.color = funca2;
+			Color couleur2 = cible.renderer.material.color;
+			couleur2.a = 1;
+			cible.renderer.material.color = couleur2;
 			cible.renderer.material.color = Color.white;
 		} else {
-			float a2 = 0.2f;
-			Color funca2 = cible.renderer.material.color;
-			var func1_2 = funca2.a = a2;
-			cible.renderer.material.color = funca2;
+			Color couleur2 = cible.renderer.material.color;
+			couleur2.a = 0.2f;
+			cible.renderer.material.color = couleur2;
 			cible.renderer.material.color = Color.white;
 		}
 		yield return new WaitForSeconds (0.001f);
