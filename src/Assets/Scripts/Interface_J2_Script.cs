@@ -330,7 +330,7 @@ public class Interface_J2_Script : MonoBehaviour
 	public virtual void checkNbFighter ()
 	{
 		nb_vaisseaux_rouge = ((FIGHTER_R + INTERCEPTOR_R) + BOMBER_R);
-		popRouge.text = (((("SHIPS : " + nb_vaisseaux_rouge) + "/") + max_vaisseaux));
+		popRouge.text = "SHIPS : " + nb_vaisseaux_rouge + "/" + max_vaisseaux;
 	}
 	
 	public virtual IEnumerator  whiteBtns (GameObject cible, int cout)

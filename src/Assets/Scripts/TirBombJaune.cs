@@ -22,51 +22,51 @@ public class TirBombJaune : MonoBehaviour
      
     public void OnTriggerEnter (Collider other)
     {
-        FighterVert flocalvert = (FighterVert)(other.collider.GetComponent(typeof(FighterVert))); 
-        BomberVert blocalvert = (BomberVert)(other.collider.GetComponent(typeof(BomberVert)));
-        InterceptorVert ilocalvert = (InterceptorVert)(other.collider.GetComponent(typeof(InterceptorVert)));
-        MothershipVert mlocalvert = (MothershipVert)(other.collider.GetComponent(typeof(MothershipVert)));
+        FighterVert fightervert = (FighterVert)(other.collider.GetComponent(typeof(FighterVert))); 
+        BomberVert bombervert = (BomberVert)(other.collider.GetComponent(typeof(BomberVert)));
+        InterceptorVert interceptorvert = (InterceptorVert)(other.collider.GetComponent(typeof(InterceptorVert)));
+        MothershipVert mothershipvert = (MothershipVert)(other.collider.GetComponent(typeof(MothershipVert)));
 
-        FighterRouge flocalrouge = (FighterRouge)(other.collider.GetComponent(typeof(FighterRouge))); 
-        BomberRouge blocalrouge = (BomberRouge)(other.collider.GetComponent(typeof(BomberRouge)));
-        InterceptorRouge ilocalrouge = (InterceptorRouge)(other.collider.GetComponent(typeof(InterceptorRouge)));
-        MothershipRouge mlocalrouge = (MothershipRouge)(other.collider.GetComponent(typeof(MothershipRouge)));
+        FighterRouge fighterrouge = (FighterRouge)(other.collider.GetComponent(typeof(FighterRouge))); 
+        BomberRouge bomberrouge = (BomberRouge)(other.collider.GetComponent(typeof(BomberRouge)));
+        InterceptorRouge interceptorrouge = (InterceptorRouge)(other.collider.GetComponent(typeof(InterceptorRouge)));
+        MothershipRouge mothershiprouge = (MothershipRouge)(other.collider.GetComponent(typeof(MothershipRouge)));
 
-        FighterBleu flocalbleu = (FighterBleu)(other.collider.GetComponent(typeof(FighterBleu))); 
-        BomberBleu blocalbleu = (BomberBleu)(other.collider.GetComponent(typeof(BomberBleu)));
-        InterceptorBleu ilocalbleu = (InterceptorBleu)(other.collider.GetComponent(typeof(InterceptorBleu)));
-        MothershipBleu mlocalbleu = (MothershipBleu)(other.collider.GetComponent(typeof(MothershipBleu)));
+        FighterBleu fighterbleu = (FighterBleu)(other.collider.GetComponent(typeof(FighterBleu))); 
+        BomberBleu bomberbleu = (BomberBleu)(other.collider.GetComponent(typeof(BomberBleu)));
+        InterceptorBleu interceptorbleu = (InterceptorBleu)(other.collider.GetComponent(typeof(InterceptorBleu)));
+        MothershipBleu mothershipbleu = (MothershipBleu)(other.collider.GetComponent(typeof(MothershipBleu)));
 
-        string name = other.collider.tag;
-        if (name == "FighterVert") {
-            flocalvert.defense = flocalvert.defense - degats;
+        string tag = other.collider.tag;
+        if (tag == "FighterVert") {
+            fightervert.defense = fightervert.defense - degats;
             mort ();
-        } else if (name == "BomberVert") {
-            blocalvert.defense = blocalvert.defense - degats;
+        } else if (tag == "BomberVert") {
+            bombervert.defense = bombervert.defense - degats;
             mort ();
-        } else if (name == "InterceptorVert") {
-            ilocalvert.defense = ilocalvert.defense - degats;
+        } else if (tag == "InterceptorVert") {
+            interceptorvert.defense = interceptorvert.defense - degats;
             mort ();
-        } else if (name == "MothershipVert") {
-            if (mlocalvert.bouclier == 0) {
-                mlocalvert.defense = mlocalvert.defense - (degats - degats*(StaticVarLib.shieldResistGreen));
+        } else if (tag == "MothershipVert") {
+            if (mothershipvert.bouclier == 0) {
+                mothershipvert.defense = mothershipvert.defense - (degats - degats*(StaticVarLib.shieldResistGreen));
             } else {
-                mlocalvert.bouclier = mlocalvert.bouclier - (degats - degats*(StaticVarLib.shieldResistGreen))*100/mlocalvert.defense;
-                if (mlocalvert.bouclier <= 0) {
-                    mlocalvert.bouclier = 0;
+                mothershipvert.bouclier = mothershipvert.bouclier - (degats - degats*(StaticVarLib.shieldResistGreen))*100/mothershipvert.defense;
+                if (mothershipvert.bouclier <= 0) {
+                    mothershipvert.bouclier = 0;
                 }
             }	
             mort ();
-        } else if (name == "FighterBleu") {
-            flocalbleu.defense = flocalbleu.defense - degats;
+        } else if (tag == "FighterBleu") {
+            fighterbleu.defense = fighterbleu.defense - degats;
             mort ();
-        } else if (name == "BomberBleu") {
-            blocalbleu.defense = blocalbleu.defense - degats;
+        } else if (tag == "BomberBleu") {
+            bomberbleu.defense = bomberbleu.defense - degats;
             mort ();
-        } else if (name == "InterceptorBleu") {
-            ilocalbleu.defense = ilocalbleu.defense - degats;
+        } else if (tag == "InterceptorBleu") {
+            interceptorbleu.defense = interceptorbleu.defense - degats;
             mort ();
-        } else if (name == "MothershipBleu") {
+        } else if (tag == "MothershipBleu") {
             if (MothershipBleu.bouclier == 0) {
                 MothershipBleu.defense -= degats;
             } else {
@@ -76,16 +76,16 @@ public class TirBombJaune : MonoBehaviour
                 }
             }
             mort ();
-        } else if (name == "FighterRouge") {
-            flocalrouge.defense = flocalrouge.defense - degats;
+        } else if (tag == "FighterRouge") {
+            fighterrouge.defense = fighterrouge.defense - degats;
             mort ();
-        } else if (name == "BomberRouge") {
-            blocalrouge.defense = blocalrouge.defense - degats;
+        } else if (tag == "BomberRouge") {
+            bomberrouge.defense = bomberrouge.defense - degats;
             mort ();
-        } else if (name == "InterceptorRouge") {
-            ilocalrouge.defense = ilocalrouge.defense - degats;
+        } else if (tag == "InterceptorRouge") {
+            interceptorrouge.defense = interceptorrouge.defense - degats;
             mort ();
-        } else if (name == "MothershipRouge") {
+        } else if (tag == "MothershipRouge") {
             if (MothershipRouge.bouclier == 0) {
                 MothershipRouge.defense -= degats;
             } else {

@@ -20,89 +20,89 @@ public class TirLourdBleu : MonoBehaviour {
 	}
     public virtual void OnTriggerEnter(Collider other)
     {
-        FighterVert jFighterVert = (FighterVert)other.collider.GetComponent(typeof(FighterVert));
-        BomberVert jBomberVert = (BomberVert)other.collider.GetComponent(typeof(BomberVert));
-        InterceptorVert jInterceptorVert = (InterceptorVert)other.collider.GetComponent(typeof(InterceptorVert));
-        MothershipVert jMothershipVert = (MothershipVert)other.collider.GetComponent(typeof(MothershipVert));
+        FighterVert fighterVert = (FighterVert)other.collider.GetComponent(typeof(FighterVert));
+        BomberVert bomberVert = (BomberVert)other.collider.GetComponent(typeof(BomberVert));
+        InterceptorVert interceptorVert = (InterceptorVert)other.collider.GetComponent(typeof(InterceptorVert));
+        MothershipVert mothershipVert = (MothershipVert)other.collider.GetComponent(typeof(MothershipVert));
 
-        FighterRouge jFighterRouge = (FighterRouge)other.collider.GetComponent(typeof(FighterRouge));
-        BomberRouge jBomberRouge = (BomberRouge)other.collider.GetComponent(typeof(BomberRouge));
-        InterceptorRouge jInterceptorRouge = (InterceptorRouge)other.collider.GetComponent(typeof(InterceptorRouge));
-        MothershipRouge jMothershipRouge = (MothershipRouge)other.collider.GetComponent(typeof(MothershipRouge));
+        FighterRouge fighterRouge = (FighterRouge)other.collider.GetComponent(typeof(FighterRouge));
+        BomberRouge bomberRouge = (BomberRouge)other.collider.GetComponent(typeof(BomberRouge));
+        InterceptorRouge interceptorRouge = (InterceptorRouge)other.collider.GetComponent(typeof(InterceptorRouge));
+        MothershipRouge mothershipRouge = (MothershipRouge)other.collider.GetComponent(typeof(MothershipRouge));
 
-        FighterJaune jFighterJaune = (FighterJaune)other.collider.GetComponent(typeof(FighterJaune));
-        BomberJaune jBomberJaune = (BomberJaune)other.collider.GetComponent(typeof(BomberJaune));
-        InterceptorJaune jInterceptorJaune = (InterceptorJaune)other.collider.GetComponent(typeof(InterceptorJaune));
-        MothershipJaune jMothershipJaune = (MothershipJaune)other.collider.GetComponent(typeof(MothershipJaune));
+        FighterJaune fighterJaune = (FighterJaune)other.collider.GetComponent(typeof(FighterJaune));
+        BomberJaune bomberJaune = (BomberJaune)other.collider.GetComponent(typeof(BomberJaune));
+        InterceptorJaune interceptorJaune = (InterceptorJaune)other.collider.GetComponent(typeof(InterceptorJaune));
+        MothershipJaune mothershipJaune = (MothershipJaune)other.collider.GetComponent(typeof(MothershipJaune));
         
         string hittag = other.collider.tag;
         if (hittag == "FighterVert")
         {
-            jFighterVert.defense -= degats;
+            fighterVert.defense -= degats;
             mort();
         }
         else if (hittag == "BomberVert")
         {
-            jBomberVert.defense -= degats;
+            bomberVert.defense -= degats;
             mort();
         }
         else if (hittag == "InterceptorVert")
         {
-            jInterceptorVert.defense -= degats;
+            interceptorVert.defense -= degats;
             mort();
         }
         else if (hittag == "MothershipVert")
         {
-            if (jMothershipVert.bouclier == 0)
-                jMothershipVert.defense -= degats - degats * StaticVarLib.shieldResistGreen;
+            if (mothershipVert.bouclier == 0)
+                mothershipVert.defense -= degats - degats * StaticVarLib.shieldResistGreen;
             else
             {
-                jMothershipVert.bouclier -= (degats - degats * StaticVarLib.shieldResistGreen) * 100 / jMothershipVert.defense;
-                if (jMothershipVert.bouclier <= 0)
-                    jMothershipVert.bouclier = 0;
+                mothershipVert.bouclier -= (degats - degats * StaticVarLib.shieldResistGreen) * 100 / mothershipVert.defense;
+                if (mothershipVert.bouclier <= 0)
+                    mothershipVert.bouclier = 0;
             }
             mort();
         }
         else if (hittag == "FighterJaune")
         {
-            jFighterJaune.defense -= degats;
+            fighterJaune.defense -= degats;
             mort();
         }
         else if (hittag == "BomberJaune")
         {
-            jBomberJaune.defense -= degats;
+            bomberJaune.defense -= degats;
             mort();
         }
         else if (hittag == "InterceptorJaune")
         {
-            jInterceptorJaune.defense -= degats;
+            interceptorJaune.defense -= degats;
             mort();
         }
         else if (hittag == "MothershipJaune")
         {
-            if (jMothershipJaune.bouclier == 0)
-                jMothershipJaune.defense -= degats;
+            if (mothershipJaune.bouclier == 0)
+                mothershipJaune.defense -= degats;
             else
             {
-                jMothershipJaune.bouclier -= degats * 100 / jMothershipJaune.defense;
-                if (jMothershipJaune.bouclier <= 0)
-                    jMothershipJaune.bouclier = 0;
+                mothershipJaune.bouclier -= degats * 100 / mothershipJaune.defense;
+                if (mothershipJaune.bouclier <= 0)
+                    mothershipJaune.bouclier = 0;
             }
             mort();
         }
         else if (hittag == "FighterRouge")
         {
-            jFighterRouge.defense -= degats;
+            fighterRouge.defense -= degats;
             mort();
         }
         else if (hittag == "BomberRouge")
         {
-            jBomberRouge.defense -= degats;
+            bomberRouge.defense -= degats;
             mort();
         }
         else if (hittag == "InterceptorRouge")
         {
-            jInterceptorRouge.defense -= degats;
+            interceptorRouge.defense -= degats;
             mort();
         }
         else if (hittag == "MothershipRouge")
