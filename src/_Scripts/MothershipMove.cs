@@ -70,10 +70,10 @@ public class MothershipMove : MonoBehaviour
 			}
 			
 			for(var i = 0; i < Input.touchCount; i++) {
-			Ray winner = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
+			Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 			RaycastHit hit;
 			if (Input.GetTouch(i).phase == TouchPhase.Began) {
-				if(Physics.Raycast (winner, out hit, Mathf.Infinity)) {
+				if(Physics.Raycast (ray, out hit, Mathf.Infinity)) {
 					if(hit.collider.name == "_Solo")
 						pushit = true;
 					else if(hit.collider.name == "_Solo_easy") {
@@ -133,7 +133,7 @@ public class MothershipMove : MonoBehaviour
 				}
 			}
 			else if (Input.GetTouch(i).phase == TouchPhase.Ended && pushit == true) {
-					if(Physics.Raycast (winner, out hit, Mathf.Infinity)) {
+					if(Physics.Raycast (ray, out hit, Mathf.Infinity)) {
 						pushit = false;
 						if(hit.collider.name == "_Solo") {
 							Camera.main.audio.Play();

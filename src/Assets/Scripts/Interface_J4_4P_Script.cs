@@ -169,13 +169,13 @@ public class Interface_J4_4P_Script : MonoBehaviour
 			for (int i = 0 ; i < Input.touchCount ; i++)
 			{
 				Vector3 wp;
-				Ray vp_ray = MainCamera.camera.ScreenPointToRay(Input.GetTouch(i).position);
-				RaycastHit vp_ray_hit = new RaycastHit();
+				Ray ray = MainCamera.camera.ScreenPointToRay(Input.GetTouch(i).position);
+				RaycastHit hit = new RaycastHit();
 				
 				if (Input.GetTouch(i).phase == TouchPhase.Began)
 				{
 					// Bind the mothership
-					if (Physics.Raycast(vp_ray, out vp_ray_hit, float.PositiveInfinity) && vp_ray_hit.collider.tag == "MothershipBleu")
+					if (Physics.Raycast(ray, out hit, float.PositiveInfinity) && hit.collider.tag == "MothershipBleu")
 					{
 						mothershipStartpos = mothershipTransform.position;
 						mothershipbleufocused = true;
@@ -185,51 +185,51 @@ public class Interface_J4_4P_Script : MonoBehaviour
 				else if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
 				{
 					// if the dude dropped something on the floor
-					if (Physics.Raycast(vp_ray, out vp_ray_hit, float.PositiveInfinity))
+					if (Physics.Raycast(ray, out hit, float.PositiveInfinity))
 					{
-						var boolinfos = infosbouclier.activeSelf;
+						var infosbouclierActif = infosbouclier.activeSelf;
 						
 						// assigning the combat to ship 1
-						if (vp_ray_hit.collider.tag == "ship1bleu")
+						if (hit.collider.tag == "ship1bleu")
 						{
 							if (production>=50 && nb_vaisseaux_bleu < max_vaisseaux)
 							{
 								Camera.main.audio.Play();
-								if (boolinfos == true) infosbouclier.SetActive(false);
+								if (infosbouclierActif == true) infosbouclier.SetActive(false);
 								
 								production -= 50;
-								StartCoroutine(whiteBtns(vp_ray_hit.collider.gameObject, 50));
+								StartCoroutine(whiteBtns(hit.collider.gameObject, 50));
 								// instantiating the combat ship
 								Instantiate(ship1, mothershipTransform.position, ship1.transform.rotation);
 								FIGHTER_B++;
 							}
 						}
 						// assigning the combat to ship 2
-						else if (vp_ray_hit.collider.tag == "ship2bleu")
+						else if (hit.collider.tag == "ship2bleu")
 						{
 							if (production>=100 && nb_vaisseaux_bleu < max_vaisseaux)
 							{
 								
 								Camera.main.audio.Play();
-								if (boolinfos == true) infosbouclier.SetActive(false);
+								if (infosbouclierActif == true) infosbouclier.SetActive(false);
 								
 								production -= 100;
-								StartCoroutine(whiteBtns(vp_ray_hit.collider.gameObject, 100));
+								StartCoroutine(whiteBtns(hit.collider.gameObject, 100));
 								// instantiating the missile ship
 								Instantiate(ship2, mothershipTransform.position, ship2.transform.rotation);
 								INTERCEPTOR_B++;
 							}
 						}
 						// assigning the combat to ship 3
-						else if (vp_ray_hit.collider.tag == "ship3bleu")
+						else if (hit.collider.tag == "ship3bleu")
 						{
 							if (production>=150 && nb_vaisseaux_bleu < max_vaisseaux)
 							{
 								Camera.main.audio.Play();
-								if (boolinfos == true) infosbouclier.SetActive(false);
+								if (infosbouclierActif == true) infosbouclier.SetActive(false);
 								
 								production -= 150;
-								StartCoroutine(whiteBtns(vp_ray_hit.collider.gameObject, 150));
+								StartCoroutine(whiteBtns(hit.collider.gameObject, 150));
 								// instantiating the bomb ship
 								Instantiate(ship3, mothershipTransform.position, mothershipTransform.rotation);
 								BOMBER_B++;
@@ -237,7 +237,7 @@ public class Interface_J4_4P_Script : MonoBehaviour
 						}
 						else
 						{
-							if (mothershipbleufocused && vp_ray_hit.collider.tag == "MothershipBleu")
+							if (mothershipbleufocused && hit.collider.tag == "MothershipBleu")
 							{
 								if (Input.GetTouch(i).fingerId == idtouchbleu)
 								{
@@ -252,7 +252,7 @@ public class Interface_J4_4P_Script : MonoBehaviour
 									}
 								}
 							}
-							else if (vp_ray_hit.collider.tag == "mothershipBoost_B"
+							else if (hit.collider.tag == "mothershipBoost_B"
 								&& upgradeDown == true
 								&& upgradeUp == true)
 							{
@@ -268,7 +268,7 @@ public class Interface_J4_4P_Script : MonoBehaviour
 								
 								MaskUpgradePanel();
 							}
-							else if (vp_ray_hit.collider.tag == "nukeBoost_B"
+							else if (hit.collider.tag == "nukeBoost_B"
 								&& upgradeDown == true
 								&& upgradeUp == true)
 							{
@@ -283,7 +283,7 @@ public class Interface_J4_4P_Script : MonoBehaviour
 								
 								MaskUpgradePanel();
 							}
-							else if (vp_ray_hit.collider.tag == "prodBoost_B"
+							else if (hit.collider.tag == "prodBoost_B"
 								&& upgradeDown == true
 								&& upgradeUp == true)
 							{
@@ -299,21 +299,21 @@ public class Interface_J4_4P_Script : MonoBehaviour
 							}
 							
 							// changing targeting
-							else if (vp_ray_hit.collider.tag == "BleucontreRouge" || vp_ray_hit.collider.tag == "MothershipRouge" && (Input.GetTouch(i).fingerId == idtouchbleu && mothershipbleufocused))
+							else if (hit.collider.tag == "BleucontreRouge" || hit.collider.tag == "MothershipRouge" && (Input.GetTouch(i).fingerId == idtouchbleu && mothershipbleufocused))
 							{
 								GameObject.Find("InterfaceJ4/Target_buttons/Target_Rouge").transform.localScale = new Vector3(31, 0, 31);
 								GameObject.Find("InterfaceJ4/Target_buttons/Target_Vert").transform.localScale = new Vector3(20, 0, 20);
 								GameObject.Find("InterfaceJ4/Target_buttons/Target_Jaune").transform.localScale = new Vector3(20, 0, 20);
 								colortarget = "red";
 							}
-							else if (vp_ray_hit.collider.tag == "BleucontreVert" || vp_ray_hit.collider.tag == "MothershipVert" && (Input.GetTouch(i).fingerId == idtouchbleu && mothershipbleufocused))
+							else if (hit.collider.tag == "BleucontreVert" || hit.collider.tag == "MothershipVert" && (Input.GetTouch(i).fingerId == idtouchbleu && mothershipbleufocused))
 							{
 								GameObject.Find("InterfaceJ4/Target_buttons/Target_Vert").transform.localScale = new Vector3(31, 0, 31);
 								GameObject.Find("InterfaceJ4/Target_buttons/Target_Rouge").transform.localScale = new Vector3(20, 0, 20);
 								GameObject.Find("InterfaceJ4/Target_buttons/Target_Jaune").transform.localScale = new Vector3(20, 0, 20);
 								colortarget = "green";
 							}
-							else if (vp_ray_hit.collider.tag == "BleucontreJaune" || vp_ray_hit.collider.tag == "MothershipJaune" && (Input.GetTouch(i).fingerId == idtouchbleu && mothershipbleufocused))
+							else if (hit.collider.tag == "BleucontreJaune" || hit.collider.tag == "MothershipJaune" && (Input.GetTouch(i).fingerId == idtouchbleu && mothershipbleufocused))
 							{
 								GameObject.Find("InterfaceJ4/Target_buttons/Target_Jaune").transform.localScale = new Vector3(31, 0, 31);
 								GameObject.Find("InterfaceJ4/Target_buttons/Target_Vert").transform.localScale = new Vector3(20, 0, 20);

@@ -83,26 +83,22 @@ public class MothershipBleu : MonoBehaviour {
 			}
 			Vector3 screenCoordinates = Camera.main.WorldToScreenPoint(myTransform.position);
 			if (screenCoordinates.x > Camera.main.pixelWidth) {
-				float temp = rigidbody.velocity.z *-1;
-				rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, temp);
+				rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, rigidbody.velocity.z *-1);
 				screenCoordinates.x = Camera.main.pixelWidth;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenCoordinates);
 			}
 			else if (screenCoordinates.x < 0) {
-				float temp = rigidbody.velocity.z *-1;
-				rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, temp);
+				rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, rigidbody.velocity.z *-1);
 				screenCoordinates.x = 0;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenCoordinates);
 			}
 			else if (screenCoordinates.y < 0) {
-				float temp = rigidbody.velocity.x *-1;
-				rigidbody.velocity = new Vector3(temp, rigidbody.velocity.y, rigidbody.velocity.z);
+				rigidbody.velocity = new Vector3(rigidbody.velocity.x *-1, rigidbody.velocity.y, rigidbody.velocity.z);
 				screenCoordinates.y = 0;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenCoordinates);
 			}
 			else if (screenCoordinates.y > Camera.main.pixelHeight) {
-				float temp = rigidbody.velocity.x *-1;
-				rigidbody.velocity = new Vector3(temp, rigidbody.velocity.y, rigidbody.velocity.z);
+				rigidbody.velocity = new Vector3(rigidbody.velocity.x *-1, rigidbody.velocity.y, rigidbody.velocity.z);
 				screenCoordinates.y = Camera.main.pixelHeight;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenCoordinates);
 			}
@@ -145,9 +141,8 @@ public class MothershipBleu : MonoBehaviour {
 		isAlive = false;
 		jauges.SetActive(false);
 		GameObject.Find("MothershipBleu/Nuke_Icon").SetActive(false);
-		int Z = -1000;
 		Vector3 interfacePosition = GameObject.Find("Position_Interface_J4").transform.localPosition;
-		interfacePosition.y = Z;
+		interfacePosition.y = -1000;
 		GameObject.Find("Position_Interface_J4").transform.localPosition = interfacePosition;
 		gameManagerscript.mothership_bleu_dead = true;
 		gameManagerscript.res_partie = gameManagerscript.res_partie + 4;  						// on ajoute en ressource le cout du vaisseau détruit par le joueur adverse

@@ -95,33 +95,29 @@ public class MothershipJaune : MonoBehaviour
 			//Limitation des déplacements pour la mothership
 			Vector3 screenPos = Camera.main.WorldToScreenPoint(myTransform.position);
 			if (screenPos.x > Camera.main.pixelWidth) {
-				float speedz = rigidbody.velocity.z * - 1;
 				Vector3 v = rigidbody.velocity;
-				v.z = speedz;
+				v.z = rigidbody.velocity.z * - 1;
 				rigidbody.velocity = v;
 				screenPos.x = Camera.main.pixelWidth;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
 			}
 			else if (screenPos.x < 0) {
-				float speedz = rigidbody.velocity.z * - 1;
 				Vector3 v = rigidbody.velocity;
-				v.z = speedz;
+				v.z = rigidbody.velocity.z * - 1;
 				rigidbody.velocity = v;
 				screenPos.x = 0;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
 			}
 			else if (screenPos.y < 0) {
-				float speedz = rigidbody.velocity.x * - 1;
 				Vector3 v = rigidbody.velocity;
-				v.x = speedz;
+				v.x = rigidbody.velocity.x * - 1;
 				rigidbody.velocity = v;
 				screenPos.y = 0;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
 			}
 			else if (screenPos.y > Camera.main.pixelHeight) {
-				float speedz = rigidbody.velocity.x * - 1;
 				Vector3 v = rigidbody.velocity;
-				v.x = speedz;
+				v.x = rigidbody.velocity.x * - 1;
 				rigidbody.velocity = v;
 				screenPos.y = Camera.main.pixelHeight;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);

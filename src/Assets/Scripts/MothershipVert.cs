@@ -122,26 +122,22 @@ public class MothershipVert : MonoBehaviour
 			}
 			Vector3 screenPos = Camera.main.WorldToScreenPoint(myTransform.position);
 			if (screenPos.x>Camera.main.pixelWidth) {
-				float speed = rigidbody.velocity.x*-1;
-				rigidbody.velocity = new Vector3(speed, rigidbody.velocity.y, rigidbody.velocity.z);
+				rigidbody.velocity = new Vector3(rigidbody.velocity.x*-1, rigidbody.velocity.y, rigidbody.velocity.z);
 				screenPos.x = Camera.main.pixelWidth;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
 			}
 			else if (screenPos.x<0) {
-				float speed = rigidbody.velocity.x*-1;
-				rigidbody.velocity = new Vector3(speed, rigidbody.velocity.y, rigidbody.velocity.z);
+				rigidbody.velocity = new Vector3(rigidbody.velocity.x*-1, rigidbody.velocity.y, rigidbody.velocity.z);
 				screenPos.x = 0;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
 			}
 			else if (screenPos.y<0) {
-				float speed = rigidbody.velocity.z*-1;
-				rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, speed);
+				rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, rigidbody.velocity.z*-1);
 				screenPos.y = 0;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
 			}
 			else if (screenPos.y>Camera.main.pixelHeight) {
-				float speed = rigidbody.velocity.z*-1;
-				rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, speed);
+				rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, rigidbody.velocity.z*-1);
 				screenPos.y = Camera.main.pixelHeight;
 				myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
 			}

@@ -140,10 +140,10 @@ public class TirLegerRouge : MonoBehaviour {
 	
 	public virtual void mort () {
 		int id = -1;
-		for ( int i1 = 0; i1 < 300; i1++ )
+		for ( int i = 0; i < 300; i++ )
 		{
-			if (GPScript.pool_explosion_rouge[i1].activeSelf == false) {
-				id = i1;
+			if (GPScript.pool_explosion_rouge[i].activeSelf == false) {
+				id = i;
 				break;
 			}
 			

@@ -13,9 +13,9 @@ public class TirLourdJaune : MonoBehaviour
      
     public void Start()
     {
-        float valf = Mathf.Ceil(UnityEngine.Random.value*90);
-        Quaternion nextRotation = Quaternion.Euler(0, valf, 0);
-        transform.rotation = Quaternion.Slerp(transform.rotation, nextRotation, Time.deltaTime * valf);
+        float aimAngle = Mathf.Ceil(UnityEngine.Random.value*90);
+        Quaternion nextRotation = Quaternion.Euler(0, aimAngle, 0);
+        transform.rotation = Quaternion.Slerp(transform.rotation, nextRotation, Time.deltaTime * aimAngle);
     }
      
     public void FixedUpdate()

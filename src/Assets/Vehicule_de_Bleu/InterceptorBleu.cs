@@ -45,31 +45,31 @@ public class InterceptorBleu : MonoBehaviour {
     }
     public virtual void Update()
     {
-        Vector3 wayPointPos = Camera.main.WorldToScreenPoint(myTransform.position);
-        if (wayPointPos.x > Camera.main.pixelWidth)
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(myTransform.position);
+        if (screenPos.x > Camera.main.pixelWidth)
         {
             myTransform.Rotate(new Vector3(0f, 180f, 0f), Space.World);
-            wayPointPos.x = Camera.main.pixelWidth;
-            myTransform.position = Camera.main.ScreenToWorldPoint(wayPointPos);
+            screenPos.x = Camera.main.pixelWidth;
+            myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
 
         }
-        else if (wayPointPos.x < 0)
+        else if (screenPos.x < 0)
         {
             myTransform.Rotate(new Vector3(0f, 180f, 0f), Space.World);
-            wayPointPos.x = 0;
-            myTransform.position = Camera.main.ScreenToWorldPoint(wayPointPos);
+            screenPos.x = 0;
+            myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
         }
-        else if (wayPointPos.y < 0)
+        else if (screenPos.y < 0)
         {
             myTransform.Rotate(new Vector3(0f, 180f, 0f), Space.World);
-            wayPointPos.y = 0;
-            myTransform.position = Camera.main.ScreenToWorldPoint(wayPointPos);
+            screenPos.y = 0;
+            myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
         }
-        else if (wayPointPos.y > Camera.main.pixelHeight)
+        else if (screenPos.y > Camera.main.pixelHeight)
         {
             myTransform.Rotate(new Vector3(0f, 180f, 0f), Space.World);
-            wayPointPos.y = Camera.main.pixelHeight;
-            myTransform.position = Camera.main.ScreenToWorldPoint(wayPointPos);
+            screenPos.y = Camera.main.pixelHeight;
+            myTransform.position = Camera.main.ScreenToWorldPoint(screenPos);
         }
         myTransform.Translate(new Vector3(0, 0, 1) * UnityEngine.Time.deltaTime * speed, Space.Self);
     }
@@ -91,27 +91,27 @@ public class InterceptorBleu : MonoBehaviour {
         }
 
         /* chercher la target de couleur différente */
-        GameObject[] allTarget1 = GameObject.FindGameObjectsWithTag("Bomber" + cible);
-        if (allTarget1.Length > 0)
+        GameObject[] targetsBombers = GameObject.FindGameObjectsWithTag("Bomber" + cible);
+        if (targetsBombers.Length > 0)
         {
             modChasse = true;
-            return allTarget1[Mathf.FloorToInt(Random.value * allTarget1.Length)];
+            return targetsBombers[Mathf.FloorToInt(Random.value * targetsBombers.Length)];
         }
         else
         {
-            GameObject[] allTarget = GameObject.FindGameObjectsWithTag("Interceptor" + cible);
-            if (allTarget.Length > 0)
+            GameObject[] targetsInterceptors = GameObject.FindGameObjectsWithTag("Interceptor" + cible);
+            if (targetsInterceptors.Length > 0)
             {
                 modChasse = true;
-                return allTarget[Mathf.FloorToInt(Random.value * allTarget.Length)];
+                return targetsInterceptors[Mathf.FloorToInt(Random.value * targetsInterceptors.Length)];
             }
             else
             {
-                GameObject[] allTarget2 = GameObject.FindGameObjectsWithTag("Mothership" + cible);
-                if (allTarget2.Length > 0)
+                GameObject[] targetsMothership = GameObject.FindGameObjectsWithTag("Mothership" + cible);
+                if (targetsMothership.Length > 0)
                 {
                     modChasse = true;
-                    return allTarget2[Mathf.FloorToInt(Random.value * allTarget2.Length)];
+                    return targetsMothership[Mathf.FloorToInt(Random.value * targetsMothership.Length)];
 
                 }
                 else

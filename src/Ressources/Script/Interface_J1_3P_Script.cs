@@ -137,14 +137,14 @@ public class Interface_J1_3P_Script : MonoBehaviour
 							upgradeDown = true;
 					}
 			}
-			RaycastHit hitvert = new RaycastHit ();
+			RaycastHit hit = new RaycastHit ();
 			for (int cpt = 0; cpt < Input.touchCount; cpt = cpt + 1) {
 				
-					Ray terre1green = MainCamera.camera.ScreenPointToRay (Input.GetTouch (cpt).position);
+					Ray ray = MainCamera.camera.ScreenPointToRay (Input.GetTouch (cpt).position);
 					
 					if (Input.GetTouch (cpt).phase == TouchPhase.Began) {
 						
-							if (Physics.Raycast (terre1green, out hitvert, Mathf.Infinity) && hitvert.collider.tag == "MothershipVert") {
+							if (Physics.Raycast (ray, out hit, Mathf.Infinity) && hit.collider.tag == "MothershipVert") {
 									breakmove = true;
 									this.mothershipStartpos = mothershipTransform.position;
 									mothershipvertfocused = true;
@@ -152,39 +152,39 @@ public class Interface_J1_3P_Script : MonoBehaviour
 							}
 					}
 					if (Input.GetTouch (cpt).phase == TouchPhase.Ended || Input.GetTouch (cpt).phase == TouchPhase.Canceled) {
-							if (Physics.Raycast (terre1green, out hitvert, Mathf.Infinity)) {
-									bool hide = infosbouclier.activeSelf;
-									if (hitvert.collider.tag == "ship1") {
+							if (Physics.Raycast (ray, out hit, Mathf.Infinity)) {
+									bool infosbouclierActif = infosbouclier.activeSelf;
+									if (hit.collider.tag == "ship1") {
 											if (production >= 50 && nb_vaisseaux_vert < max_vaisseaux) {
 													Camera.main.audio.Play ();
-													if (hide)
+													if (infosbouclierActif)
 															infosbouclier.SetActive (false);
 													production = production - 50;
-													StartCoroutine (whiteBtns (hitvert.collider.gameObject, 50));
+													StartCoroutine (whiteBtns (hit.collider.gameObject, 50));
 													Instantiate (ship1, mothershipTransform.position, ship1.transform.rotation);
 													FIGHTER = FIGHTER + 1;
 											}
-									} else if (hitvert.collider.tag == "ship2") {
+									} else if (hit.collider.tag == "ship2") {
 											if (production >= 100 && nb_vaisseaux_vert < max_vaisseaux) {
 													Camera.main.audio.Play ();
-													if (hide)
+													if (infosbouclierActif)
 															infosbouclier.SetActive (false);
 													production = production - 100;
-													StartCoroutine (whiteBtns (hitvert.collider.gameObject, 100));
+													StartCoroutine (whiteBtns (hit.collider.gameObject, 100));
 													Instantiate (ship2, mothershipTransform.position, ship2.transform.rotation);
 													INTERCEPTOR = INTERCEPTOR + 1;
 											}
-									} else if (hitvert.collider.tag == "ship3") {
+									} else if (hit.collider.tag == "ship3") {
 											if (production >= 150 && nb_vaisseaux_vert < max_vaisseaux) {
 													Camera.main.audio.Play ();
-													if (hide)
+													if (infosbouclierActif)
 															infosbouclier.SetActive (false);
 													production = production - 150;
-													StartCoroutine (whiteBtns (hitvert.collider.gameObject, 150));
+													StartCoroutine (whiteBtns (hit.collider.gameObject, 150));
 													Instantiate (ship3, mothershipTransform.position, ship3.transform.rotation);
 													BOMBER = BOMBER + 1;
 											}
-									} else if (hitvert.collider.tag == "MothershipVert") {
+									} else if (hit.collider.tag == "MothershipVert") {
 											if (Input.GetTouch (cpt).fingerId == idtouchvert && mothershipvertfocused == true) {
 													if (production >= 100) {
 															Camera.main.audio.Play ();
@@ -192,7 +192,7 @@ public class Interface_J1_3P_Script : MonoBehaviour
 															Instantiate (nuclear_missile, mothershipTransform.position, mothershipTransform.rotation);
 													}
 											}
-									} else if (hitvert.collider.tag == "mothershipBoost_V" && upgradeDown == true && upgradeUp == true) {
+									} else if (hit.collider.tag == "mothershipBoost_V" && upgradeDown == true && upgradeUp == true) {
 											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/mothershipBoost").GetComponent (typeof(SphereCollider))).enabled = false;
 											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/nukeBoost").GetComponent (typeof(SphereCollider))).enabled = false;
 											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/prodBoost").GetComponent (typeof(SphereCollider))).enabled = false;
@@ -201,24 +201,24 @@ public class Interface_J1_3P_Script : MonoBehaviour
 													((MothershipVert)mothership.GetComponent (typeof(MothershipVert))).bouclier = 100;
 											Vitesse_Mothership = Vitesse_Mothership + 0.1f;
 											MaskUpgradePanel ();
-									} else if (hitvert.collider.tag == "nukeBoost_V" && upgradeDown == true && upgradeUp == true) {
+									} else if (hit.collider.tag == "nukeBoost_V" && upgradeDown == true && upgradeUp == true) {
 											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/mothershipBoost").GetComponent (typeof(SphereCollider))).enabled = false;
 											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/nukeBoost").GetComponent (typeof(SphereCollider))).enabled = false;
 											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/prodBoost").GetComponent (typeof(SphereCollider))).enabled = false;
 											NuclearStaticScript.degats_V = NuclearStaticScript.degats_V + 50;
 											NuclearStaticScript.Vitesse_V = NuclearStaticScript.Vitesse_V + 5;
 											MaskUpgradePanel ();
-									} else if (hitvert.collider.tag == "prodBoost_V" && upgradeDown == true && upgradeUp == true) {
+									} else if (hit.collider.tag == "prodBoost_V" && upgradeDown == true && upgradeUp == true) {
 											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/mothershipBoost").GetComponent (typeof(SphereCollider))).enabled = false;
 											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/nukeBoost").GetComponent (typeof(SphereCollider))).enabled = false;
 											((SphereCollider)GameObject.Find ("InterfaceJ1/Upgrades/prodBoost").GetComponent (typeof(SphereCollider))).enabled = false;
 											levelMothership = levelMothership + 1;
 											MaskUpgradePanel ();
-									} else if (hitvert.collider.tag == "VertcontreRouge" || (hitvert.collider.tag == "MothershipRouge" && (Input.GetTouch (cpt).fingerId == idtouchvert && mothershipvertfocused == true))) {
+									} else if (hit.collider.tag == "VertcontreRouge" || (hit.collider.tag == "MothershipRouge" && (Input.GetTouch (cpt).fingerId == idtouchvert && mothershipvertfocused == true))) {
 											GameObject.Find ("InterfaceJ1/Target_buttons/Target_Rouge").transform.localScale = new Vector3 (31, 0, 31);
 											GameObject.Find ("InterfaceJ1/Target_buttons/Target_Jaune").transform.localScale = new Vector3 (20, 0, 20);
 											this.colortarget = "red";
-									} else if (hitvert.collider.tag == "VertcontreJaune" || (hitvert.collider.tag == "MothershipJaune" && (Input.GetTouch (cpt).fingerId == idtouchvert && mothershipvertfocused == true))) {
+									} else if (hit.collider.tag == "VertcontreJaune" || (hit.collider.tag == "MothershipJaune" && (Input.GetTouch (cpt).fingerId == idtouchvert && mothershipvertfocused == true))) {
 											GameObject.Find ("InterfaceJ1/Target_buttons/Target_Jaune").transform.localScale = new Vector3 (31, 0, 31);
 											GameObject.Find ("InterfaceJ1/Target_buttons/Target_Rouge").transform.localScale = new Vector3 (20, 0, 20);
 											this.colortarget = "yellow";

@@ -8,9 +8,9 @@ public class TirLourdBleu : MonoBehaviour {
 	public GameObject explosion;
 
 	public virtual void Start () {
-		float random = Mathf.Ceil(Random.value * 90);
-		Quaternion val = Quaternion.Euler (0f, random, 0f);
-		transform.rotation = Quaternion.Slerp (transform.rotation, val, Time.deltaTime * random);
+		float aimAngle = Mathf.Ceil(Random.value * 90);
+		Quaternion startRotation = Quaternion.Euler (0f, aimAngle, 0f);
+		transform.rotation = Quaternion.Slerp (transform.rotation, startRotation, Time.deltaTime * aimAngle);
 		}
 	public virtual void FixedUpdate () {
 		transform.Translate(speed * new Vector3(0,0,-1) * Time.deltaTime);

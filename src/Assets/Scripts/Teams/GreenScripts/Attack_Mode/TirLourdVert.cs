@@ -9,9 +9,9 @@ public class TirLourdVert : MonoBehaviour
 		//il faut une rotation car le prefab est légèrement décalé par rapport à z
 		public void Start ()
 		{
-				float rota = Mathf.Ceil(Random.value * 90);
-				Quaternion targetRoation = Quaternion.Euler (0, rota, 0);
-				transform.rotation = Quaternion.Slerp (transform.rotation, targetRoation, Time.deltaTime * rota);
+				float aimAngle = Mathf.Ceil(Random.value * 90);
+				Quaternion targetRotation = Quaternion.Euler (0, aimAngle, 0);
+				transform.rotation = Quaternion.Slerp (transform.rotation, targetRotation, Time.deltaTime * aimAngle);
 		}
 	
 		public void FixedUpdate ()
