@@ -4,7 +4,7 @@ using Random = UnityEngine.Random;
 
 /// <summary>
 /// Asteroid.
-/// Il bouge en diagonal planant en rotant sur lui-męme.
+/// Il bouge en diagonal planant en rotant sur lui-même.
 /// S'autodétruit s'il sort de la zone de jeu
 /// </summary>
 

@@ -4,7 +4,7 @@ using Random=UnityEngine.Random;
 
 
 /// <summary>
-/// Fait tourner le bouclier de la mothership sur lui-męme.
+/// Fait tourner le bouclier de la mothership sur lui-même.
 /// </summary>
 [Serializable]
 public class BouclierRotation : MonoBehaviour
@@ -23,7 +23,7 @@ public class BouclierRotation : MonoBehaviour
 
     /// <summary>
     /// Est appelée chaque frame.
-    /// Fait tourner le bouclier sur lui-męme.
+    /// Fait tourner le bouclier sur lui-même.
     /// </summary>
     public void Update()
     {

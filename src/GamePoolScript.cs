@@ -3,7 +3,7 @@ using UnityEngine;
 
 
 /// <summary>
-/// Script qui gčre le pools des shoots et Explosions
+/// Script qui gère le pools des shoots et Explosions
 /// </summary>
 [Serializable]
 public class GamePoolScript : MonoBehaviour

@@ -109,7 +109,7 @@ public class IA_middle_Mothership : MonoBehaviour
 
 	/// <summary>
 	/// Est appelée quand le Mothership est mort.
-	/// Gčre l'explosion et la fin de jeu.
+	/// Gère l'explosion et la fin de jeu.
 	/// Détruit l'IA.
 	/// </summary>
 	/// <returns>The mort.</returns>

@@ -5,7 +5,7 @@ using UnityEngine;
 using Random = UnityEngine.Random; 
 
 /// <summary>
-/// Gčre le Mothership de l'IA
+/// Gère le Mothership de l'IA
 /// </summary>
 [Serializable]
 public class MothershipRouge_IA : MonoBehaviour
@@ -53,7 +53,7 @@ public class MothershipRouge_IA : MonoBehaviour
 
 	/// <summary>
 	/// Est appelée au début du jeu.
-	/// Gčre les composants nécessaire au Mothership rouge
+	/// Gère les composants nécessaire au Mothership rouge
 	/// </summary>
 	public void Awake(){
 		myTransform = gameObject.transform;
@@ -71,7 +71,7 @@ public class MothershipRouge_IA : MonoBehaviour
 		Vitesse = 140; // Vitesse du Mothership (est utilisé si le Mothership envoit un Nuker)
 		dead = false; // Par défaut, le Mothership rouge n'est pas mort
 
-		production = 125; // La production démarre ŕ 125
+		production = 125; // La production démarre à 125
 		levelMothership = 1; // Au départ, le Mothership a le niveau 1 dans sa production
 		reflexion = true; // L'IA peut réfléchir
 		augmentation = true; // Par défaut, la production augmente
@@ -101,8 +101,8 @@ public class MothershipRouge_IA : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Est appelée ŕ chaque frame.
-	/// Gčre la production, le bouclier, la défense, le look at du mothership, la direction du Mothership et effectue les actions.
+	/// Est appelée à chaque frame.
+	/// Gère la production, le bouclier, la défense, le look at du mothership, la direction du Mothership et effectue les actions.
 	/// </summary>
 	public void Update () {
 
@@ -118,7 +118,7 @@ public class MothershipRouge_IA : MonoBehaviour
 				StartCoroutine(Production(0.05f)); // Appel la coroutine de production
 			}
 
-			// On met ŕ jour les barres de vie
+			// On met à jour les barres de vie
 			barreBouclier.newVertices [2] = new Vector3(bouclier/2, 0, -10);
 			barreBouclier.newVertices [3] = new Vector3(bouclier/2, 0, -5);
 			barreBouclier.mesh.vertices = barreBouclier.newVertices;
@@ -128,14 +128,14 @@ public class MothershipRouge_IA : MonoBehaviour
 			barreVie.mesh.vertices = barreVie.newVertices;
 
 
-            // Si le bouclier est supérieur ŕ 0, on montre le bouclier et augmente le collider du Mothership
+            // Si le bouclier est supérieur à 0, on montre le bouclier et augmente le collider du Mothership
 			if (bouclier > 0 && defense > 0) {
 				bouclierMR.renderer.enabled = true;
 				((mothershipMR.collider as SphereCollider)).radius = 0.53f;		
             } else if (bouclier == 0 && defense > 0) { // Sinon, on cache le bouclier et diminue le collider du Mothership
 				bouclierMR.renderer.enabled = false;
 				((mothershipMR.collider as SphereCollider)).radius = 0.3f;
-            } else if (defense <= 0 && !dead) { // Sinon, on appele la coroutine mort, on met le collider ŕ 0 et on rend le Mothership mort
+            } else if (defense <= 0 && !dead) { // Sinon, on appele la coroutine mort, on met le collider à 0 et on rend le Mothership mort
 				dead = true;
 				((mothershipMR.collider as SphereCollider)).radius = 0f;
 				StartCoroutine(mort());
@@ -210,7 +210,7 @@ public class MothershipRouge_IA : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Gčre l'action du Mothership (temps d'attente, fenętre d'exécution) en fonction du niveau de difficulté de l'IA
+	/// Gère l'action du Mothership (temps d'attente, fenêtre d'exécution) en fonction du niveau de difficulté de l'IA
 	/// </summary>
 	/// <param name="tmp">Temps d'attente avant chaque action.</param>
 	public IEnumerator Brain(float tmp){
@@ -310,7 +310,7 @@ public class MothershipRouge_IA : MonoBehaviour
 		newColor.a = 0; 
 		gameObject.renderer.material.color = newColor;
 		
-		Instantiate(explosion, myTransform.position, myTransform.rotation); // Gčre l'explosion du Mothership
+		Instantiate(explosion, myTransform.position, myTransform.rotation); // Gère l'explosion du Mothership
 		yield return new WaitForSeconds (4f);
 
 		// Change d'écran en fonction du niveau de difficulté de l'IA

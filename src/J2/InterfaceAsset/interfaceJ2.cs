@@ -3,7 +3,7 @@ using System.Collections;
 
 public class interfaceJ2 : MonoBehaviour {
 
-    // Mes images sp蒀iales que j'assigne dans le menu unity.
+    // Mes images spéciales que j'assigne dans le menu unity.
     public Texture texture_0;
     public Texture texture_1;
     public Texture texture_2;
@@ -15,7 +15,7 @@ public class interfaceJ2 : MonoBehaviour {
     public Texture texture_8;
     public Texture texture_9;
 
-    //Variables qui r段voit les prefab du vaisseau du camp rouge.
+    //Variables qui révoit les prefab du vaisseau du camp rouge.
     public GameObject ship1;
     public GameObject ship2;
     public GameObject ship3;
@@ -27,7 +27,7 @@ public class interfaceJ2 : MonoBehaviour {
     [System.NonSerialized] public static int INTERCEPTOR_R;
     [System.NonSerialized] public static int CRUISER_R;
 
-    // V段rifier si on peut construire les vaisseaux
+    // Vérifier si on peut construire les vaisseaux
     public bool usine;
 
     // Savoir le nom du boutton sur lequel on clique
@@ -68,10 +68,10 @@ public class interfaceJ2 : MonoBehaviour {
 	// Initialisation de notre code
 	public virtual void Start () {
 
-        // On peut construire le bandeau d'acc蜜 (usine) par d足aut
+        // On peut construire le bandeau d'accès (usine) par défault
         usine = true;
 
-        // On d足implique les constructeurs par d足aut
+        // On déimplique les constructeurs par défault
         boostAttaque = 1;
         boostDefense = 1;
         levelMothership = 1;
@@ -79,11 +79,11 @@ public class interfaceJ2 : MonoBehaviour {
         // Les ressources que l'on commence par 250
         production = 250;
         
-        // On met le mode d足ensif par d足aut
+        // On met le mode défensif par défault
         modeDefensif = true;
         modeOffensif = false;
 
-        // Pour la gestion de la r段ssource
+        // Pour la gestion de la réssource
         augmentation = true;
 
         // On se sert de la camera de l'interface
@@ -111,7 +111,7 @@ public class interfaceJ2 : MonoBehaviour {
 	    
 	}
 	
-    // G段re les ressources du joueur
+    // Gêre les ressources du joueur
     public virtual IEnumerator Production()
     {
         yield return new WaitForSeconds(0.05f);
@@ -131,7 +131,7 @@ public class interfaceJ2 : MonoBehaviour {
 
         checkNbFighter();	
 
-        // V足rification de la ship du camp rouge
+        // Vérification de la ship du camp rouge
         mothership = GameObject.Find("MothershipRouge");
 
         // Augmentation de la ressource
@@ -145,13 +145,13 @@ public class interfaceJ2 : MonoBehaviour {
 
         if(Input.GetMouseButtonDown(0))
         {
-            // 殴足alisations du clique
+            // Réalisations du clique
             Ray rayon = cameraInterface.camera.ScreenPointToRay(Input.mousePosition);
             RaycastHit infoTouche;
 
             if(Physics.Raycast(rayon, out infoTouche))
             {   
-                // Nos d足ifinitions de type d足action
+                // Nos déifinitions de type déaction
                 if(infoTouche.collider.tag == "ship1rouge")
                 {
                     if(production >= 50)
@@ -220,14 +220,14 @@ public class interfaceJ2 : MonoBehaviour {
 
                         production -= 75;
 
-                        // V足rifi si le bouclier est au maximum
+                        // Vérifi si le bouclier est au maximum
                         if(MothershipRouge.bouclier <= 100) 
                         {
 
                             // On boost le bouclier
                             MothershipRouge.bouclier = MothershipRouge.bouclier + repair;
                             
-                            // V足rification
+                            // Vérification
                             if(MothershipRouge.bouclier >= 100)
                             {
                         
@@ -285,7 +285,7 @@ public class interfaceJ2 : MonoBehaviour {
                 else if (infoTouche.collider.tag == "usine_btnrouge")
                 {
 
-                    // On se met en mode d足ensif que l'on peut construire les vaisseaux
+                    // On se met en mode déensif que l'on peut construire les vaisseaux
                     modeDefensif = true;
                     modeOffensif = false;
     
@@ -415,7 +415,7 @@ public class interfaceJ2 : MonoBehaviour {
 
     }
 
-    // Nos textes 殴ant tourn足 de 90 degr足 sur l'axe Y, nous devons le tourner en sens inverse
+    // Nos textes étant tourné de 90 degré sur l'axe Y, nous devons le tourner en sens inverse
     public virtual void OnGUI()
     {          
         GUI.color = Color.white;

@@ -5,13 +5,13 @@ public class interfaceJ2Touch : MonoBehaviour {
 
     ///-/-/-----J2-ROUGE-----/-/-/\\\
 
-    // Variables qui r‚voit les prefab du vaisseau du camp rouge.
+    // Variables qui révoit les prefab du vaisseau du camp rouge.
     public GameObject ship1;
     public GameObject ship2;
     public GameObject ship3;
     public GameObject ship4;
 
-    // V‚rifier si on peut construire les vaisseaux
+    // Vérifier si on peut construire les vaisseaux
     public bool usine;
 
     // Savoir le nom du boutton sur lequel on clique
@@ -46,10 +46,10 @@ public class interfaceJ2Touch : MonoBehaviour {
 	// Initialisation de notre code
 	public virtual void Start () {
 
-        // On peut construire le bandeau d'accŠs (usine) par d‚fault
+        // On peut construire le bandeau d'accès (usine) par défault
         usine = true;
 
-        // On d‚implique les constructeurs par d‚fault
+        // On déimplique les constructeurs par défault
         boostAttaque = 1;
         boostDefense = 1;
         levelMothership = 1;
@@ -57,11 +57,11 @@ public class interfaceJ2Touch : MonoBehaviour {
         // Les ressources que l'on commence par 250
         production = 250;
         
-        // On met le mode d‚fensif par d‚fault
+        // On met le mode défensif par défault
         modeDefensif = true;
         modeOffensif = false;
 
-        // Pour la g‚stion de la r‚ssource
+        // Pour la géstion de la réssource
         augmentation = true;
 
         //Touche atachement pour les vaisseaux
@@ -79,7 +79,7 @@ public class interfaceJ2Touch : MonoBehaviour {
 	    
 	}
 	
-    // Gˆre les ressources du joueur
+    // Gêre les ressources du joueur
     public virtual IEnumerator Production()
     {
         yield return new WaitForSeconds(0.05f);
@@ -98,7 +98,7 @@ public class interfaceJ2Touch : MonoBehaviour {
 	public virtual void Update () {
 
 
-        // V‚rification de la ship du camp rouge
+        // Vérification de la ship du camp rouge
         mothership = GameObject.Find("MothershipRouge");
 
         // Augmentation de la ressource
@@ -114,14 +114,14 @@ public class interfaceJ2Touch : MonoBehaviour {
         {
             if(Input.GetTouch(i).phase == TouchPhase.Began)
             {
-                // R‚alisations du clique
+                // Réalisations du clique
                 Ray rayon = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
                 RaycastHit infoTouche;
 
                 if(Physics.Raycast(rayon, out infoTouche))
                 {   
 
-                    // Nos d‚ifinitions de type d‚action
+                    // Nos déifinitions de type déaction
                     if(infoTouche.collider.tag == "ship1rouge")
                     {
                         if(production >= 15)
@@ -225,7 +225,7 @@ public class interfaceJ2Touch : MonoBehaviour {
                     else if (infoTouche.collider.tag == "usine_btnrouge")
                     {
 
-                        // On se met en mode d‚ensif que l'on peut construire les vaisseaux
+                        // On se met en mode déensif que l'on peut construire les vaisseaux
                         modeDefensif = true;
                         modeOffensif = false;
     
