@@ -68,7 +68,7 @@ public class IA_middle_Mothership : MonoBehaviour
 	public void Update () {
 
 		// Récupère le bouclier (pour le désactiver quand le Mothership n'a plus de défense)
-		GameObject tmp = GameObject.Find ("MothershipRouge/Bouclier"); 
+		GameObject bouclierMR = GameObject.Find ("MothershipRouge/Bouclier"); 
         
 		// Récupère le Mothership (pour changer son sphereCollider quand il se fait tirer dessus)
 		GameObject parent = GameObject.Find ("MothershipRouge"); 
@@ -88,10 +88,10 @@ public class IA_middle_Mothership : MonoBehaviour
 
 		// Si le Mothership n'a plus de bouclier, le rendre invisible et agrandir son collider
 		if (bouclier == 0) {
-			tmp.renderer.enabled = false;
+			bouclierMR.renderer.enabled = false;
 			((parent.collider as SphereCollider)).radius = 4f;		
 		} else {// Sinon le rendre visible et changer son collider pour le collider par défaut
-			tmp.renderer.enabled = true;
+			bouclierMR.renderer.enabled = true;
 			((parent.collider as SphereCollider)).radius = 5.2f;
 		}
 

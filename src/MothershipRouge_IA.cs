@@ -183,8 +183,8 @@ public class MothershipRouge_IA : MonoBehaviour
 	/// Est appelée pour modifier la direction du Mothership pour imiter un déplacement "humain"
 	/// </summary>
 	/// <returns>Coroutine en cours.</returns>
-	/// <param name="tmp">Temps au bout duquel changer la direction.</param>
-	public IEnumerator ChangeDirection(float tmp){
+	/// <param name="temps">Temps au bout duquel changer la direction.</param>
+	public IEnumerator ChangeDirection(float temps){
 		float randomDirection = Mathf.Floor(Random.value * 4); // Définir (aléatoirement) dans qu'elle sens le Mothership va partir. 
 
 		if (randomDirection == 0) { // SudEst
@@ -205,16 +205,16 @@ public class MothershipRouge_IA : MonoBehaviour
 		speedX = Random.Range (-speedMax, speedMax);
 		speedZ = Random.Range (-speedMax, speedMax);
 
-		yield return new WaitForSeconds (Random.Range (5, tmp)); // Attend X secondes pour pouvoir activer l'appel de la coroutine une nouvelle fois (On choisi un temps au hasard entre 5 et tmp)
+		yield return new WaitForSeconds (Random.Range (5, temps)); // Attend X secondes pour pouvoir activer l'appel de la coroutine une nouvelle fois (On choisi un temps au hasard entre 5 et temps)
 		move_decided = false; // On dit que le Mothership peut décider d'un nouveau chemin
 	}
 
 	/// <summary>
 	/// Gère l'action du Mothership (temps d'attente, fenêtre d'exécution) en fonction du niveau de difficulté de l'IA
 	/// </summary>
-	/// <param name="tmp">Temps d'attente avant chaque action.</param>
-	public IEnumerator Brain(float tmp){
-		yield return new WaitForSeconds (tmp/2); // Attend X secondes avant d'effectuer une action
+	/// <param name="temps">Temps d'attente avant chaque action.</param>
+	public IEnumerator Brain(float temps){
+		yield return new WaitForSeconds (temps/2); // Attend X secondes avant d'effectuer une action
 
 		float rand = 0; // Random en fonction des pourcentages de chance de produire chaque action
 
@@ -270,7 +270,7 @@ public class MothershipRouge_IA : MonoBehaviour
             }
 		}
 
-		yield return new WaitForSeconds (tmp/2); // On attend un peu avant que le Mothership puisse de nouveau réfléchir
+		yield return new WaitForSeconds (temps/2); // On attend un peu avant que le Mothership puisse de nouveau réfléchir
 		reflexion = true; // Le Mothership peut de nouveau réfléchir
 	}
 
@@ -278,9 +278,9 @@ public class MothershipRouge_IA : MonoBehaviour
 	/// <summary>
 	/// Augmenter la production du Mothership (en fonction du niveau de production et du niveau de l'IA)
 	/// </summary>
-	/// <param name="tmp">Temps avant exécution de la coroutine</param>
-	public IEnumerator Production(float tmp){
-		yield return new WaitForSeconds (tmp);
+	/// <param name="temps">Temps avant exécution de la coroutine</param>
+	public IEnumerator Production(float temps){
+		yield return new WaitForSeconds (temps);
 
 		if (production >= 500) { // On ne peut pas dépasser 500 de production
 			production = 500;

@@ -341,10 +341,7 @@ public class interfaceJ2 : MonoBehaviour {
     public virtual void changeTexture(int dizaine, int unite, GameObject go_dizaine, GameObject go_unite)
     {
 
-        int nb;
-
-        nb = dizaine;
-        switch(nb)
+        switch(dizaine)
         {
             case 0:
                 go_dizaine.renderer.material.SetTexture("_MainTex", texture_0);
@@ -378,8 +375,7 @@ public class interfaceJ2 : MonoBehaviour {
                 break;
         }
 
-        nb = unite;
-        switch(nb)
+        switch(unite)
         {
             case 0:
                 go_unite.renderer.material.SetTexture("_MainTex", texture_0);
