@@ -38,9 +38,9 @@ public class PorteeJaune : MonoBehaviour {
 					GamePool.GetComponent<GamePoolScript>().pool_tir_lourd_jaune[id].transform.position = myTransform.position;
 					GamePool.GetComponent<GamePoolScript>().etat_tir_lourd_jaune[id] = true;
 				} else if (compteur == 0) {
-					GameObject trash = (GameObject)Instantiate(Resources.Load("FX_Pack/TirLourd_Jaune"), myTransform.position, myTransform.rotation);
-					trash.transform.Rotate(0,90,0);
-					trash.transform.position = myTransform.position;
+					GameObject tirLourd = (GameObject)Instantiate(Resources.Load("FX_Pack/TirLourd_Jaune"), myTransform.position, myTransform.rotation);
+					tirLourd.transform.Rotate(0,90,0);
+					tirLourd.transform.position = myTransform.position;
 				}
 				yield return new WaitForSeconds(0.1f);
 				missile += 1;

@@ -5,19 +5,19 @@ public class SelectInterceptorArmement1 : MonoBehaviour
 {
 	public void OnMouseUp() 
 	{
-		GameObject shader = null;	
+		GameObject description = null;	
 		
-		shader = GameObject.Find("/Menu_Interceptor/Armement4/description");
-		shader.renderer.material.color = new Color(shader.renderer.material.color.r, shader.renderer.material.color.g, shader.renderer.material.color.b, 0.5f); 
+		description = GameObject.Find("/Menu_Interceptor/Armement4/description");
+		description.renderer.material.color = new Color(description.renderer.material.color.r, description.renderer.material.color.g, description.renderer.material.color.b, 0.5f); 
 		
-		shader = GameObject.Find("/Menu_Interceptor/Armement3/description");
-		shader.renderer.material.color = new Color(shader.renderer.material.color.r, shader.renderer.material.color.g, shader.renderer.material.color.b, 0.5f); 
+		description = GameObject.Find("/Menu_Interceptor/Armement3/description");
+		description.renderer.material.color = new Color(description.renderer.material.color.r, description.renderer.material.color.g, description.renderer.material.color.b, 0.5f); 
 		
-		shader = GameObject.Find("/Menu_Interceptor/Armement2/description");
-		shader.renderer.material.color = new Color(shader.renderer.material.color.r, shader.renderer.material.color.g, shader.renderer.material.color.b, 0.5f); 
+		description = GameObject.Find("/Menu_Interceptor/Armement2/description");
+		description.renderer.material.color = new Color(description.renderer.material.color.r, description.renderer.material.color.g, description.renderer.material.color.b, 0.5f); 
 		
-		shader = GameObject.Find("/Menu_Interceptor/Armement1/description");
-		shader.renderer.material.color = new Color(shader.renderer.material.color.r, shader.renderer.material.color.g, shader.renderer.material.color.b, 1); 
+		description = GameObject.Find("/Menu_Interceptor/Armement1/description");
+		description.renderer.material.color = new Color(description.renderer.material.color.r, description.renderer.material.color.g, description.renderer.material.color.b, 1); 
 		
 		string	levelName	= Application.loadedLevelName;
 		
