@@ -321,19 +321,19 @@ public class Interface_J2_4P_Script : MonoBehaviour
 				{
 					if (Input.GetTouch(x).fingerId == idtouchrouge)
 					{
-						Vector3 post = MainCamera.camera.ScreenToWorldPoint(Input.GetTouch(x).position);
+						Vector3 touchPos = MainCamera.camera.ScreenToWorldPoint(Input.GetTouch(x).position);
 						if (mothershiprougefocused)
 						{
 							StopCoroutine("DeleteDirection");
 							((LineRenderer)GameObject.Find("FeedbackDeplacement_Rouge").GetComponent(typeof(LineRenderer))).enabled = true;
-							((LineRenderer)GameObject.Find("FeedbackDeplacement_Rouge").GetComponent(typeof(LineRenderer))).SetPosition(1, new Vector3(post.x, 0, post.z));
+							((LineRenderer)GameObject.Find("FeedbackDeplacement_Rouge").GetComponent(typeof(LineRenderer))).SetPosition(1, new Vector3(touchPos.x, 0, touchPos.z));
 							if (dir_deleted)
 							{
 								StartCoroutine(DeleteDirection());
 							}
 							mothershipStartpos = mothershipTransform.position;
 							mothership.rigidbody.velocity = Vector3.zero;
-							mothership.rigidbody.velocity = new Vector3(-mothershipStartpos.x + post.x, 0, -mothershipStartpos.z + post.z) * Vitesse_Mothership;
+							mothership.rigidbody.velocity = new Vector3(-mothershipStartpos.x + touchPos.x, 0, -mothershipStartpos.z + touchPos.z) * Vitesse_Mothership;
 						}
 					}
 				}

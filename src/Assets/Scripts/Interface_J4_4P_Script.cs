@@ -168,7 +168,7 @@ public class Interface_J4_4P_Script : MonoBehaviour
 			
 			for (int i = 0 ; i < Input.touchCount ; i++)
 			{
-				Vector3 wp;
+				Vector3 touchWorldPos;
 				Ray ray = MainCamera.camera.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit hit = new RaycastHit();
 				
@@ -329,21 +329,21 @@ public class Interface_J4_4P_Script : MonoBehaviour
 				{
 					if (Input.GetTouch(i).fingerId == idtouchbleu)
 					{
-						wp = MainCamera.camera.ScreenToWorldPoint(Input.GetTouch(i).position);
+						touchWorldPos = MainCamera.camera.ScreenToWorldPoint(Input.GetTouch(i).position);
 						
 						if (mothershipbleufocused)
 						{
 							StopCoroutine("DeleteDirection");
 							
 							GameObject.Find("FeedbackDeplacement_Bleu").GetComponent<LineRenderer>().enabled = true;
-							GameObject.Find("FeedbackDeplacement_Bleu").GetComponent<LineRenderer>().SetPosition(1, new Vector3(wp.x, 0, wp.z));
+							GameObject.Find("FeedbackDeplacement_Bleu").GetComponent<LineRenderer>().SetPosition(1, new Vector3(touchWorldPos.x, 0, touchWorldPos.z));
 							
 							if (dir_deleted == true) StartCoroutine(DeleteDirection());
 							
 							// Make the mothership follow the finger
 							mothershipStartpos = mothershipTransform.position;
 							mothership.rigidbody.velocity = Vector3.zero;
-							mothership.rigidbody.velocity = new Vector3(-mothershipStartpos.x + wp.x, 0, -mothershipStartpos.z + wp.z) * Vitesse_Mothership;
+							mothership.rigidbody.velocity = new Vector3(-mothershipStartpos.x + touchWorldPos.x, 0, -mothershipStartpos.z + touchWorldPos.z) * Vitesse_Mothership;
 						}
 					}
 				}

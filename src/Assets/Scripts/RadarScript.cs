@@ -16,7 +16,6 @@ public class RadarScript : MonoBehaviour
 
 	public virtual void PathFinding()
 	{
-		GameObject obj = gameObject;
 		Hash args = new Hash();
 		args.Add("path", iTweenPath.GetPath("PathRadar"));
 		args.Add("axis", "y");
@@ -24,6 +23,6 @@ public class RadarScript : MonoBehaviour
 		args.Add("EaseType", "linear");
 		args.Add("looptype", "loop");
 		args.Add("time", 4);
-		iTween.MoveTo(obj, args);
+		iTween.MoveTo(gameObject, args);
 	}
 }
