@@ -5,7 +5,7 @@ using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
-public partial class PorteeInterceptorVert : MonoBehaviour
+public class PorteeInterceptorVert : MonoBehaviour
 {
 	
 	public int nombreDeTir;
@@ -42,7 +42,7 @@ public partial class PorteeInterceptorVert : MonoBehaviour
 	}
 	
 	[Serializable]
-	internal sealed partial class AttaquerGenerator : GenericGenerator<WaitForSeconds>
+	internal sealed class AttaquerGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal int nombre;
 
@@ -60,7 +60,7 @@ public partial class PorteeInterceptorVert : MonoBehaviour
 		}
 		
 		[Serializable]
-		internal sealed partial class AttaquerEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class AttaquerEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal int i;
 

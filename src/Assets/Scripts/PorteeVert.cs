@@ -5,7 +5,7 @@ using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
-public partial class PorteeVert : MonoBehaviour
+public class PorteeVert : MonoBehaviour
 {
 	
 	public int nombreDeTir;
@@ -42,7 +42,7 @@ public partial class PorteeVert : MonoBehaviour
 	}
 	
 	[Serializable]
-	internal sealed partial class AttaquerGenerator : GenericGenerator<WaitForSeconds>
+	internal sealed class AttaquerGenerator : GenericGenerator<WaitForSeconds>
 	{
 
 		internal int nombre;
@@ -61,7 +61,7 @@ public partial class PorteeVert : MonoBehaviour
 		}
 		
 		[Serializable]
-		internal sealed partial class AttaquerEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class AttaquerEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal int i;
 
