@@ -39,7 +39,7 @@ public class AsteroidScript : MonoBehaviour
 	public void Update ()
 	{
 		transform.Rotate (new Vector3 (rotX, 0f, rotZ) * vitRot * Time.deltaTime); 
-		transform.Translate (new Vector3 (dirX, 0f, dirZ) * vitDir * Time.deltaTime);
+		transform.Translate (new Vector3 (dirX, 0f, dirZ) * vitDir * Time.deltaTime, Space.World);
 
 		if (transform.position.x >= 320 || transform.position.x <= - 260 || transform.position.z <= - 140 || transform.position.z >= 290) {
 			Destroy(this.gameObject);

@@ -143,21 +143,22 @@ public class MothershipRouge_IA : MonoBehaviour
 
 			// Look at pour le Mothership et déplacement en fonction des axes X et Z du Mothership
 			myTransform.LookAt (mothershipTransform);
+			Vector3 avant = myTransform.localPosition;
 			myTransform.Translate (new Vector3(dirX * speedX, 0f, dirZ * speedZ) * Time.deltaTime);
 
-			if (myTransform.localPosition.x >= 160) { // Si le Mothership atteint la limite pour l'axe X (160), on inverse la direction
+			if (myTransform.localPosition.x >= 160 && myTransform.localPosition.x > avant.x) { // Si le Mothership atteint la limite pour l'axe X (160), on inverse la direction
 				dirX *= -1;
 			}
 
-			if (myTransform.localPosition.x <= -100) { // Si le Mothership atteint la limite pour l'axe X (-100), on inverse la direction
+			if (myTransform.localPosition.x <= -100 && myTransform.localPosition.x < avant.x) { // Si le Mothership atteint la limite pour l'axe X (-100), on inverse la direction
 				dirX *= -1;
 			}
 
-			if (myTransform.localPosition.z >= 290) { // Si le Mothership atteint la limite pour l'axe Z (290), on inverse la direction
+			if (myTransform.localPosition.z >= 290 && myTransform.localPosition.z > avant.z) { // Si le Mothership atteint la limite pour l'axe Z (290), on inverse la direction
 				dirZ *= -1;
 			}
 
-			if (myTransform.localPosition.z <= 110) { // Si le Mothership atteint la limite pour l'axe Z (110), on inverse la direction
+			if (myTransform.localPosition.z <= 110 && myTransform.localPosition.z < avant.z) { // Si le Mothership atteint la limite pour l'axe Z (110), on inverse la direction
 				dirZ *= -1;
 			}
 
@@ -197,8 +198,8 @@ public class MothershipRouge_IA : MonoBehaviour
 			dirX = 1;
 			dirZ = 0;
 		} else if (randomDirection == 3) { // NordOuest
-			dirX = 1;
-			dirZ = 1;
+			dirX = -1;
+			dirZ = -1;
 		}
 
 		// On met les vitesses du Mothership en fonction de l'axe X et Z (vitesses aléatoires)

@@ -205,6 +205,10 @@ namespace StandIn
 
 		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator routine, string name)
 		{
+			if (!owner.gameObject.activeInHierarchy) {
+				Output ("Error: Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
+				return null;
+			}
 			Coroutine co = new Coroutine { owner = owner, methodName = name };
 			co.stack.Push (routine);
 			Advance (co);

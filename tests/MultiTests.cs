@@ -42,6 +42,25 @@ public class MultiTests
 	}
 
 	[Fact]
+	public void AYellowUnitWithoutDefenseExplodesWhereItIsAndRefundsFive ()
+	{
+		Play.Battle ("2", 3);
+		Interface_J3_3P_Script hud = Play.Get<Interface_J3_3P_Script> ("InterfaceJ3");
+		hud.production = 400;
+		Play.Run ("tap ship2jaune", "tap ship3jaune");
+		GameObject interceptor = Play.Clones ("InterceptorJaune") [0], bomber = Play.Clones ("BomberJaune") [0];
+		interceptor.GetComponent<InterceptorJaune> ().defense = 0;
+		bomber.GetComponent<BomberJaune> ().defense = 0;
+		Vector3 at = bomber.transform.position;
+		float production = hud.production;
+		Play.Run ("wait 0.02");
+		Assert.False (interceptor.activeSelf || bomber.activeSelf);
+		Assert.InRange (hud.production - production, 10, 11);
+		Assert.Equal (at, bomber.transform.position);
+		Assert.DoesNotContain (Host.Output, line => line.Contains ("couldn't be started"));
+	}
+
+	[Fact]
 	public void ATargetButtonAimsNewShipsAtThatColour ()
 	{
 		Play.Battle ("3", 4);

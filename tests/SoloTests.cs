@@ -26,6 +26,14 @@ public class SoloTests
 		Assert.InRange (now.x, -110, 170);
 		Assert.InRange (now.z, 100, 300);
 		Assert.NotEmpty (Play.Clones ("FighterRouge").Concat (Play.Clones ("InterceptorRouge")).Concat (Play.Clones ("BomberRouge")));
+		Play.Battle ("13", 1);
+		MothershipRouge_IA ai = Play.Get<MothershipRouge_IA> ("MothershipRouge");
+		ai.transform.localPosition = new Vector3 (165, 0, 200);
+		ai.dirX = 1;
+		ai.dirZ = 0;
+		ai.speedX = 10;
+		Play.Run ("wait 1.5");
+		Assert.True (ai.transform.localPosition.x < 160);
 	}
 
 	[Fact]

@@ -193,6 +193,7 @@ public class TwoPlayerTests
 		Play.Run ("wait 1");
 		Assert.NotEqual (radar, GameObject.Find ("Radar").transform.position);
 		Assert.NotEqual (asteroid, GameObject.Find ("Asteroid").transform.position);
+		Assert.Equal (asteroid.y, GameObject.Find ("Asteroid").transform.position.y, 3);
 		Assert.NotEqual (planet, GameObject.Find ("Planet").transform.rotation);
 		Assert.NotEqual (shield, GameObject.Find ("MothershipVert/Bouclier").transform.rotation);
 	}

@@ -43,7 +43,7 @@ public class BomberJaune : MonoBehaviour
 	{
 		
 		if (defense <= 0 || gameManagerscript.gameManagerscript.mothership_jaune_dead == true)
-			mort();
+			{ mort(); return; }
 		if (! fire) {
 			fire = true;
 			StartCoroutine(Attaquer());

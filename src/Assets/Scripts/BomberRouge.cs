@@ -56,6 +56,7 @@ public class BomberRouge : MonoBehaviour {
 		//Si la défense est épuisée ou si le vaisseau mère rouge est détruit on applique la fonction mort()
 		if (defense <= 0 || gameManagerscript.gameManagerscript.mothership_rouge_dead == true) {
 			mort();
+			return;
 		}
 		
 		

@@ -102,25 +102,25 @@ public class FighterJaune : MonoBehaviour
 		GameObject go;
 		if (enemiesF.Length > 0) {
 			modChasse = true;
-			go = enemiesF[(int)Mathf.Floor(UnityEngine.Random.value * enemiesF.Length)];
+			go = enemiesF[UnityEngine.Random.Range(0, enemiesF.Length)];
 		}
 		else {
 			GameObject[] enemiesI = GameObject.FindGameObjectsWithTag("Interceptor" + color);
 			if (enemiesI.Length > 0) {
 				modChasse = true;
-				go = enemiesI[(int)Mathf.Floor(UnityEngine.Random.value * enemiesI.Length)];
+				go = enemiesI[UnityEngine.Random.Range(0, enemiesI.Length)];
 			}
 			else {
 				GameObject[] enemiesB = GameObject.FindGameObjectsWithTag("Bomber" + color);
 				if (enemiesB.Length > 0) {
 					modChasse = true;
-					go = enemiesB[(int)Mathf.Floor(UnityEngine.Random.value * enemiesB.Length)];
+					go = enemiesB[UnityEngine.Random.Range(0, enemiesB.Length)];
 				}
 				else {
 					GameObject[] enemiesM = GameObject.FindGameObjectsWithTag("Mothership" + color);
 					if (enemiesM.Length > 0) {
 						modChasse = true;
-						go = enemiesM[(int)Mathf.Floor(UnityEngine.Random.value * enemiesM.Length)];
+						go = enemiesM[UnityEngine.Random.Range(0, enemiesM.Length)];
 					}
 					else {
 						modChasse = false;

@@ -128,22 +128,22 @@ public class FighterRouge : MonoBehaviour
 		
 		if (enemiesF.Length > 0) {
 			modChasse = true;
-			returnValue = enemiesF [(int)Mathf.Floor (UnityEngine.Random.value * enemiesF.Length)];
+			returnValue = enemiesF [UnityEngine.Random.Range (0, enemiesF.Length)];
 		} else {
 			GameObject[] enemiesI = GameObject.FindGameObjectsWithTag ("Interceptor" + playertarget);
 			if (enemiesI.Length > 0) {
 				modChasse = true;
-				returnValue = enemiesI [(int)Mathf.Floor (UnityEngine.Random.value * enemiesI.Length)];
+				returnValue = enemiesI [UnityEngine.Random.Range (0, enemiesI.Length)];
 			} else {
 				GameObject[] enemiesB = GameObject.FindGameObjectsWithTag ("Bomber" + playertarget);
 				if (enemiesB.Length > 0) {
 					modChasse = true;
-					returnValue = enemiesB [(int)Mathf.Floor (UnityEngine.Random.value * enemiesB.Length)];
+					returnValue = enemiesB [UnityEngine.Random.Range (0, enemiesB.Length)];
 				} else {
 					GameObject[] enemiesM = GameObject.FindGameObjectsWithTag ("Mothership" + playertarget);
 					if (enemiesM.Length > 0) {
 						modChasse = true;
-						returnValue = enemiesM [(int)Mathf.Floor (UnityEngine.Random.value * enemiesM.Length)];
+						returnValue = enemiesM [UnityEngine.Random.Range (0, enemiesM.Length)];
 					} else {
 						modChasse = false;
 						redirection = redirectionStandard;

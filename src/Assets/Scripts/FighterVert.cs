@@ -143,7 +143,7 @@ public class FighterVert : MonoBehaviour
 		if (fighterArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = fighterArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * fighterArray.Length)];
+			GameObject target = fighterArray[UnityEngine.Random.Range(0, fighterArray.Length)];
 			return target;
 		}
 		//
@@ -153,7 +153,7 @@ public class FighterVert : MonoBehaviour
 		if (interceptorArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = interceptorArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * interceptorArray.Length)];
+			GameObject target = interceptorArray[UnityEngine.Random.Range(0, interceptorArray.Length)];
 			return target;
 		}
 		//
@@ -163,7 +163,7 @@ public class FighterVert : MonoBehaviour
 		if (bomberArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = bomberArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * bomberArray.Length)];
+			GameObject target = bomberArray[UnityEngine.Random.Range(0, bomberArray.Length)];
 			return target;
 		}
 		//
@@ -173,7 +173,7 @@ public class FighterVert : MonoBehaviour
 		if (mothershipArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = mothershipArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * mothershipArray.Length)];
+			GameObject target = mothershipArray[UnityEngine.Random.Range(0, mothershipArray.Length)];
 			return target;
 		}
 		//
@@ -183,7 +183,7 @@ public class FighterVert : MonoBehaviour
 		if (mothershipIAArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = mothershipIAArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * mothershipIAArray.Length)];
+			GameObject target = mothershipIAArray[UnityEngine.Random.Range(0, mothershipIAArray.Length)];
 			return target;
 		}
 		modChasse = false;

@@ -109,7 +109,7 @@ public class GameManagerBleuScript : MonoBehaviour
         {
             fighterscript.modChasse = true;
             {
-                target = targetsInterceptors[(int)Mathf.Floor(Random.value * targetsInterceptors.Length)];
+                target = targetsInterceptors[Random.Range(0, targetsInterceptors.Length)];
             }
         }
         //------------------------------TARGET IS BOMBERS------------------               
@@ -120,7 +120,7 @@ public class GameManagerBleuScript : MonoBehaviour
             {
                 fighterscript.modChasse = true;
                 {
-                    target = targetsBombers[(int)Mathf.Floor(Random.value * targetsBombers.Length)];
+                    target = targetsBombers[Random.Range(0, targetsBombers.Length)];
                 }
             }
             //------------------------------TARGET IS FIGHTERS------------------               
@@ -131,7 +131,7 @@ public class GameManagerBleuScript : MonoBehaviour
                 {
                     fighterscript.modChasse = true;
                     {
-                        target = targetsFighters[(int)Mathf.Floor(Random.value * targetsFighters.Length)];
+                        target = targetsFighters[Random.Range(0, targetsFighters.Length)];
                     }
                 }
                 else
@@ -142,7 +142,7 @@ public class GameManagerBleuScript : MonoBehaviour
                     {
                         fighterscript.modChasse = true;
                         {
-                            target = targetsMothership[(int)Mathf.Floor(Random.value * targetsMothership.Length)];
+                            target = targetsMothership[Random.Range(0, targetsMothership.Length)];
                         }
                     }
                     else
@@ -225,7 +225,7 @@ public class GameManagerBleuScript : MonoBehaviour
         {
             interceptorscript.modChasse = true;
             {
-                target = targetsBombers[(int)Mathf.Floor(Random.value * targetsBombers.Length)];
+                target = targetsBombers[Random.Range(0, targetsBombers.Length)];
             }
         }
         //------------------------------TARGET IS INTERCEPTORS------------------               
@@ -236,7 +236,7 @@ public class GameManagerBleuScript : MonoBehaviour
             {
                 interceptorscript.modChasse = true;
                 {
-                    target = targetsInterceptors[(int)Mathf.Floor(Random.value * targetsInterceptors.Length)];
+                    target = targetsInterceptors[Random.Range(0, targetsInterceptors.Length)];
                 }
             }
             else
@@ -247,7 +247,7 @@ public class GameManagerBleuScript : MonoBehaviour
                 {
                     interceptorscript.modChasse = true;
                     {
-                        target = targetsMothership[(int)Mathf.Floor(Random.value * targetsMothership.Length)];
+                        target = targetsMothership[Random.Range(0, targetsMothership.Length)];
                     }
                 }
                 else

@@ -134,7 +134,7 @@ public class GameManagerJauneScript : MonoBehaviour
         {
             fighterscript.modChasse = true;
             {
-                target = targetsInterceptors[(int)Mathf.Floor(Random.value * targetsInterceptors.Length)];
+                target = targetsInterceptors[Random.Range(0, targetsInterceptors.Length)];
             }
         }
         //------------------------------TARGET IS BOMBERS------------------               
@@ -145,7 +145,7 @@ public class GameManagerJauneScript : MonoBehaviour
             {
                 fighterscript.modChasse = true;
                 {
-                    target = targetsBombers[(int)Mathf.Floor(Random.value * targetsBombers.Length)];
+                    target = targetsBombers[Random.Range(0, targetsBombers.Length)];
                 }
             }
             //------------------------------TARGET IS FIGHTERS------------------               
@@ -156,7 +156,7 @@ public class GameManagerJauneScript : MonoBehaviour
                 {
                     fighterscript.modChasse = true;
                     {
-                        target = targetsFighters[(int)Mathf.Floor(Random.value * targetsFighters.Length)];
+                        target = targetsFighters[Random.Range(0, targetsFighters.Length)];
                     }
                 }
                 else
@@ -167,7 +167,7 @@ public class GameManagerJauneScript : MonoBehaviour
                     {
                         fighterscript.modChasse = true;
                         {
-                            target = targetsMothership[(int)Mathf.Floor(Random.value * targetsMothership.Length)];
+                            target = targetsMothership[Random.Range(0, targetsMothership.Length)];
                         }
                     }
                     else
@@ -282,7 +282,7 @@ public class GameManagerJauneScript : MonoBehaviour
         {
             interceptorscript.modChasse = true;
             {
-                target = targetsBombers[(int)Mathf.Floor(Random.value * targetsBombers.Length)];
+                target = targetsBombers[Random.Range(0, targetsBombers.Length)];
             }
         }
         //------------------------------TARGET IS INTERCEPTORS------------------               
@@ -293,7 +293,7 @@ public class GameManagerJauneScript : MonoBehaviour
             {
                 interceptorscript.modChasse = true;
                 {
-                    target = targetsInterceptors[(int)Mathf.Floor(Random.value * targetsInterceptors.Length)];
+                    target = targetsInterceptors[Random.Range(0, targetsInterceptors.Length)];
                 }
             }
             else
@@ -304,7 +304,7 @@ public class GameManagerJauneScript : MonoBehaviour
                 {
                     interceptorscript.modChasse = true;
                     {
-                        target = targetsMothership[(int)Mathf.Floor(Random.value * targetsMothership.Length)];
+                        target = targetsMothership[Random.Range(0, targetsMothership.Length)];
                     }
                 }
                 else
@@ -327,7 +327,7 @@ public class GameManagerJauneScript : MonoBehaviour
         {
             if (interfacescript.INTERCEPTOR_J != 0)
             {
-                interfacescript.production = interfacescript.production + 20;
+                interfacescript.production = interfacescript.production + 5;
                 interfacescript.INTERCEPTOR_J = interfacescript.INTERCEPTOR_J - 1;
             }
         }

@@ -117,7 +117,7 @@ public class GameManagerRougeScript : MonoBehaviour
 		if (targetsInterceptors.Length>0)
 		{
 			fighterscript.modChasse=true;	
-			target = targetsInterceptors[(int)Mathf.Floor(Random.value * targetsInterceptors.Length)];
+			target = targetsInterceptors[Random.Range(0, targetsInterceptors.Length)];
 		}
 		else
 		{
@@ -126,7 +126,7 @@ public class GameManagerRougeScript : MonoBehaviour
 			if (targetsBombers.Length>0)
 			{
 				fighterscript.modChasse=true;
-				target = targetsBombers[(int)Mathf.Floor(Random.value * targetsBombers.Length)];
+				target = targetsBombers[Random.Range(0, targetsBombers.Length)];
 			}
 			
 			else
@@ -136,7 +136,7 @@ public class GameManagerRougeScript : MonoBehaviour
 				if (targetsFighters.Length>0)
 				{
 					fighterscript.modChasse=true;
-					target = targetsFighters[(int)Mathf.Floor(Random.value * targetsFighters.Length)];
+					target = targetsFighters[Random.Range(0, targetsFighters.Length)];
 				}
 				else
 				{
@@ -145,7 +145,7 @@ public class GameManagerRougeScript : MonoBehaviour
 					if (targetsMothership.Length>0)
 					{
 						fighterscript.modChasse=true;
-						target = targetsMothership[(int)Mathf.Floor(Random.value * targetsMothership.Length)];
+						target = targetsMothership[Random.Range(0, targetsMothership.Length)];
 					}
 					else
 					{
@@ -237,7 +237,7 @@ public class GameManagerRougeScript : MonoBehaviour
 		if (targetsBombers.Length>0)
 		{
 			interceptorscript.modChasse=true;
-			target = targetsBombers[(int)Mathf.Floor(Random.value * targetsBombers.Length)];
+			target = targetsBombers[Random.Range(0, targetsBombers.Length)];
 		}
 		else
 		{
@@ -246,7 +246,7 @@ public class GameManagerRougeScript : MonoBehaviour
 			if (targetsInterceptors.Length>0)
 			{
 				interceptorscript.modChasse=true;
-				target = targetsInterceptors[(int)Mathf.Floor(Random.value * targetsInterceptors.Length)];
+				target = targetsInterceptors[Random.Range(0, targetsInterceptors.Length)];
 			}
 			else
 			{
@@ -255,7 +255,7 @@ public class GameManagerRougeScript : MonoBehaviour
 				if (targetsMothership.Length>0)
 				{
 					interceptorscript.modChasse=true;
-					target = targetsMothership[(int)Mathf.Floor(Random.value * targetsMothership.Length)];
+					target = targetsMothership[Random.Range(0, targetsMothership.Length)];
 				}
 				else
 				{

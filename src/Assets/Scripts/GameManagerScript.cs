@@ -27,6 +27,7 @@ public class GameManagerScript : MonoBehaviour
 	public bool mothership_bleu_dead;
 	
 	bool checksound;
+	bool fin_partie;
 	
 	GameObject cross;
 	GameObject sound;
@@ -151,8 +152,9 @@ public class GameManagerScript : MonoBehaviour
 			}
 
 
-			if (nombre_mothership_alive <=1)
+			if (nombre_mothership_alive <=1 && !fin_partie)
 			{
+				fin_partie = true;
 				if (nombre_de_joueur==3)
 				{
 					if (res_partie==3) StartCoroutine(endGame("winyellow"));
@@ -225,7 +227,7 @@ public class GameManagerScript : MonoBehaviour
 		if (targetsInterceptors.Length>0)
 		{
 			fighterscript.modChasse=true;	
-			target = targetsInterceptors[(int)Mathf.Floor(Random.value * targetsInterceptors.Length)];
+			target = targetsInterceptors[Random.Range(0, targetsInterceptors.Length)];
 		}
 		else
 		{
@@ -234,7 +236,7 @@ public class GameManagerScript : MonoBehaviour
 			if (targetsBombers.Length>0)
 			{
 				fighterscript.modChasse=true;
-				target = targetsBombers[(int)Mathf.Floor(Random.value * targetsBombers.Length)];
+				target = targetsBombers[Random.Range(0, targetsBombers.Length)];
 			}
 			
 			else
@@ -244,7 +246,7 @@ public class GameManagerScript : MonoBehaviour
 				if (targetsFighters.Length>0)
 				{
 					fighterscript.modChasse=true;
-					target = targetsFighters[(int)Mathf.Floor(Random.value * targetsFighters.Length)];
+					target = targetsFighters[Random.Range(0, targetsFighters.Length)];
 				}
 				else
 				{
@@ -253,7 +255,7 @@ public class GameManagerScript : MonoBehaviour
 					if (targetsMothership.Length>0)
 					{
 						fighterscript.modChasse=true;
-						target = targetsMothership[(int)Mathf.Floor(Random.value * targetsMothership.Length)];
+						target = targetsMothership[Random.Range(0, targetsMothership.Length)];
 					}
 					else
 					{
@@ -262,7 +264,7 @@ public class GameManagerScript : MonoBehaviour
 						if (targetsMothershipIA.Length>0)
 						{
 							fighterscript.modChasse=true;
-							target = targetsMothershipIA[(int)Mathf.Floor(Random.value * targetsMothershipIA.Length)];
+							target = targetsMothershipIA[Random.Range(0, targetsMothershipIA.Length)];
 						}
 						else
 						{
@@ -355,7 +357,7 @@ public class GameManagerScript : MonoBehaviour
 		if (targetsBombers.Length>0)
 		{
 			interceptorscript.modChasse=true;
-			target = targetsBombers[(int)Mathf.Floor(Random.value * targetsBombers.Length)];
+			target = targetsBombers[Random.Range(0, targetsBombers.Length)];
 		}
 		else
 		{
@@ -364,7 +366,7 @@ public class GameManagerScript : MonoBehaviour
 			if (targetsInterceptors.Length>0)
 			{
 				interceptorscript.modChasse=true;
-				target = targetsInterceptors[(int)Mathf.Floor(Random.value * targetsInterceptors.Length)];
+				target = targetsInterceptors[Random.Range(0, targetsInterceptors.Length)];
 			}
 			else
 			{
@@ -373,7 +375,7 @@ public class GameManagerScript : MonoBehaviour
 				if (targetsMothership.Length>0)
 				{
 					interceptorscript.modChasse=true;
-					target = targetsMothership[(int)Mathf.Floor(Random.value * targetsMothership.Length)];
+					target = targetsMothership[Random.Range(0, targetsMothership.Length)];
 				}
 				else
 				{
@@ -382,7 +384,7 @@ public class GameManagerScript : MonoBehaviour
 					if (targetsMothershipIA.Length>0)
 					{
 						interceptorscript.modChasse=true;
-						target = targetsMothershipIA[(int)Mathf.Floor(Random.value * targetsMothershipIA.Length)];
+						target = targetsMothershipIA[Random.Range(0, targetsMothershipIA.Length)];
 					}
 					else
 					{

@@ -102,19 +102,19 @@ public class InterceptorJaune : MonoBehaviour
 		GameObject go;
 		if (enemiesI.Length > 0) {
 			modChasse = true;
-			go = enemiesI[(int)Mathf.Floor(UnityEngine.Random.value * enemiesI.Length)];
+			go = enemiesI[UnityEngine.Random.Range(0, enemiesI.Length)];
 		}
 		else {
 			GameObject[] enemiesF = GameObject.FindGameObjectsWithTag("Interceptor" + color);
 			if (enemiesF.Length > 0) {
 				modChasse = true;
-				go = enemiesF[(int)Mathf.Floor(UnityEngine.Random.value * enemiesF.Length)];
+				go = enemiesF[UnityEngine.Random.Range(0, enemiesF.Length)];
 			}
 			else {
 				GameObject[] enemiesM = GameObject.FindGameObjectsWithTag("Mothership" + color);
 				if (enemiesM.Length > 0) {
 					modChasse = true;
-					go = enemiesM[(int)Mathf.Floor(UnityEngine.Random.value * enemiesM.Length)];
+					go = enemiesM[UnityEngine.Random.Range(0, enemiesM.Length)];
 				}
 				else {
 					modChasse = false;

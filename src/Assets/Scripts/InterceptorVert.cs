@@ -143,7 +143,7 @@ public class InterceptorVert : MonoBehaviour
 		if (bomberArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = bomberArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * bomberArray.Length)];
+			GameObject target = bomberArray[UnityEngine.Random.Range(0, bomberArray.Length)];
 			return target;
 		}
 		//
@@ -153,7 +153,7 @@ public class InterceptorVert : MonoBehaviour
 		if (interceptorArray.Length > 0)
 		{
 			modChasse = true;
-			GameObject target = interceptorArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * interceptorArray.Length)];
+			GameObject target = interceptorArray[UnityEngine.Random.Range(0, interceptorArray.Length)];
 			return target;
 		}
 		else
@@ -165,7 +165,7 @@ public class InterceptorVert : MonoBehaviour
 			if (mothershipArray.Length > 0)
 			{
 				modChasse = true;
-				GameObject target = mothershipArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * mothershipArray.Length)];
+				GameObject target = mothershipArray[UnityEngine.Random.Range(0, mothershipArray.Length)];
 				return target;
 			}
 			else
@@ -177,7 +177,7 @@ public class InterceptorVert : MonoBehaviour
 				if (mothershipIAArray.Length > 0)
 				{
 					modChasse = true;
-					GameObject target = mothershipIAArray[(int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * mothershipIAArray.Length)];
+					GameObject target = mothershipIAArray[UnityEngine.Random.Range(0, mothershipIAArray.Length)];
 					return target;
 				}
 				else

@@ -38,7 +38,7 @@ public class BomberBleu : MonoBehaviour {
     public virtual void Update()
     {
         if (defense <= 0 || (gameManagerscript.gameManagerscript.mothership_bleu_dead == true))
-            mort();
+            { mort(); return; }
         if (!fire)
         {
             fire = true;

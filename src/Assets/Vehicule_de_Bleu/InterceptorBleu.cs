@@ -95,7 +95,7 @@ public class InterceptorBleu : MonoBehaviour {
         if (targetsBombers.Length > 0)
         {
             modChasse = true;
-            return targetsBombers[Mathf.FloorToInt(Random.value * targetsBombers.Length)];
+            return targetsBombers[Random.Range(0, targetsBombers.Length)];
         }
         else
         {
@@ -103,7 +103,7 @@ public class InterceptorBleu : MonoBehaviour {
             if (targetsInterceptors.Length > 0)
             {
                 modChasse = true;
-                return targetsInterceptors[Mathf.FloorToInt(Random.value * targetsInterceptors.Length)];
+                return targetsInterceptors[Random.Range(0, targetsInterceptors.Length)];
             }
             else
             {
@@ -111,7 +111,7 @@ public class InterceptorBleu : MonoBehaviour {
                 if (targetsMothership.Length > 0)
                 {
                     modChasse = true;
-                    return targetsMothership[Mathf.FloorToInt(Random.value * targetsMothership.Length)];
+                    return targetsMothership[Random.Range(0, targetsMothership.Length)];
 
                 }
                 else

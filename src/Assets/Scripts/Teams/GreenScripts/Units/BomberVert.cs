@@ -59,6 +59,7 @@ public class BomberVert : MonoBehaviour
 				if (defense <= 0 || gameManagerscript.mothership_vert_dead == true) {
 
 						mort ();
+						return;
 				}
 
 				if (!fire) {
