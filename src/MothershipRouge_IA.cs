@@ -292,6 +292,9 @@ public class MothershipRouge_IA : MonoBehaviour
 		}else if(niveau == "hard"){
 			production += 10*levelMothership;
 		}
+		if (production > 500) {
+			production = 500;
+		}
 
 		augmentation = true;
 	}

@@ -70,12 +70,15 @@ public class CustomTests
 	}
 
 	[Fact]
-	public void ValidationSpeaksOnceTheFourGreenModulesAreChosen ()
+	public void ValidationSpeaksOnceTheSidesFourModulesAreChosen ()
 	{
 		Play.Level (Vert, "tap /Menu_Armement/Module1_1", "tap Select_Shield", "tap /Menu_Bouclier/Module2_2", "tap Select_Speed", "tap /Menu_Speed/Module3_3", "tap Bouton_Valid");
 		Assert.DoesNotContain (Host.Output, l => l.StartsWith ("Log: "));
 		Play.Run ("tap Select_Bonus", "tap /Menu_Bonus/Module4_1", "tap Bouton_Valid");
 		Assert.Contains ("Log: 1,2,3,1", Host.Output);
+		Play.Level (Rouge, "tap /Menu_Armement/Module1_4", "tap Select_Shield", "tap /Menu_Bouclier/Module2_2", "tap Select_Speed", "tap /Menu_Speed/Module3_3");
+		Play.Run ("tap Select_Bonus", "tap /Menu_Bonus/Module4_1", "tap Bouton_Valid");
+		Assert.Contains ("Log: 4,2,3,1", Host.Output);
 	}
 
 	[Fact]

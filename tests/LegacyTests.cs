@@ -10,7 +10,12 @@ public class LegacyTests
 	{
 		Play.Battle ("start", 2);
 		interfaceJ2androidtouch.production = 400;
-		Play.Run ("tap ship1", "tap ship1rouge", "tap ship3rouge", "tap ship2rouge", "wait 0.1");
+		Play.Run ("tap ship1");
+		Assert.Equal (Color.gray.r, GameObject.FindWithTag ("ship1").renderer.material.color.r);
+		Play.Run ("tap ship1rouge");
+		Assert.Equal (Color.gray.r, GameObject.FindWithTag ("ship1rouge").renderer.material.color.r);
+		Assert.Equal (1, GameObject.FindWithTag ("ship1").renderer.material.color.r);
+		Play.Run ("tap ship3rouge", "tap ship2rouge", "wait 0.1");
 		Assert.Equal (1, Statistiques.FIGHTER_DONE);
 		Assert.Equal (1, interfaceJ2androidtouch.FIGHTER_R);
 		Assert.Equal (1, interfaceJ2androidtouch.BOMBER_R);
@@ -60,13 +65,14 @@ public class LegacyTests
 	public void UpgradePanelsComeEveryDelayAndApply ()
 	{
 		Play.Battle ("start", 2);
-		float outZ = GameObject.Find ("Upgrades_Rouge").transform.localPosition.z;
+		float outZ = GameObject.Find ("Upgrades_Rouge").transform.localPosition.z, outV = GameObject.Find ("Upgrades_Vert").transform.localPosition.z;
 		Play.Run ("wait 31");
 		Assert.Equal (0, GameObject.Find ("Upgrades_Rouge").transform.localPosition.z, 2);
 		Play.Run ("tap nukeAtk_R", "tap mothershipBoost_V", "wait 1.5");
 		Assert.Equal (50, NuclearStaticScript.degats_R);
 		Assert.Equal (1, DeplacementMothershipScript.Vit_MV);
 		Assert.Equal (outZ, GameObject.Find ("Upgrades_Rouge").transform.localPosition.z, 2);
+		Assert.Equal (outV, GameObject.Find ("Upgrades_Vert").transform.localPosition.z, 2);
 	}
 
 	[Fact]
@@ -106,6 +112,14 @@ public class LegacyTests
 		Assert.Equal ("1", GameObject.Find ("Fighter_R_unite").renderer.material.mainTexture.name);
 		Assert.Equal ("0", GameObject.Find ("Fighter_R_dizaine").renderer.material.mainTexture.name);
 		Assert.Contains (GUI.Drawn, i => i.text == "Prod : " + interfaceJ2.production + " pts");
+		MothershipRouge.bouclier = 100;
+		interfaceJ2.production = 500;
+		Play.Run ("tap skill1rouge");
+		Assert.InRange (interfaceJ2.production, 500, 502);
+		interfaceJ2.production = 1000;
+		Play.Run ("tap skill2rouge", "tap skill3rouge", "wait 6", "tap skill2rouge", "tap skill3rouge", "wait 6");
+		Assert.Equal (2, interfaceJ2.boostAttaque);
+		Assert.Equal (2, interfaceJ2.boostDefense);
 	}
 
 	[Fact]
@@ -117,6 +131,10 @@ public class LegacyTests
 		Assert.Single (Play.Clones ("FighterRouge"));
 		Assert.Equal (25, MothershipRouge.defense);
 		Assert.InRange (production - interfaceJ2Touch.production, 85, 90);
+		interfaceJ2Touch.production = 1000;
+		Play.Run ("tap skill2rouge", "tap skill3rouge", "wait 6", "tap skill2rouge", "tap skill3rouge", "wait 6");
+		Assert.Equal (2, interfaceJ2Touch.boostAttaque);
+		Assert.Equal (2, interfaceJ2Touch.boostDefense);
 	}
 
 	[Fact]

@@ -61,6 +61,16 @@ public class MultiTests
 	}
 
 	[Fact]
+	public void ProductionNeverPassesItsCap ()
+	{
+		Play.Battle ("2", 3);
+		Interface_J1_3P_Script.levelMothership = 3;
+		Interface_J1_3P_Script.production = 499;
+		Play.Run ("wait 0.08");
+		Assert.Equal ("500", Play.Get<TextMesh> ("Prod_j1").text);
+	}
+
+	[Fact]
 	public void ATargetButtonAimsNewShipsAtThatColour ()
 	{
 		Play.Battle ("3", 4);
@@ -76,6 +86,17 @@ public class MultiTests
 		Assert.Equal ("green", Play.Get<Interface_J3_3P_Script> ("InterfaceJ3").colortarget);
 		Play.Run ("drag MothershipJaune " + target.x + " " + target.z);
 		Assert.Equal ("red", Play.Get<Interface_J3_3P_Script> ("InterfaceJ3").colortarget);
+	}
+
+	[Fact]
+	public void ALongDragKeepsTheCourseLineShown ()
+	{
+		Play.Battle ("2", 3);
+		foreach (string colour in new[] { "Vert", "Rouge", "Jaune" })
+			Assert.True (Play.CourseShownWhileDragging (colour, 3.5f), colour);
+		Play.Battle ("3", 4);
+		foreach (string colour in Host.Colours)
+			Assert.True (Play.CourseShownWhileDragging (colour, 3.5f), colour);
 	}
 
 	[Fact]

@@ -76,6 +76,8 @@ public class TwoPlayerTests
 		Assert.True (GameObject.Find ("MothershipRouge").transform.position.x > start.x);
 		Play.Run ("wait 2.5");
 		Assert.False (Play.Get<LineRenderer> ("FeedbackDeplacement_Rouge").enabled);
+		Assert.True (Play.CourseShownWhileDragging ("Rouge", 3.5f));
+		Assert.True (Play.CourseShownWhileDragging ("Vert", 3.5f));
 	}
 
 	[Fact]

@@ -5,7 +5,14 @@ public class Bouton_Valid : MonoBehaviour
 {
 	public virtual void  OnMouseUp()
 	{
-		if (StaticVarLib.module1Vert != 0 && StaticVarLib.module2Vert != 0 && StaticVarLib.module3Vert != 0 && StaticVarLib.module4Vert != 0)
+		if (Application.loadedLevelName == "personnalisationVaisseauxRouge")
+		{
+			if (StaticVarLib.module1Rouge != 0 && StaticVarLib.module2Rouge != 0 && StaticVarLib.module3Rouge != 0 && StaticVarLib.module4Rouge != 0)
+			{
+				print((StaticVarLib.module1Rouge + "," + StaticVarLib.module2Rouge + "," + StaticVarLib.module3Rouge + "," + StaticVarLib.module4Rouge));
+			}
+		}
+		else if (StaticVarLib.module1Vert != 0 && StaticVarLib.module2Vert != 0 && StaticVarLib.module3Vert != 0 && StaticVarLib.module4Vert != 0)
 		{
 			print((StaticVarLib.module1Vert + "," + StaticVarLib.module2Vert + "," + StaticVarLib.module3Vert + "," + StaticVarLib.module4Vert));
 		}

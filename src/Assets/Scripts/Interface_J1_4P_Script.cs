@@ -333,11 +333,12 @@ public class Interface_J1_4P_Script : MonoBehaviour
 					if (mothershipvertfocused)
 					{
 						StopCoroutine("DeleteDirection");
+						dir_deleted = true;
 						((LineRenderer)GameObject.Find("FeedbackDeplacement_Vert").GetComponent(typeof(LineRenderer))).enabled = true;
 						((LineRenderer)GameObject.Find("FeedbackDeplacement_Vert").GetComponent(typeof(LineRenderer))).SetPosition(1, new Vector3(touchWorldPos.x, 0, touchWorldPos.z));
 						if (dir_deleted)
 						{
-							StartCoroutine(DeleteDirection());
+							StartCoroutine("DeleteDirection");
 						}
 						mothershipStartpos = mothershipTransform.position;
 						mothership.rigidbody.velocity = Vector3.zero;
@@ -352,7 +353,7 @@ public class Interface_J1_4P_Script : MonoBehaviour
 	public virtual IEnumerator Production()
 	{
 		yield return new WaitForSeconds(0.05f);
-		if (!(production < 500))
+		if (!(production + levelMothership < 500))
 		{
 			production = 500;
 		}

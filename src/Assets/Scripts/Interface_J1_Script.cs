@@ -232,10 +232,11 @@ public class Interface_J1_Script : MonoBehaviour {
 						Vector3 targetDir = MainCamera.camera.ScreenToWorldPoint(Input.GetTouch(i).position);
 						if (mothershipvertfocused) {
 							StopCoroutine("DeleteDirection");
+							dir_deleted = true;
 							((LineRenderer)GameObject.Find("FeedbackDeplacement_Vert").GetComponent(typeof(LineRenderer))).enabled = true;
 							((LineRenderer)GameObject.Find("FeedbackDeplacement_Vert").GetComponent(typeof(LineRenderer))).SetPosition(1, new Vector3(targetDir.x, 0, targetDir.z));
 							if (dir_deleted) {
-								StartCoroutine(DeleteDirection());
+								StartCoroutine("DeleteDirection");
 							}
 							mothershipStartpos = mothershipTransform.position;
 							mothership.rigidbody.velocity = Vector3.zero;
@@ -275,7 +276,7 @@ public class Interface_J1_Script : MonoBehaviour {
 	public virtual IEnumerator Production()
 	{
 		yield return new WaitForSeconds(0.05f);
-		if (!(production < 500)) {
+		if (!(production + levelMothership < 500)) {
 			production = 500;
 		}
 		else {

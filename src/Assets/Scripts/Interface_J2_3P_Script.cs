@@ -319,11 +319,12 @@ public class Interface_J2_3P_Script : MonoBehaviour
 						if (mothershiprougefocused)
 						{
 							this.StopCoroutine("DeleteDirection");
+							dir_deleted = true;
 							((LineRenderer)GameObject.Find("FeedbackDeplacement_Rouge").GetComponent(typeof(LineRenderer))).enabled = true;
 							((LineRenderer)GameObject.Find("FeedbackDeplacement_Rouge").GetComponent(typeof(LineRenderer))).SetPosition(1, new Vector3(touchPos.x, 0, touchPos.z));
 							if (dir_deleted)
 							{
-								StartCoroutine(DeleteDirection());
+								StartCoroutine("DeleteDirection");
 							}
 							this.mothershipStartpos = this.mothershipTransform.position;
 							this.mothership.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
@@ -367,7 +368,7 @@ public class Interface_J2_3P_Script : MonoBehaviour
 	public virtual IEnumerator Production()
 	{
 		yield return new WaitForSeconds(0.05f);
-		if (!(production < 500))
+		if (!(production + levelMothership < 500))
 		{
 			production = 500;
 		}

@@ -325,11 +325,12 @@ public class Interface_J2_4P_Script : MonoBehaviour
 						if (mothershiprougefocused)
 						{
 							StopCoroutine("DeleteDirection");
+							dir_deleted = true;
 							((LineRenderer)GameObject.Find("FeedbackDeplacement_Rouge").GetComponent(typeof(LineRenderer))).enabled = true;
 							((LineRenderer)GameObject.Find("FeedbackDeplacement_Rouge").GetComponent(typeof(LineRenderer))).SetPosition(1, new Vector3(touchPos.x, 0, touchPos.z));
 							if (dir_deleted)
 							{
-								StartCoroutine(DeleteDirection());
+								StartCoroutine("DeleteDirection");
 							}
 							mothershipStartpos = mothershipTransform.position;
 							mothership.rigidbody.velocity = Vector3.zero;
@@ -345,7 +346,7 @@ public class Interface_J2_4P_Script : MonoBehaviour
 	public IEnumerator Production()
 	{
 		yield return new WaitForSeconds(0.05f);
-		if (!(production < 500))
+		if (!(production + levelMothership < 500))
 		{
 			production = 500f;
 		}

@@ -225,10 +225,11 @@ public class Interface_J2_Script : MonoBehaviour
 						Vector3 point = MainCamera.camera.ScreenToWorldPoint (Input.GetTouch (i).position);
 						if (mothershiprougefocused) {
 							StopCoroutine ("DeleteDirection");
+							dir_deleted = true;
 							((LineRenderer)GameObject.Find ("FeedbackDeplacement_Rouge").GetComponent (typeof(LineRenderer))).enabled = true;
 							((LineRenderer)GameObject.Find ("FeedbackDeplacement_Rouge").GetComponent (typeof(LineRenderer))).SetPosition (1, new Vector3 (point.x, 0, point.z));
 							if (dir_deleted) {
-								StartCoroutine (DeleteDirection ());
+								StartCoroutine ("DeleteDirection");
 							}
 							mothershipStartpos = mothershipTransform.position;
 							mothership.rigidbody.velocity = Vector3.zero;
@@ -269,7 +270,7 @@ public class Interface_J2_Script : MonoBehaviour
 	public virtual IEnumerator  Production ()
 	{
 		yield return new WaitForSeconds(0.05f);
-		if (!(production < 500)) {
+		if (!(production + levelMothership < 500)) {
 			production = 500;
 		} else {
 			production += 1 * levelMothership;

@@ -325,10 +325,11 @@ public class Interface_J3_3P_Script : MonoBehaviour {
 						Vector3 a = MainCamera.camera.ScreenToWorldPoint(Input.GetTouch(i).position);
 						if(mothershipjaunefocused){
 							StopCoroutine("DeleteDirection");
+							dir_deleted = true;
 							GameObject.Find("FeedbackDeplacement_Jaune").GetComponent<LineRenderer>().enabled = true;
 							GameObject.Find("FeedbackDeplacement_Jaune").GetComponent<LineRenderer>().SetPosition(1, new Vector3(a.x, 0f, a.z));
 							if(dir_deleted){
-								StartCoroutine(DeleteDirection());
+								StartCoroutine("DeleteDirection");
 							}
 							
 							mothershipStartpos = mothershipTransform.position;
@@ -373,7 +374,7 @@ public class Interface_J3_3P_Script : MonoBehaviour {
 	//Production des vaisseaux
 	IEnumerator Production(){		
 		yield return new WaitForSeconds(.05f);
-		if(production >= 500){
+		if(production + levelMothership >= 500){
 			production = 500;
 		} else {
 			production = production + (1*levelMothership);

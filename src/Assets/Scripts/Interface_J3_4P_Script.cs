@@ -331,11 +331,12 @@ public class Interface_J3_4P_Script : MonoBehaviour
 					if (mothershipjaunefocused)
 					{
 						StopCoroutine("DeleteDirection");
+						dir_deleted = true;
 						((Renderer)GameObject.Find("FeedbackDeplacement_Jaune").GetComponent(typeof(LineRenderer))).enabled = true;
 						((LineRenderer)GameObject.Find("FeedbackDeplacement_Jaune").GetComponent(typeof(LineRenderer))).SetPosition(1, new Vector3(touchPoint.x, 0, touchPoint.z));
 						if (dir_deleted)
 						{
-							StartCoroutine(DeleteDirection());
+							StartCoroutine("DeleteDirection");
 						}
 						mothershipStartpos = mothershipTransform.position;
 						mothership.rigidbody.velocity = Vector3.zero;
@@ -351,7 +352,7 @@ public class Interface_J3_4P_Script : MonoBehaviour
 	public virtual IEnumerator Production()
 	{
 		yield return new WaitForSeconds(0.05f);
-		if (!(production < 500))
+		if (!(production + levelMothership < 500))
 		{
 			production = 500;
 		}

@@ -334,11 +334,12 @@ public class Interface_J4_4P_Script : MonoBehaviour
 						if (mothershipbleufocused)
 						{
 							StopCoroutine("DeleteDirection");
+							dir_deleted = true;
 							
 							GameObject.Find("FeedbackDeplacement_Bleu").GetComponent<LineRenderer>().enabled = true;
 							GameObject.Find("FeedbackDeplacement_Bleu").GetComponent<LineRenderer>().SetPosition(1, new Vector3(touchWorldPos.x, 0, touchWorldPos.z));
 							
-							if (dir_deleted == true) StartCoroutine(DeleteDirection());
+							if (dir_deleted == true) StartCoroutine("DeleteDirection");
 							
 							// Make the mothership follow the finger
 							mothershipStartpos = mothershipTransform.position;
@@ -360,7 +361,7 @@ public class Interface_J4_4P_Script : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.05f);
 		
-		if (production >= 500) 
+		if (production + levelMothership >= 500) 
 			production = 500;
 		else
 			production += 1*levelMothership;

@@ -114,7 +114,7 @@ public class Upgrades : MonoBehaviour {
 
 	public void replaceUpgradesV(){
 
-		iTween.MoveTo(upgradesV, iTween.Hash("z", posZv + 13, "time", 1, "islocal", true, "easetype", "linear"));
+		iTween.MoveTo(upgradesV, iTween.Hash("z", posZv + 20, "time", 1, "islocal", true, "easetype", "linear"));
 		reCallUpgradesV();
 	}
 

@@ -232,7 +232,7 @@ public class interfaceJ1androidtouch : MonoBehaviour {
 
 		yield return new WaitForSeconds(0.05f);
 		
-		if(production >= 500) production = 500;
+		if(production + levelMothership >= 500) production = 500;
 		else production += 1 * levelMothership;
 		
 		prod_Vert.text =""+production+"";
@@ -290,7 +290,7 @@ public class interfaceJ1androidtouch : MonoBehaviour {
 		couleur.a = 0.5f;
 		cible.renderer.material.color = couleur;
 		cible.renderer.material.color = Color.gray;
-		
+		yield return new WaitForSeconds(0.001f);	
 		
 		if(production >= cout){
 			
@@ -305,7 +305,5 @@ public class interfaceJ1androidtouch : MonoBehaviour {
 			cible.renderer.material.color = couleur2;
 			cible.renderer.material.color = Color.white;
 		}
-		
-		yield return new WaitForSeconds(0.001f);	
 	}
 }

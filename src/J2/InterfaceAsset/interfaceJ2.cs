@@ -215,7 +215,7 @@ public class interfaceJ2 : MonoBehaviour {
                 else if (infoTouche.collider.tag == "skill1rouge")
                 {
 
-                    if(production >= 75)
+                    if(production >= 75 && MothershipRouge.bouclier < 100)
                     {
 
                         production -= 75;
@@ -248,7 +248,8 @@ public class interfaceJ2 : MonoBehaviour {
 
                         // Boost
                         boostAttaque = boostAtt;
-                        StartCoroutine(TimeBoostAtt());
+                        StopCoroutine("TimeBoostAtt");
+                        StartCoroutine("TimeBoostAtt");
 
                     }
 
@@ -263,7 +264,8 @@ public class interfaceJ2 : MonoBehaviour {
                         
                         // Boost
                         boostDefense = boostDef;
-                        StartCoroutine(TimeBoostDef());
+                        StopCoroutine("TimeBoostDef");
+                        StartCoroutine("TimeBoostDef");
 
                     }
 

@@ -188,7 +188,8 @@ public class interfaceJ2Touch : MonoBehaviour {
 
                             // Boost
                             boostAttaque = boostAtt;
-                            StartCoroutine(TimeBoostAtt());
+                            StopCoroutine("TimeBoostAtt");
+                            StartCoroutine("TimeBoostAtt");
 
                         }
 
@@ -203,7 +204,8 @@ public class interfaceJ2Touch : MonoBehaviour {
                         
                             // Boost
                             boostDefense = boostDef;
-                            StartCoroutine(TimeBoostDef());
+                            StopCoroutine("TimeBoostDef");
+                            StartCoroutine("TimeBoostDef");
 
                         }
 

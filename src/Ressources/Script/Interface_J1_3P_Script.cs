@@ -231,10 +231,11 @@ public class Interface_J1_3P_Script : MonoBehaviour
 									Vector3 recup_Pos = MainCamera.camera.ScreenToWorldPoint (Input.GetTouch (cpt).position);
 									if (mothershipvertfocused == true) {
 											StopCoroutine ("DeleteDirection");
+											dir_deleted = true;
 											((LineRenderer)GameObject.Find ("FeedbackDeplacement_Vert").GetComponent (typeof(LineRenderer))).enabled = true;
 											((LineRenderer)GameObject.Find ("FeedbackDeplacement_Vert").GetComponent (typeof(LineRenderer))).SetPosition (1, new Vector3 (recup_Pos.x, 0, recup_Pos.z));
 											if (dir_deleted == true)
-													StartCoroutine (DeleteDirection ());
+													StartCoroutine ("DeleteDirection");
 											mothershipStartpos = mothershipTransform.position;
 											mothership.rigidbody.velocity = Vector3.zero;
 											mothership.rigidbody.velocity = new Vector3 (-mothershipStartpos.x + recup_Pos.x, 0, -mothershipStartpos.z + recup_Pos.z) * Vitesse_Mothership;
@@ -276,7 +277,7 @@ public class Interface_J1_3P_Script : MonoBehaviour
         
 		yield return new WaitForSeconds (0.05f);
         
-		if (production >= 500) {
+		if (production + levelMothership >= 500) {
 				production = 500;
 		} else {
 				production += (1 * levelMothership);

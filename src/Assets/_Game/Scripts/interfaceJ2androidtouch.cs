@@ -159,7 +159,7 @@ public class interfaceJ2androidtouch : MonoBehaviour
 	public virtual IEnumerator Production ()
 	{
 		yield return new WaitForSeconds (0.05f);
-		if (production >= 500) {
+		if (production + levelMothership >= 500) {
 			production = 500;
 		} else {
 			production += 1 * levelMothership;
@@ -242,6 +242,7 @@ public class interfaceJ2androidtouch : MonoBehaviour
 		couleur.a = 0.5f;
 		cible.renderer.material.color = couleur;
 		cible.renderer.material.color = Color.gray;
+		yield return new WaitForSeconds (0.001f);
 		if (production >= cout) {
 			Color couleur2 = cible.renderer.material.color;
 			couleur2.a = 1;
@@ -253,7 +254,6 @@ public class interfaceJ2androidtouch : MonoBehaviour
 			cible.renderer.material.color = couleur2;
 			cible.renderer.material.color = Color.white;
 		}
-		yield return new WaitForSeconds (0.001f);
 	}
 
 	public virtual void Main ()
